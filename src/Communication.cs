@@ -37,7 +37,7 @@ namespace RFID_Utility
             this.InitializeComponent();
             byte[] buffer;
             this.RunType = RunMode;
-            string path = MyFunction.ProgramPlace + @"\Picture\RFID.Ico";
+            string path = MyFunction.ProgramPlace + @"/Picture/RFID.Ico";
             this.Icon = new Icon(path);
             this.Text = MyFunction.LanguageCollectStr[0x21];
             this.lab_Delay.Text = MyFunction.LanguageCollectStr[0xe9];
@@ -82,7 +82,7 @@ namespace RFID_Utility
                 this.lab_Path.Visible = true;
                 this.txt_FilePath.Visible = true;
                 this.btn_OpenFile.Visible = true;
-                path = MyFunction.ProgramPlace + @"\Picture\File.bmp";
+                path = MyFunction.ProgramPlace + @"/Picture/File.bmp";
                 this.btn_OpenFile.Image = new Bitmap(path, true);
                 // Moves the remaining controls up into the space left by the hidden ones.
                 this.lab_Delay.Location = new Point(this.lab_Delay.Location.X, 15);

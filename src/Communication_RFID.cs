@@ -55,15 +55,15 @@ namespace RFID_Utility
             string path = MyFunction.ProgramPlace;
             if (Properties.Settings.Default.Sys_rInterface == (byte)1)
             {
-                if (MyFunction.LinkMachine) path += "\\Picture\\USB.png"; else path += "\\Picture\\disUSB.png";
+                if (MyFunction.LinkMachine) path += "/Picture/USB.png"; else path += "/Picture/disUSB.png";
                 TSSL_InterfaceMsg.Image = new System.Drawing.Bitmap(path, true);
                 TSSL_InterfaceMsg.Text = MyFunction.LanguageCollectStr[310];                
             }
             else
             {
-                if (MyFunction.LinkMachine) path += "\\Picture\\RS232.Bmp"; else
+                if (MyFunction.LinkMachine) path += "/Picture/RS232.Bmp"; else
                 {
-                    path += "\\Picture\\disRS232.Bmp";
+                    path += "/Picture/disRS232.Bmp";
                     if (objRS232.IsOpen) Close(true);
                 }
                 TSSL_InterfaceMsg.Image = new System.Drawing.Bitmap(path, true);

@@ -129,7 +129,7 @@ namespace RFID_Utility
  // The literal string "NULL" means no picture is loaded.
  if (BmpName != "NULL")
  {
- string StrPicture = MyFunction.ProgramPlace + "\\Picture\\" + BmpName;
+ string StrPicture = MyFunction.ProgramPlace + "/Picture/" + BmpName;
  ObjTSMI.Image = new Bitmap(StrPicture, true);
  }
  }
@@ -141,7 +141,7 @@ namespace RFID_Utility
 
  if (BmpName != "NULL")
  {
- string StrPicture = MyFunction.ProgramPlace + "\\Picture\\" + BmpName;
+ string StrPicture = MyFunction.ProgramPlace + "/Picture/" + BmpName;
  ObjTSB.Image = new Bitmap(StrPicture, true);
  }
  }
@@ -151,7 +151,7 @@ namespace RFID_Utility
  /// </summary>
  public void Create_ImageObj(ImageList ObjIL, string BmpName)
  {
- string StrPicture = MyFunction.ProgramPlace + "\\Picture\\" + BmpName;
+ string StrPicture = MyFunction.ProgramPlace + "/Picture/" + BmpName;
  Bitmap BMP = new Bitmap(StrPicture, true);
  ObjIL.Images.Add(BMP);
  }

@@ -103,7 +103,7 @@ namespace RFID_Utility
             {
                 // 初始化讀參數表格
                 MyFunction.InitiationSetTab(0);
-                string ICO_Path = MyFunction.ProgramPlace + "\\Picture\\RFID.ico";
+                string ICO_Path = MyFunction.ProgramPlace + "/Picture/RFID.ico";
                 // The icon file must exist under the program folder's Picture directory, or the
                 // Icon constructor throws during Load.
                 this.Icon = new Icon(ICO_Path);
@@ -2036,7 +2036,7 @@ namespace RFID_Utility
             proc.StartInfo.FileName = "explorer.exe";   // 使用explorer.exe開啟成為一個檔案總管視窗檔案
             // Opens Explorer rooted at the Language folder under the current working directory,
             // which can differ from the program folder.
-            proc.StartInfo.Arguments = "/root," + System.Environment.CurrentDirectory + "\\Language";
+            proc.StartInfo.Arguments = "/root," + Path.Combine(System.Environment.CurrentDirectory, "Language");
             try
             {
                 proc.Start();

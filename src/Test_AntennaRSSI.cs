@@ -61,12 +61,12 @@ namespace RFID_Utility
             InitializeComponent();
             RunP_Type = Mode;
 
-            string sPlace = MyFunction.ProgramPlace + "\\Picture\\RFID.Ico";
+            string sPlace = MyFunction.ProgramPlace + "/Picture/RFID.Ico";
             this.Icon = new Icon(sPlace);
 
             btn_Default.Text = MyFunction.LanguageCollectStr[18];
             btn_OK.Text = MyFunction.LanguageCollectStr[19];
-            sPlace = MyFunction.ProgramPlace + "\\Picture\\Enable_S.bmp";
+            sPlace = MyFunction.ProgramPlace + "/Picture/Enable_S.bmp";
             btn_OK.Image = new Bitmap(sPlace, true);
 
             lab_Name.Text = MyFunction.LanguageCollectStr[246];

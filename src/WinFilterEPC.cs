@@ -37,13 +37,13 @@ namespace RFID_Utility
 			// Windows Form 設計工具支援的必要項
 			//
 			InitializeComponent();
-			string SubPath=MyFunction.ProgramPlace+@"\Picture\RFID.Ico";
+			string SubPath=MyFunction.ProgramPlace+@"/Picture/RFID.Ico";
 			this.Icon=new Icon(SubPath);
 			
 			btn_Default.Text=MyFunction.LanguageCollectStr[18];
 			btn_OK.Text=MyFunction.LanguageCollectStr[19];
 			
-			SubPath=MyFunction.ProgramPlace + @"\Picture\Enable_S.bmp" ;
+			SubPath=MyFunction.ProgramPlace + @"/Picture/Enable_S.bmp" ;
 			btn_OK.Image=new Bitmap(SubPath,true);
 			SetIndexTab=IndexSet;
 		}

@@ -70,15 +70,15 @@ namespace RFID_Utility
                     MyFunction.Test_ShowOrder = "MVERR0";
             }
 
-            string Pa1 = MyFunction.ProgramPlace + "\\Picture\\RFID.Ico";
+            string Pa1 = MyFunction.ProgramPlace + "/Picture/RFID.Ico";
             this.Icon = new Icon(Pa1);
             btn_Default.Text = MyFunction.LanguageCollectStr[18];
             btn_OK.Text = MyFunction.LanguageCollectStr[19];
-            Pa1 = MyFunction.ProgramPlace + "\\Picture\\Enable_S.bmp";
+            Pa1 = MyFunction.ProgramPlace + "/Picture/Enable_S.bmp";
             btn_OK.Image = (Image)new System.Drawing.Bitmap(Pa1, true);
             btn_Clear.Text = MyFunction.LanguageCollectStr[20];
 
-            Pa1 = MyFunction.ProgramPlace + "\\Picture\\Keypad1.bmp";
+            Pa1 = MyFunction.ProgramPlace + "/Picture/Keypad1.bmp";
             this.BackgroundImage = (Image)new System.Drawing.Bitmap(Pa1, true);
 
         }

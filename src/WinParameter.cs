@@ -15,13 +15,13 @@ namespace RFID_Utility
  public WinParameter()
  {
  InitializeComponent();
- string strImgPath = MyFunction.ProgramPlace + "\\Picture\\RFID.Ico";
+ string strImgPath = MyFunction.ProgramPlace + "/Picture/RFID.Ico";
  this.Icon = new System.Drawing.Icon(strImgPath);
 
  vch_Parameter.Text = MyFunction.LanguageCollectStr[200];
  btn_Default.Text = MyFunction.LanguageCollectStr[18];
  btn_OK.Text = MyFunction.LanguageCollectStr[19];
- strImgPath = MyFunction.ProgramPlace + "\\Picture\\Enable_S.bmp";
+ strImgPath = MyFunction.ProgramPlace + "/Picture/Enable_S.bmp";
  btn_OK.Image = new Bitmap(strImgPath, true);
 
  //font

@@ -113,12 +113,12 @@ namespace RFID_Utility
         public WinScopeBlock()
         {
             this.InitializeComponent();
-            string Folder = MyFunction.ProgramPlace + @"\Picture\RFID.Ico";
+            string Folder = MyFunction.ProgramPlace + @"/Picture/RFID.Ico";
             this.Icon = new Icon(Folder);
 
             this.btn_Default.Text = MyFunction.LanguageCollectStr[18];    // Default
             this.btn_OK.Text = MyFunction.LanguageCollectStr[19];           // OK
-            Folder = MyFunction.ProgramPlace + @"\Picture\Enable_S.bmp";
+            Folder = MyFunction.ProgramPlace + @"/Picture/Enable_S.bmp";
             this.btn_OK.Image = new Bitmap(Folder, true);
         }
 

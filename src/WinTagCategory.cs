@@ -14,13 +14,13 @@ namespace RFID_Utility
             string tmpDataStr;
 
             // Set Icon
-            tmpDataStr = MyFunction.ProgramPlace + "\\Picture\\RFID.Ico";
+            tmpDataStr = MyFunction.ProgramPlace + "/Picture/RFID.Ico";
             this.Icon = new System.Drawing.Icon(tmpDataStr);
 
             btn_Default.Text = MyFunction.LanguageCollectStr[18];
             btn_OK.Text = MyFunction.LanguageCollectStr[19];
 
-            tmpDataStr = MyFunction.ProgramPlace + "\\Picture\\Enable_S.bmp";
+            tmpDataStr = MyFunction.ProgramPlace + "/Picture/Enable_S.bmp";
             btn_OK.Image = new Bitmap(tmpDataStr, true);
 
             // initial TagType

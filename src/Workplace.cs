@@ -40,7 +40,7 @@ namespace RFID_Utility
         {
             InitializeComponent();
             //
-            String strIco = MyFunction.ProgramPlace + "\\Picture\\RFID.Ico";
+            String strIco = MyFunction.ProgramPlace + "/Picture/RFID.Ico";
             Icon = new Icon(strIco);
             //
             SetObjFont = Properties.Settings.Default.Sys_MyFont;
@@ -53,7 +53,7 @@ namespace RFID_Utility
         //****************************************************************
         private void OriginallyFont()
         {
-            String DefinitionPlace = MyFunction.ProgramPlace + "\\Language\\Definition.txt";
+            String DefinitionPlace = MyFunction.ProgramPlace + "/Language/Definition.txt";
             if (File.Exists(DefinitionPlace))
             {
                 // One text per line, read with the system code page, so line n supplies text index

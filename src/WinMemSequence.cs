@@ -1,0 +1,12 @@
+using System;
+using System.Windows.Forms;
+
+namespace RFID_Utility
+{
+    public partial class WinMemSequence : Form
+    {
+        public WinMemSequence()
+        {
+        }
+    }
+}

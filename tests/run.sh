@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Builds the program and its tests, then runs the tests under Mono on a virtual display.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+dotnet build tests/RFID_Utility.Tests -c Release -nologo -v q
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  tests/RFID_Utility.Tests/bin/Release/net48/RFID_Utility.Tests.dll -parallel none -noshadow "$@"
