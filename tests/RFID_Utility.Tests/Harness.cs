@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -29,8 +30,10 @@ namespace RFID_Utility.Tests
             Timer Tick = new Timer { Interval = 100 };
             Tick.Tick += (s, e) =>
             {
+                Tick.Stop();
                 foreach (Form f in Application.OpenForms)
-                    if (f.Modal) { Answer(f); break; }
+                    if (f.Modal && f.Visible) { Answer(f); break; }
+                Tick.Start();
             };
             Tick.Start();
             try { Action(); }
@@ -38,14 +41,28 @@ namespace RFID_Utility.Tests
         }
 
         /// <summary>
-        /// The main window, created and loaded as at the start; the port dialog is closed unlinked.
+        /// The main window, created and loaded as at the start. The port dialog links to Port
+        /// (typed into its port box), or is closed unlinked when Port is null or linking fails;
+        /// the other dialogs run on.
         /// </summary>
-        public static RFID_Main StartMain()
+        public static RFID_Main StartMain(string Port = null)
         {
             MyFunction.ProgramPlace = Place;
             RFID_Main Main = new RFID_Main();
-            Answering(() => { Main.Show(); Application.DoEvents(); }, f => f.Close());
+            Answering(() => { Main.Show(); Application.DoEvents(); }, f => LinkDialog(f, Port));
             return Main;
+        }
+
+        /// <summary>
+        /// Answers the Communication dialog: links to Port once, else closes it.
+        /// </summary>
+        public static void LinkDialog(Form f, string Port)
+        {
+            if (!(f is Communication)) return;
+            if (Port == null || f.Tag != null) { f.Close(); return; }
+            f.Tag = Port;
+            Get<ComboBox>(f, "cmb_Comm").Text = Port;
+            Get<Button>(f, "btn_LinkStop").PerformClick();
         }
 
         /// <summary>
@@ -65,6 +82,35 @@ namespace RFID_Utility.Tests
         {
             Answering(() => Main.Close(), f => Press(f, "OK"));
             MyFunction.blProgramRun = false;
+        }
+
+        /// <summary>
+        /// The reader stand-in behind a pseudo-terminal (stubs/start-reader.sh); Type 1 HF, 2 UHF.
+        /// Dispose closes the port and stops it.
+        /// </summary>
+        public sealed class Reader : IDisposable
+        {
+            public readonly string Dir = Path.Combine(Path.GetTempPath(), "rfid-tests");
+            public readonly string Port;
+
+            public Reader(int Type)
+            {
+                string Root = Place;
+                while (!Directory.Exists(Path.Combine(Root, "stubs"))) Root = Path.GetDirectoryName(Root);
+                Process p = Process.Start(new ProcessStartInfo("bash", "stubs/start-reader.sh " + Type + " " + Dir)
+                    { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardOutput = true });
+                Port = p.StandardOutput.ReadToEnd().Trim();
+                p.WaitForExit();
+                Assert.True(File.Exists(Port), "no stand-in port");
+            }
+
+            public void Dispose()
+            {
+                if (Communication_RFID.objRS232.IsOpen) Communication_RFID.objRS232.Close();
+                MyFunction.LinkMachine = false;
+                Process.Start("kill", File.ReadAllText(Path.Combine(Dir, "socat.pid")).Trim()).WaitForExit();
+                System.Threading.Thread.Sleep(200);
+            }
         }
 
         public static T Get<T>(object Obj, string Name)
