@@ -5,8 +5,8 @@ cd "$(dirname "$0")/.."
 dotnet build tests/RFID_Utility.Tests -c Release -nologo -v q
 # Mono's SerialPort needs the modem-line shim to open the stand-in's pseudo-terminal.
 gcc -shared -fPIC -o tests/RFID_Utility.Tests/bin/Release/net48/ptyshim.so stubs/ptyshim.c -ldl
-# Each run starts from the default settings.
-rm -rf "$HOME/.local/share/Mono development team"/RFID_Utility.Tests_*
+# Each run starts from the default settings, kept in a folder of its own.
+export XDG_DATA_HOME=$(mktemp -d)
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 LD_PRELOAD="$PWD/tests/RFID_Utility.Tests/bin/Release/net48/ptyshim.so" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/RFID_Utility.Tests/bin/Release/net48/RFID_Utility.Tests.dll -parallel none -noshadow "$@"

@@ -90,7 +90,7 @@ namespace RFID_Utility.Tests
         /// </summary>
         public sealed class Reader : IDisposable
         {
-            public readonly string Dir = Path.Combine(Path.GetTempPath(), "rfid-tests");
+            public readonly string Dir = Path.Combine(Path.GetTempPath(), "rfid-tests-" + Process.GetCurrentProcess().Id);
             public readonly string Port;
 
             public Reader(int Type)
