@@ -83,7 +83,8 @@ namespace RFID_Utility
         public static bool IsTagWrite = false;
         public static bool IsReforming = false;
         public static bool IsRunMemoryPage = false;
-        public static bool IsTestViewPage = false;
+        // The designer adds the terminal page; ShowInterface removes it while no reader is linked.
+        public static bool IsTestViewPage = true;
         public static byte[] M_MachineData = new byte[2097152];
         public static int M_MemoryCount = 0;
         public static int My_Minute = 0;

@@ -48,6 +48,8 @@ namespace RFID_Utility.Tests
         public static RFID_Main StartMain(string Port = null)
         {
             MyFunction.ProgramPlace = Place;
+            // A new window holds the terminal page, as at the program's start.
+            MyFunction.IsTestViewPage = true;
             RFID_Main Main = new RFID_Main();
             Answering(() => { Main.Show(); Application.DoEvents(); }, f => LinkDialog(f, Port));
             return Main;

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,6 +14,8 @@ namespace RFID_Utility.Tests
             {
                 TreeView Tree = Harness.Get<TreeView>(Main, "treeView1");
                 Assert.True(Tree.Nodes.Count > 0);
+                // The terminal page shows only while a reader is linked.
+                Assert.DoesNotContain(Harness.Get<TabPage>(Main, "tabP_Terminal"), Harness.Get<TabControl>(Main, "tabControl1").TabPages.Cast<TabPage>());
                 Assert.False(MyFunction.LinkMachine);
                 Assert.Equal(1, MyFunction.SourceTableLoad);
                 // The PIN node shows the default "1234" from the defaults row.
