@@ -4,7 +4,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace RFID_Utility
 {
-    public class WinScopeBlock : System.Windows.Forms.Form
+    public partial class WinScopeBlock : System.Windows.Forms.Form
     {
         private RadioButton RB_Enable;
         private RadioButton RB_Disable;
@@ -38,6 +38,7 @@ namespace RFID_Utility
             this.RB_Enable.TabStop = true;
             this.RB_Enable.Text = "Enable";
             this.RB_Enable.UseVisualStyleBackColor = true;
+            this.RB_Enable.Click += RB_Click;
             this.RB_Disable = new RadioButton();
             this.RB_Disable.AutoSize = true;
             this.RB_Disable.Font = new Font("Tahoma", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
@@ -48,6 +49,7 @@ namespace RFID_Utility
             this.RB_Disable.TabStop = true;
             this.RB_Disable.Text = "Disable";
             this.RB_Disable.UseVisualStyleBackColor = true;
+            this.RB_Disable.Click += RB_Click;
             this.lab_Name = new Label();
             this.lab_Name.AutoSize = true;
             this.lab_Name.Font = new Font("Tahoma", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
@@ -65,6 +67,7 @@ namespace RFID_Utility
             this.btn_OK.Text = "OK";
             this.btn_OK.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btn_OK.UseVisualStyleBackColor = true;
+            this.btn_OK.Click += btn_OK_Click;
             this.btn_Default = new Button();
             this.btn_Default.Location = new Point(30, 335);
             this.btn_Default.Name = "btn_Default";
@@ -72,6 +75,7 @@ namespace RFID_Utility
             this.btn_Default.TabIndex = 3;
             this.btn_Default.Text = "Default";
             this.btn_Default.UseVisualStyleBackColor = true;
+            this.btn_Default.Click += btn_Default_Click;
             this.vch_ScopeBlock = new ColumnHeader();
             this.listView1 = new ListView();
             this.listView1.AutoArrange = false;
@@ -83,6 +87,7 @@ namespace RFID_Utility
             this.listView1.TabIndex = 2;
             this.listView1.UseCompatibleStateImageBehavior = false;
             this.listView1.View = System.Windows.Forms.View.Details;
+            this.listView1.SelectedIndexChanged += listView1_SelectedIndexChanged;
             this.vch_ScopeBlock.Text = "ScopeBlock";
             this.vch_ScopeBlock.Width = 340;
             this.imageList1 = new ImageList(this.components);
@@ -104,6 +109,7 @@ namespace RFID_Utility
             this.Name = "WinScopeBlock";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "WinScopeBlock";
+            this.Load += WinScopeBlock_Load;
             this.ResumeLayout(false);
             this.PerformLayout();
         }
