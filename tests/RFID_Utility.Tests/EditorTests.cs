@@ -1,0 +1,274 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RFID_Utility.Tests
+{
+    /// <summary>
+    /// The setting editors opened from their tree nodes (RFID_Main.ModifySetParameter): OK stores
+    /// row 1 so that the write command built from it carries the new value; bad input is refused
+    /// and stores nothing.
+    /// </summary>
+    public class EditorTests
+    {
+        static TreeNode Node(TreeNodeCollection Nodes, short Slot)
+        {
+            foreach (TreeNode n in Nodes)
+            {
+                if (n.Tag is MyFunction.SetTagArray && ((MyFunction.SetTagArray)n.Tag).TabIndex == Slot) return n;
+                TreeNode Found = Node(n.Nodes, Slot);
+                if (Found != null) return Found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Rebuilds the tree, selects the node of Slot and opens its editor as a double-click
+        /// does; Fill sets the editor's controls, then OK is clicked. Returns the write command
+        /// built from row 1.
+        /// </summary>
+        static string Edit(RFID_Main Main, short Slot, Action<Form> Fill)
+        {
+            Harness.Call(Main, "TreeNodeCreate", true);
+            TreeNode n = Node(Harness.Get<TreeView>(Main, "treeView1").Nodes, Slot);
+            Assert.NotNull(n);
+            MyFunction.TreeItemName = n.Text;
+            MyFunction.TreeItemTagArray = (MyFunction.SetTagArray)n.Tag;
+            typeof(RFID_Main).GetField("RunParameterSet", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Main, true);
+            Harness.Answering(() => Harness.Call(Main, "ModifySetParameter"), f => { Fill(f); Harness.Get<Button>(f, "btn_OK").PerformClick(); });
+            Assert.Equal(1, MyFunction.bRunType);
+            return new OrdersHandle().ShowSetTabStr(Slot, 2);
+        }
+
+        /// <summary>
+        /// Opens Editor for the node Slot/Input, lets Fill set its controls and clicks OK; true
+        /// when a message box refused the input and nothing was stored.
+        /// </summary>
+        static bool Refuses(short Slot, byte[] Input, Func<Form> Editor, Action<Form> Fill)
+        {
+            MyFunction.TreeItemTagArray = new MyFunction.SetTagArray { TabIndex = Slot, InputStructure = Input };
+            MyFunction.bRunType = 0;
+            byte[,] Before = (byte[,])MyFunction.SetTabParameter.Clone();
+            Form Win = Editor();
+            bool Filled = false, Refused = false;
+            Harness.Answering(() => Win.ShowDialog(), f =>
+            {
+                Form Box = null;
+                foreach (Form o in Application.OpenForms)
+                    if (o != Win && o.Modal && o.Visible) Box = o;
+                if (Box != null) { Refused = true; Harness.Press(Box, "OK"); }
+                else if (Filled) Win.Close();
+                else
+                {
+                    Filled = true;
+                    Fill(Win);
+                    Win.BeginInvoke((Action)(() => Harness.Get<Button>(Win, "btn_OK").PerformClick()));
+                }
+            });
+            for (int i = 0; i < 1960; i++) Assert.Equal(Before[1, i], MyFunction.SetTabParameter[1, i]);
+            return Refused && MyFunction.bRunType == 0;
+        }
+
+        static void Type(Form f, string Box, string Text)
+        {
+            Harness.Get<TextBox>(f, Box).Text = Text;
+        }
+
+        // Settings.My_RunRFID (1 HF, 2 UHF); the settings class is internal to the program.
+        static void ReaderType(byte Type)
+        {
+            var Settings = (System.Configuration.ApplicationSettingsBase)typeof(RFID_Main).Assembly
+                .GetType("RFID_Utility.Properties.Settings").GetProperty("Default").GetValue(null);
+            Settings["My_RunRFID"] = Type;
+        }
+
+        static void Defaults()
+        {
+            MyFunction.ProgramPlace = Harness.Place;
+            MyFunction.LoadEnglish(false);
+            MyFunction.InitiationSetTab(0);
+        }
+
+        [Fact]
+        public void WinText_BluetoothName_OK_WritesName()
+        {
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                Assert.Equal("MB01WReader-7", Edit(Main, 11, f => Type(f, "txt_Text", "Reader-7")));
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+            }
+        }
+
+        [Fact]
+        public void WinText_TagName_FlagFollowsTheName()
+        {
+            MyFunction.NameTagS = true;
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                Assert.Equal("MR10W0,1,Door", Edit(Main, 221, f => Type(f, "txt_Text", "Door")));
+                // An empty name turns the name off.
+                Assert.Equal("MR10W0,0,", Edit(Main, 221, f => Type(f, "txt_Text", "")));
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+                MyFunction.NameTagS = false;
+            }
+        }
+
+        [Fact]
+        public void WinText_HexBytes_StoredAsBytes()
+        {
+            Defaults();
+            // Pairing key: byte count below the bytes; access password: 4 bytes, flag 210 kept.
+            MyFunction.TreeItemTagArray = new MyFunction.SetTagArray { TabIndex = 90, InputStructure = new byte[] { 0, 5, 20, 3, 48, 70 } };
+            Harness.Answering(() => new WinText().ShowDialog(), f => { Type(f, "txt_Text", "0a1b2c"); Harness.Get<Button>(f, "btn_OK").PerformClick(); });
+            Assert.Equal("MB04W0A1B2C", new OrdersHandle().ShowSetTabStr(90, 2));
+            MyFunction.TreeItemTagArray = new MyFunction.SetTagArray { TabIndex = 211, InputStructure = new byte[] { 0, 5, 4, 3, 0, 15 } };
+            Harness.Answering(() => new WinText().ShowDialog(), f => { Type(f, "txt_Text", "DEADBEEF"); Harness.Get<Button>(f, "btn_OK").PerformClick(); });
+            Assert.Equal("MR20W0,DEADBEEF", new OrdersHandle().ShowSetTabStr(211, 2));
+        }
+
+        [Fact]
+        public void WinText_RefusesWhatTheCommandRefuses()
+        {
+            Defaults();
+            Func<Form> Win = () => new WinText();
+            byte[] Pin = { 0, 5, 8, 1, 48, 57 }, Name = { 0, 5, 16, 2, 32, 127 }, Key = { 0, 5, 20, 3, 48, 70 };
+            Assert.True(Refuses(2, Pin, Win, f => Type(f, "txt_Text", "12a4")));         // digits only
+            Assert.True(Refuses(2, Pin, Win, f => Type(f, "txt_Text", "")));             // not empty
+            Assert.True(Refuses(11, Name, Win, f => Type(f, "txt_Text", new string('N', 17))));
+            Assert.True(Refuses(90, Key, Win, f => Type(f, "txt_Text", "ABC")));         // whole bytes
+            Assert.True(Refuses(90, Key, Win, f => Type(f, "txt_Text", "GG")));          // hex
+            Assert.True(Refuses(211, new byte[] { 0, 5, 4, 3, 0, 15 }, Win, f => Type(f, "txt_Text", "1234567")));
+            Assert.True(Refuses(1850, new byte[] { 0, 5, 12, 3, 48, 70 }, Win, f => Type(f, "txt_Text", "12345")));
+            Assert.True(Refuses(52, new byte[] { 0, 5, 1, 44, 32, 127 }, Win, f => Type(f, "txt_Text", "")));
+        }
+
+        [Fact]
+        public void WinTimerMachine_OK_WritesClock()
+        {
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                Assert.Equal("MG09W310203040506", Edit(Main, 82, f => Harness.Get<DateTimePicker>(f, "DTP_Time").Value = new DateTime(2031, 2, 3, 4, 5, 6)));
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+            }
+        }
+
+        [Fact]
+        public void WinMemSequence_OK_WritesChosenItemsInOrder()
+        {
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                // The memory branch with its order node shows for interface 3.
+                MyFunction.SetTabParameter[1, 60] = 3;
+                Assert.Equal("MM03W3,1", Edit(Main, 55, f =>
+                {
+                    Harness.Get<ComboBox>(f, "cmb_Item1").SelectedIndex = 3;
+                    Harness.Get<ComboBox>(f, "cmb_Item2").SelectedIndex = 0;
+                    Harness.Get<ComboBox>(f, "cmb_Item3").SelectedIndex = 1;
+                }));
+                Assert.Equal(2, MyFunction.SetTabParameter[1, 54]);
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+            }
+        }
+
+        [Fact]
+        public void WinMemSequence_RefusesNoItem()
+        {
+            Defaults();
+            Assert.True(Refuses(55, new byte[] { 0, 6, 3, 4, 0, 3 }, () => new WinMemSequence(), f =>
+            {
+                foreach (string Box in new[] { "cmb_Item1", "cmb_Item2", "cmb_Item3" }) Harness.Get<ComboBox>(f, Box).SelectedIndex = 0;
+            }));
+        }
+
+        [Fact]
+        public void WinStartingPointerLen_RefusesWhatTheCommandRefuses()
+        {
+            Defaults();
+            byte[] Input = { 0, 6, 2, 0, 0, 255 };
+            Func<Form> Win = () => new WinStartingPointerLen();
+            Assert.True(Refuses(1006, Input, Win, f => Type(f, "txt_Pointer", "12345")));   // 1-4 digits
+            Assert.True(Refuses(1006, Input, Win, f => Type(f, "txt_Length", "")));
+            Assert.True(Refuses(1006, Input, Win, f => Type(f, "txt_Length", "1a")));
+        }
+
+        [Fact]
+        public void UhfEditors_OK_WritePointerAndSchemes()
+        {
+            ReaderType(2);
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                // Pointer and length show under read data 3.
+                MyFunction.SetTabParameter[1, 103] = 3;
+                Assert.Equal("MR21W300,12", Edit(Main, 1006, f => { Type(f, "txt_Pointer", "300"); Type(f, "txt_Length", "12"); }));
+                MyFunction.SetTabParameter[1, 103] = 0;
+                // Schemes 1 and 18: bits 0 and 17 of 24, sent as the first five hex digits.
+                Assert.Equal("MR17W0,80004", Edit(Main, 150, f =>
+                {
+                    CheckedListBox List = Harness.Get<CheckedListBox>(f, "clb_Scheme");
+                    for (int i = 0; i < 18; i++) List.SetItemChecked(i, i == 0 || i == 17);
+                }));
+                // The decode scheme takes one choice: checking another clears the first.
+                Assert.Equal("MR17W1,08000", Edit(Main, 155, f =>
+                {
+                    CheckedListBox List = Harness.Get<CheckedListBox>(f, "clb_Scheme");
+                    List.SetItemChecked(1, true);
+                    List.SetItemChecked(4, true);
+                }));
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+                ReaderType(1);
+            }
+        }
+
+        [Fact]
+        public void WinScopeBlock_OK_StoresBlockOutputAndBlockList()
+        {
+            MyFunction.NameTagS = true;
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                // Block nodes show for read data 1.
+                MyFunction.SetTabParameter[1, 103] = 1;
+                Assert.Equal("MR11W0,1", Edit(Main, 238, f =>
+                {
+                    Harness.Get<ListView>(f, "listView1").Items[0].Selected = true;
+                    Harness.Get<RadioButton>(f, "RB_Enable").PerformClick();
+                }));
+                Edit(Main, 240, f =>
+                {
+                    ListView List = Harness.Get<ListView>(f, "listView1");
+                    List.Items[0].Selected = true;
+                    List.Items[10].Selected = true;
+                    Harness.Get<RadioButton>(f, "RB_Enable").PerformClick();
+                });
+                // The block-list node lists the enabled blocks.
+                Assert.EndsWith(": 00,0A,", Node(Harness.Get<TreeView>(Main, "treeView1").Nodes, 240).Text);
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+                MyFunction.NameTagS = false;
+            }
+        }
+    }
+}
