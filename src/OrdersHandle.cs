@@ -4688,7 +4688,7 @@ namespace RFID_Utility
                 {
                     if (OrderParameter.Length == 3)
                     {
-                        PlaceInedx = IsTagIndex(OrderP_Buff[5], 0);
+                        PlaceInedx = IsTagIndex(OrderP_Buff[5], 1);
                         if (PlaceInedx < 1)
                         {
                             return -6;

@@ -270,5 +270,98 @@ namespace RFID_Utility.Tests
                 MyFunction.NameTagS = false;
             }
         }
+            /// <summary>
+        /// Links the main window to the stand-in through System > Communication. The timer's
+        /// retrieve and trickle reads are stopped, so only the edits and reads below talk.
+        /// </summary>
+        static void Link(RFID_Main Main, Harness.Reader r)
+        {
+            Harness.Answering(() => Harness.Call(Main, "CommPort_Click", null, EventArgs.Empty), f => Harness.LinkDialog(f, r.Port));
+            Assert.True(MyFunction.LinkMachine);
+            Harness.Get<Timer>(Main, "AutoTimer1").Enabled = false;
+            Communication_RFID.AutoRunType = 0;
+        }
+
+        // The node's Read menu: reads the setting of Slot back from the reader.
+        static void ReadBack(RFID_Main Main, short Slot)
+        {
+            MyFunction.TreeItemTagArray = (MyFunction.SetTagArray)Node(Harness.Get<TreeView>(Main, "treeView1").Nodes, Slot).Tag;
+            Harness.Call(Main, "cTSMI_Read_Click", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void Linked_HfEdits_ReachReaderAndReadBack()
+        {
+            MyFunction.NameTagS = true;
+            using (var r = new Harness.Reader(1))
+            {
+                RFID_Main Main = Harness.StartMain();
+                try
+                {
+                    Link(Main, r);
+                    Edit(Main, 11, f => Type(f, "txt_Text", "Reader-7"));
+                    MyFunction.SetTabParameter[1, 10] = 0;
+                    ReadBack(Main, 11);
+                    Assert.Equal("Reader-7", MyFunction.SwapParameterShow(1, 11, MyFunction.SetTabParameter[1, 10]));
+
+                    // The clock editor opens with the reader's clock, read first.
+                    DateTime Shown = DateTime.MinValue;
+                    Edit(Main, 82, f =>
+                    {
+                        DateTimePicker Time = Harness.Get<DateTimePicker>(f, "DTP_Time");
+                        Shown = Time.Value;
+                        Time.Value = new DateTime(2031, 2, 3, 4, 5, 6);
+                    });
+                    Assert.True(Math.Abs((Shown - DateTime.Now).TotalMinutes) < 1);
+                    ReadBack(Main, 82);
+                    Assert.Equal(new byte[] { 31, 2, 3 }, new[] { MyFunction.SetTabParameter[1, 82], MyFunction.SetTabParameter[1, 83], MyFunction.SetTabParameter[1, 84] });
+
+                    MyFunction.SetTabParameter[1, 103] = 1;
+                    Edit(Main, 238, f => Harness.Get<RadioButton>(f, "RB_Enable").PerformClick());
+                    MyFunction.SetTabParameter[1, 238] = 0;
+                    ReadBack(Main, 238);
+                    Assert.Equal(1, MyFunction.SetTabParameter[1, 238]);
+                }
+                finally
+                {
+                    Harness.CloseMain(Main);
+                    MyFunction.NameTagS = false;
+                }
+            }
+        }
+
+        [Fact]
+        public void Linked_UhfEdits_ReachReaderAndReadBack()
+        {
+            ReaderType(2);
+            using (var r = new Harness.Reader(2))
+            {
+                RFID_Main Main = Harness.StartMain();
+                try
+                {
+                    Link(Main, r);
+                    MyFunction.SetTabParameter[1, 103] = 3;
+                    Edit(Main, 1006, f => { Type(f, "txt_Pointer", "300"); Type(f, "txt_Length", "12"); });
+                    for (int i = 1006; i < 1010; i++) MyFunction.SetTabParameter[1, i] = 0;
+                    ReadBack(Main, 1006);
+                    Assert.Equal("MR21W300,12", new OrdersHandle().ShowSetTabStr(1006, 2));
+
+                    MyFunction.SetTabParameter[1, 103] = 0;
+                    Edit(Main, 150, f =>
+                    {
+                        CheckedListBox List = Harness.Get<CheckedListBox>(f, "clb_Scheme");
+                        for (int i = 0; i < 18; i++) List.SetItemChecked(i, i == 2);
+                    });
+                    MyFunction.SetTabParameter[1, 150] = 0;
+                    ReadBack(Main, 150);
+                    Assert.Equal("MR17W0,20000", new OrdersHandle().ShowSetTabStr(150, 2));
+                }
+                finally
+                {
+                    Harness.CloseMain(Main);
+                    ReaderType(1);
+                }
+            }
+        }
     }
 }
