@@ -270,7 +270,63 @@ namespace RFID_Utility.Tests
                 MyFunction.NameTagS = false;
             }
         }
-            /// <summary>
+            // The keypad loads the value on its first timer tick; a typed character is one byte.
+        static void Keys(Form f, string Text)
+        {
+            while (Harness.Get<Timer>(f, "LoadTimer1").Enabled) Application.DoEvents();
+            foreach (char c in Text)
+                Harness.Call(f, "RTB_Input_KeyPress", Harness.Get<RichTextBox>(f, "RTB_Input"), new KeyPressEventArgs(c));
+        }
+
+        [Fact]
+        public void PresentEditors_OK_FromTheirNodes()
+        {
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                Assert.Equal("MG07W1", Edit(Main, 78, f => Type(f, "txt_Parameter", MyFunction.LanguageCollectStr[208])));
+                Assert.Equal("MR05W1,1,1,0", Edit(Main, 110, f => Harness.Get<CheckBox>(f, "CB_NFCtag").Checked = false));
+                Assert.Equal("MG05W1,02,1E", Edit(Main, 72, f =>
+                {
+                    Harness.Get<NumericUpDown>(f, "NUD_Minute").Value = 2;
+                    Harness.Get<NumericUpDown>(f, "NUD_Second").Value = 30;
+                }));
+                // Two backspaces drop the loaded bytes, then two are typed.
+                Assert.Equal("MG04W2324,0D0A", Edit(Main, 66, f => Keys(f, "\b\b#$")));
+                // The preamble shows with a reader's feature level.
+                MyFunction.MyAutoRun_Type = 3;
+                Assert.Equal("MR23W2,4142", Edit(Main, 1920, f => Keys(f, "AB")));
+            }
+            finally
+            {
+                MyFunction.MyAutoRun_Type = 0;
+                Harness.CloseMain(Main);
+            }
+        }
+
+        [Fact]
+        public void WinFilterEPC_OK_FromItsNode()
+        {
+            ReaderType(2);
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                // Scheme 0 on: one pattern of 2 bytes from bit 32 (0x20).
+                Assert.Equal("MR18W0,1,20,04,1234,", Edit(Main, 1710, f =>
+                {
+                    Harness.Get<RadioButton>(f, "RB_Enable").Checked = true;
+                    Harness.Get<NumericUpDown>(f, "numericUpDown1").Value = 32;
+                    Type(f, "txt_Pattern1", "1234");
+                }));
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+                ReaderType(1);
+            }
+        }
+
+        /// <summary>
         /// Links the main window to the stand-in through System > Communication. The timer's
         /// retrieve and trickle reads are stopped, so only the edits and reads below talk.
         /// </summary>
