@@ -19,13 +19,16 @@ namespace RFID_Utility
             listView1.SmallImageList = imageList1;
             RB_Disable.Text = MyFunction.LanguageCollectStr[207];
             RB_Enable.Text = MyFunction.LanguageCollectStr[208];
-            vch_ScopeBlock.Text = this.Text;
 
             short Tab = MyFunction.TreeItemTagArray.TabIndex;
             if (new OrdersHandle().IsTagBlockOn(Tab))
+            {
+                vch_ScopeBlock.Text = MyFunction.LanguageCollectStr[160];
                 AddBlock(MyFunction.TreeItemName, Tab);
+            }
             else
             {
+                vch_ScopeBlock.Text = MyFunction.LanguageCollectStr[161];
                 // As AddObj_TreeNodeBlock reads a list node: 16 flags from the slot after it.
                 for (int c = 0; c < 16; c++)
                     AddBlock(MyFunction.LanguageCollectStr[154] + " " + Convert.ToString(c, 16).PadLeft(2, '0').ToUpper(), Tab + c + 1);

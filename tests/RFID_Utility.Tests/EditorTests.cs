@@ -338,6 +338,14 @@ namespace RFID_Utility.Tests
             Communication_RFID.AutoRunType = 0;
         }
 
+        // What a link leaves in the shared state, back to the unlinked start.
+        static void Unlink()
+        {
+            MyFunction.SourceTableLoad = 1;
+            MyFunction.MyAutoRun_Type = 0;
+            MyFunction.MachineVersion = new string(' ', 11);
+        }
+
         // The node's Read menu: reads the setting of Slot back from the reader.
         static void ReadBack(RFID_Main Main, short Slot)
         {
@@ -382,6 +390,7 @@ namespace RFID_Utility.Tests
                 {
                     Harness.CloseMain(Main);
                     MyFunction.NameTagS = false;
+                    Unlink();
                 }
             }
         }
@@ -416,6 +425,7 @@ namespace RFID_Utility.Tests
                 {
                     Harness.CloseMain(Main);
                     ReaderType(1);
+                    Unlink();
                 }
             }
         }
