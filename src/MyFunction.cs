@@ -98,6 +98,7 @@ namespace RFID_Utility
 
         private static FileStream RunLock;
         private static int RunedState = -1;
+        private static System.Diagnostics.Process HelpRun;
 
         /// <summary>
         /// Default values as slot, value pairs; every other slot defaults to 0. They come from the
@@ -359,7 +360,7 @@ namespace RFID_Utility
                 "", // 187
                 "", // 188
                 "", // 189
-                "", // 190
+                "Debug", // 190
                 "", // 191
                 "", // 192
                 "", // 193
@@ -646,10 +647,28 @@ namespace RFID_Utility
         }
 
         /// <summary>
-        /// Opens (true) or closes (false) the program's help.
+        /// Opens (true) the program's HTML help, RFID_Utility.chm beside the program, in the
+        /// Windows help viewer hh.exe, once; false closes the viewer it opened.
         /// </summary>
         public static void CallHelpRun(bool IsOpen)
         {
+            if (IsOpen)
+            {
+                if (HelpRun != null && !HelpRun.HasExited) return;
+                try
+                {
+                    HelpRun = System.Diagnostics.Process.Start("hh.exe", ProgramPlace + "/RFID_Utility.chm");
+                }
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    MessageBox.Show(ex.ToString(), "Error");
+                }
+            }
+            else if (HelpRun != null)
+            {
+                if (!HelpRun.HasExited) HelpRun.Kill();
+                HelpRun = null;
+            }
         }
         #endregion
 

@@ -498,17 +498,17 @@ namespace RFID_Utility
             if (lv_ItemNumber == 2)
             {
             if (ShowIndex < 15) IndexPlace = ShowIndex;
-            else if (ShowIndex > 14 && ShowIndex < 29) IndexPlace = ShowIndex + 2;
-            else if (ShowIndex > 28 && ShowIndex < 35) IndexPlace = ShowIndex + 5;
-            else if (ShowIndex > 34 && ShowIndex < 49) IndexPlace = ShowIndex + 26;
+            else if (ShowIndex > 14 && ShowIndex < 29) IndexPlace = ShowIndex + 1;
+            else if (ShowIndex > 28 && ShowIndex < 36) IndexPlace = ShowIndex + 3;
+            else if (ShowIndex > 35 && ShowIndex < 49) IndexPlace = ShowIndex + 23;
             else return;
             }
             else if (lv_ItemNumber == 3)
             {
             // On the item title page the first 65 rows map to text indexes 100 to 164.
             if (ShowIndex < 65) IndexPlace = ShowIndex + 100;
-            else if (ShowIndex > 64 && ShowIndex < 81) IndexPlace = ShowIndex + 105;
-            else if (ShowIndex > 80 && ShowIndex < 115) IndexPlace = ShowIndex + 119;
+            else if (ShowIndex > 64 && ShowIndex < 82) IndexPlace = ShowIndex + 105;
+            else if (ShowIndex > 81 && ShowIndex < 115) IndexPlace = ShowIndex + 118;
             else return;
             }
             else if (lv_ItemNumber == 4)

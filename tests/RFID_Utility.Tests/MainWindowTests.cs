@@ -1,0 +1,196 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RFID_Utility.Tests
+{
+    /// <summary>
+    /// The main window's own jobs: language, Workplace, help, the debug window and exit.
+    /// </summary>
+    public class MainWindowTests
+    {
+        // The program's settings (an internal class).
+        static readonly System.Configuration.ApplicationSettingsBase Settings = (System.Configuration.ApplicationSettingsBase)
+            typeof(RFID_Main).Assembly.GetType("RFID_Utility.Properties.Settings").GetProperty("Default").GetValue(null);
+
+        [Fact]
+        public void Language_DefinitionFileSwitchesCaptions_EnglishRestores_NoFileStaysEnglish()
+        {
+            string Folder = Path.Combine(Harness.Place, "Language");
+            Directory.CreateDirectory(Folder);
+            string File1 = Path.Combine(Folder, "Definition.txt");
+            File.WriteAllLines(File1, Enumerable.Range(0, 473).Select(i => "Def" + i).ToArray());
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                ToolStripMenuItem System = Harness.Get<ToolStripMenuItem>(Main, "tsmi_System");
+                Harness.Call(Main, "tsmi_SetLanguage_Click", Harness.Get<ToolStripMenuItem>(Main, "tsmi_Definition"), EventArgs.Empty);
+                Assert.Equal("Def0", System.Text);
+                Assert.Equal((byte)1, Settings["Language"]);
+                Assert.True(Harness.Get<ToolStripMenuItem>(Main, "tsmi_Definition").Checked);
+
+                Harness.Call(Main, "tsmi_SetLanguage_Click", Harness.Get<ToolStripMenuItem>(Main, "tsmi_English"), EventArgs.Empty);
+                Assert.Equal("System", System.Text);
+                Assert.Equal((byte)0, Settings["Language"]);
+
+                // Without the file the texts stay English.
+                File.Delete(File1);
+                Harness.Call(Main, "tsmi_SetLanguage_Click", Harness.Get<ToolStripMenuItem>(Main, "tsmi_Definition"), EventArgs.Empty);
+                Assert.Equal("System", System.Text);
+            }
+            finally
+            {
+                File.Delete(File1);
+                Settings["Language"] = (byte)0;
+                MyFunction.LoadEnglish(false);
+                Harness.CloseMain(Main);
+            }
+        }
+
+        [Fact]
+        public void Workplace_SaveHomeAppliesWidthToSettingsAndWindow()
+        {
+            RFID_Main Main = Harness.StartMain();
+            int OldWidth = (int)Settings["MainWidth"];
+            try
+            {
+                Harness.Answering(() => Harness.Call(Main, "tsmi_Workplace_Click", null, EventArgs.Empty), f =>
+                {
+                    if (!(f is Workplace)) { f.Close(); return; }
+                    ListView List = Harness.Get<ListView>(f, "listView1");
+                    Harness.Call(f, "Run_Workplace_ItemEnter", List.Items[2]);
+                    TextBox Box = Harness.Get<TextBox>(f, "ObjTextBox");
+                    Box.Text = (OldWidth + 40).ToString();
+                    Harness.Call(f, "ObjTextBox_KeyPress", Box, new KeyPressEventArgs('\r'));
+                    Harness.Get<ToolStripMenuItem>(f, "tsmi_SaveHome").PerformClick();
+                });
+                Assert.Equal(OldWidth + 40, (int)Settings["MainWidth"]);
+                Assert.Equal(OldWidth + 40, Main.Width);
+            }
+            finally
+            {
+                Settings["MainWidth"] = OldWidth;
+                Harness.CloseMain(Main);
+            }
+        }
+
+        [Fact]
+        public void Workplace_TextPagesEditTheTextOfTheRowChosen()
+        {
+            // Every text gets a label of its own, so a row's label tells the index it shows.
+            MyFunction.LanguageCollectStr = Enumerable.Range(0, 473).Select(i => "T" + i).ToArray();
+            Workplace Form = new Workplace();
+            try
+            {
+                Form.Show();
+                ListView List = Harness.Get<ListView>(Form, "listView1");
+                int Edited = 0;
+                foreach (string Page in new[] { "tsmi_Select", "tsmi_Item", "tsmi_Prompt" })
+                {
+                    Harness.Call(Form, "tsmi_Workplace_Click", Harness.Get<ToolStripMenuItem>(Form, Page), EventArgs.Empty);
+                    for (int Row = 0; Row < List.Items.Count; Row++)
+                    {
+                        MyFunction.bRunType = 0;
+                        Harness.Call(Form, "Run_Other_ItemEnter", List.Items[Row]);
+                        if (MyFunction.bRunType != 4) continue;
+                        Edited++;
+                        Assert.Equal(List.Items[Row].Text, "T" + Harness.Get<int>(Form, "IndexPlace"));
+                    }
+                }
+                Assert.True(Edited > 200);
+            }
+            finally
+            {
+                Form.Close();
+                MyFunction.LoadEnglish(false);
+            }
+        }
+
+        [Fact]
+        public void Help_F1OpensHelpViewer_ToolsHelpOpensLanguageFolder_ExitClosesViewer()
+        {
+            string Log = Path.Combine(Path.GetTempPath(), "stubs-" + Process.GetCurrentProcess().Id + ".log");
+            string OldPath = Environment.GetEnvironmentVariable("PATH");
+            string Root = Harness.Place;
+            while (!Directory.Exists(Path.Combine(Root, "stubs"))) Root = Path.GetDirectoryName(Root);
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(Root, "stubs") + ":" + OldPath);
+            Environment.SetEnvironmentVariable("STUBS_LOG", Log);
+            File.Delete(Log);
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                Harness.Call(Main, "RFID_Main_HelpRequested", Main, new HelpEventArgs(Point.Empty));
+                Harness.Call(Main, "tsmi_Browser_Click", null, EventArgs.Empty);
+                Process Viewer = (Process)typeof(MyFunction).GetField("HelpRun", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                Harness.CloseMain(Main);
+                Assert.True(Viewer.WaitForExit(3000));
+                for (int i = 0; i < 30 && (!File.Exists(Log) || File.ReadAllLines(Log).Length < 2); i++) System.Threading.Thread.Sleep(100);
+                string[] Lines = File.ReadAllLines(Log);
+                Assert.Contains("hh.exe " + Harness.Place + "/RFID_Utility.chm", Lines);
+                Assert.Contains("explorer.exe /root," + Path.Combine(Environment.CurrentDirectory, "Language"), Lines);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", OldPath);
+                File.Delete(Log);
+            }
+        }
+
+        [Fact]
+        public void DebugWindow_OpenedFromLinkDialog_ShowsSentAndReceivedFrames()
+        {
+            using (var r = new Harness.Reader(1))
+            {
+                RFID_Main Main = Harness.StartMain();
+                try
+                {
+                    Harness.Answering(() => Harness.Call(Main, "CommPort_Click", null, EventArgs.Empty), f =>
+                    {
+                        if (f is Communication && f.Tag == null) Harness.Call(f, "lab_Debug_DoubleClick", null, EventArgs.Empty);
+                        Harness.LinkDialog(f, r.Port);
+                    });
+                    Assert.True(MyFunction.LinkMachine);
+                    string Text = Harness.Get<RichTextBox>(MyFunction.Obj_ShowDebugWin, "rtb_Show").Text;
+                    Assert.Contains("S: <02>", Text);
+                    Assert.Contains("R: <02>", Text);
+                }
+                finally
+                {
+                    Harness.CloseMain(Main);
+                }
+                Assert.False(MyFunction.blWin_DebugShow);
+                Assert.True(MyFunction.Obj_ShowDebugWin.IsDisposed);
+            }
+        }
+
+        [Fact]
+        public void Exit_CancelKeepsRunning_OkSavesSizeAndStopsReader()
+        {
+            using (var r = new Harness.Reader(1))
+            {
+                RFID_Main Main = Harness.StartMain();
+                Harness.Answering(() => Harness.Call(Main, "CommPort_Click", null, EventArgs.Empty), f => Harness.LinkDialog(f, r.Port));
+                Assert.True(MyFunction.LinkMachine);
+
+                Harness.Answering(() => Harness.Call(Main, "RunExit_Click", null, EventArgs.Empty), f => Harness.Press(f, "Cancel"));
+                Assert.True(Main.Visible);
+                Assert.False(MyFunction.blProgramRun);
+
+                Main.Width = (int)Settings["MainWidth"] + 20;
+                int Width = Main.Width;
+                Harness.CloseMain(Main);
+                Settings.Reload();
+                Assert.Equal(Width, (int)Settings["MainWidth"]);
+                Assert.False(Communication_RFID.objRS232.IsOpen);
+                Assert.False(MyFunction.LinkMachine);
+                // The reader's acknowledgement of MENDW0 is the last thing received.
+                Assert.Contains("MENDW\x06", MyFunction.LineMessage.Text);
+            }
+        }
+    }
+}
