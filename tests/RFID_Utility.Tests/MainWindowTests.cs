@@ -45,7 +45,7 @@ namespace RFID_Utility.Tests
             }
             finally
             {
-                File.Delete(File1);
+                Directory.Delete(Folder, true);
                 Settings["Language"] = (byte)0;
                 MyFunction.LoadEnglish(false);
                 Harness.CloseMain(Main);
@@ -175,6 +175,8 @@ namespace RFID_Utility.Tests
                 Assert.False(MyFunction.blWin_DebugShow);
                 Assert.True(MyFunction.Obj_ShowDebugWin.IsDisposed);
             }
+            // The next start is unlinked, as a fresh program is.
+            MyFunction.SourceTableLoad = 1;
         }
 
         [Fact]
@@ -200,6 +202,7 @@ namespace RFID_Utility.Tests
                 // The reader's acknowledgement of MENDW0 is the last thing received.
                 Assert.Contains("MENDW\x06", MyFunction.LineMessage.Text);
             }
+            MyFunction.SourceTableLoad = 1;
         }
     }
 }
