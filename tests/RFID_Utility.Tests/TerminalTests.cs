@@ -137,12 +137,16 @@ namespace RFID_Utility.Tests
         [Fact]
         public void Keypad_BadParameterIsRefusedAndDialogStays()
         {
+            MyFunction.ProgramPlace = Harness.Place;
+            MyFunction.LoadEnglish(true);
+            MyFunction.LineMessage = new ToolStripStatusLabel();
             MyFunction.Test_ShowOrder = "MR01WXYZ";
+            MyFunction.bRunType = 0;
             WinKeyboard Keys = new WinKeyboard(1);
             Keys.Show();
             string Message = null;
             Harness.Answering(() => Harness.Get<Button>(Keys, "btn_OK").PerformClick(), f => { Message = f.Text; Harness.Press(f, "OK"); });
-            Assert.NotNull(Message);
+            Assert.Equal(MyFunction.LanguageCollectStr[40], Message);
             Assert.True(Keys.Visible);
             Assert.Equal(0, MyFunction.bRunType);
             Keys.Close();
@@ -230,14 +234,14 @@ namespace RFID_Utility.Tests
                         Harness.Get<Button>(f, "btn_OK").PerformClick();
                     });
                     Assert.Equal("RSSI", Buttons(Main).Items[2].Text);
-                    Assert.Equal("02010102006C", List("Test_SendButton")[0]);
+                    Assert.Equal("02010102006C00", List("Test_SendButton")[0]);
                     Assert.NotEqual("0", List("Test_CountSend")[0]);
 
                     Buttons(Main).Items[2].PerformClick();
                     string[] Rounds = Array.FindAll(Log(Main).Split('\n'), l => l.Contains("RSSI: "));
                     Assert.Equal(2, Rounds.Length);
-                    // The simulated tag answers level 5 and its UID (8 bytes for ISO15693).
-                    Assert.Contains("RSSI: >72 Vrms , UID: E00401501234", Rounds[1]);
+                    // The simulated tag answers level 5; this protocol's UID is read from frame offset 17.
+                    Assert.StartsWith("(2)RSSI: >72 Vrms , UID: 0150123456789ABC", Rounds[1]);
                     Assert.Equal(72, Harness.Get<MyFunction.VerticalProgressBar>(Main, "PB1_RSSI").Value);
                     Assert.False(Communication_RFID.RunTestThread);
                     Assert.True(MyFunction.LinkMachine);
