@@ -1720,7 +1720,7 @@ namespace RFID_Utility
             }
             switch (rtbItem.Name)
             {
-                case "tsmi_SleectRTBS": RTB_ShowView.SelectAll(); break;
+                case "tsmi_SleectRTBS": RTB_ShowView.SelectAll(); return;
                 case "tsmi_CopyRTBS": RTB_ShowView.Copy(); break;
                 case "tsmi_DeleteRTBS": RTB_ShowView.Cut(); break;
                 case "tsmi_ClearAllRTBS":
