@@ -66,6 +66,8 @@ namespace RFID_Utility.Tests
                 try
                 {
                     MyFunction.IsReforming = false;
+                    // Set here: on Mono a colour first read after an earlier test's Save() comes back empty.
+                    Settings["Debug_SendColor"] = Color.Blue; Settings["Debug_ReadColor"] = Color.DarkOrange;
                     Harness.Get<ToolStripTextBox>(Main, "TSTB_Send").Text = "MVERR0";
                     Harness.Call(Main, "Txt_Order_KeyPress", null, new KeyPressEventArgs((char)13));
                     string[] Lines = Log(Main).Split('\n');
