@@ -26,7 +26,9 @@ namespace RFID_Utility.Tests
             Harness.Answering(() => Harness.Call(Main, "CommPort_Click", null, EventArgs.Empty), f => { Harness.LinkDialog(f, r.Port); Communication_RFID.AutoRunType = 0; });
             Communication_RFID.AutoRunType = 0;
             Assert.True(MyFunction.LinkMachine);
-            Assert.True(Harness.Get<TabControl>(Main, "tabControl1").TabPages.Contains(Harness.Get<TabPage>(Main, "tabP_Terminal")));
+            TabControl Tabs = Harness.Get<TabControl>(Main, "tabControl1");
+            Assert.True(Tabs.TabPages.Contains(Harness.Get<TabPage>(Main, "tabP_Terminal")));
+            Tabs.SelectedTab = Harness.Get<TabPage>(Main, "tabP_Terminal");
             return Main;
         }
 
