@@ -338,7 +338,7 @@ namespace RFID_Utility
         /// While bRunSetOccultation is 0, these setting indexes are hidden: they neither open an
         /// editor nor show a value.
         /// </summary>
-        private bool IsRunSetting(short TabIndex)
+        internal static bool IsRunSetting(short TabIndex)
         {
             if (MyFunction.bRunSetOccultation == 0)
             {
@@ -369,7 +369,7 @@ namespace RFID_Utility
         /// Decides whether a node shows its value. Reader type 2 shows every value; otherwise these
         /// indexes show none, and the rest go through IsRunSetting.
         /// </summary>
-        private bool IsDrawNode(short TabIndex)
+        internal static bool IsDrawNode(short TabIndex)
         {
             if (RFID_Utility.Properties.Settings.Default.My_RunRFID == 2) return true;  // RD5000 , No function.
 

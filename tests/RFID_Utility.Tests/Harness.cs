@@ -48,6 +48,8 @@ namespace RFID_Utility.Tests
         public static RFID_Main StartMain(string Port = null)
         {
             MyFunction.ProgramPlace = Place;
+            // A start begins as a fresh process would: no table source left from an earlier link.
+            MyFunction.SourceTableLoad = 1;
             RFID_Main Main = new RFID_Main();
             Answering(() => { Main.Show(); Application.DoEvents(); }, f => LinkDialog(f, Port));
             return Main;
