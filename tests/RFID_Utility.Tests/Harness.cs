@@ -48,8 +48,10 @@ namespace RFID_Utility.Tests
         public static RFID_Main StartMain(string Port = null)
         {
             MyFunction.ProgramPlace = Place;
-            // A new window holds the terminal page, as at the program's start.
+            // A start begins as a fresh process would: the terminal page present, no table source
+            // left from an earlier link.
             MyFunction.IsTestViewPage = true;
+            MyFunction.SourceTableLoad = 1;
             RFID_Main Main = new RFID_Main();
             Answering(() => { Main.Show(); Application.DoEvents(); }, f => LinkDialog(f, Port));
             return Main;
