@@ -200,10 +200,9 @@ namespace RFID_Utility
         // Main RS232 UART thread
         private static void UART_rThread_Tick(object sender, EventArgs e)
         {
-            // DoEvents here lets other queued UI messages, this timer's own ticks included, run
-            // before this one finishes; RunTick below turns such nested ticks into no-ops so a
-            // buffer is never parsed twice at once.
-            Application.DoEvents();
+            // No DoEvents here: under Mono a timer does not tick again while its handler runs, so
+            // a handler pumped from inside (the AutoTimer opening WinProgress) would wait for
+            // replies no tick parses. RunTick below turns nested ticks into no-ops.
             if (RunTick) return;
             RunTick = true;
 

@@ -4688,7 +4688,7 @@ namespace RFID_Utility
                 {
                     if (OrderParameter.Length == 3)
                     {
-                        PlaceInedx = IsTagIndex(OrderP_Buff[5], 0);
+                        PlaceInedx = IsTagIndex(OrderP_Buff[5], 1);
                         if (PlaceInedx < 1)
                         {
                             return -6;
@@ -4890,9 +4890,7 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    // The tag code is taken from OrderP_Buff[4], one byte earlier than the other
-                    // checkers use.
-                    PlaceInedx = IsTagIndex(OrderP_Buff[4], 0);
+                    PlaceInedx = IsTagIndex(OrderP_Buff[5], 0);
                     if (PlaceInedx < 1)
                     {
                         return -6;

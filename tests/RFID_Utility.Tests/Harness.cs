@@ -27,12 +27,27 @@ namespace RFID_Utility.Tests
         /// </summary>
         public static void Answering(Action Action, Action<Form> Answer)
         {
+            Answering(Action, Answer, new System.Collections.Generic.List<Form>());
+        }
+
+        // A dialog being answered may open another (a message box over its dialog): each answer
+        // runs under a timer of its own, which answers the dialog on top unless it is already
+        // being answered (a timer does not tick again while its own handler runs).
+        static void Answering(Action Action, Action<Form> Answer, System.Collections.Generic.List<Form> Busy)
+        {
             Timer Tick = new Timer { Interval = 100 };
             Tick.Tick += (s, e) =>
             {
                 Tick.Stop();
+                Form Top = null;
                 foreach (Form f in Application.OpenForms)
-                    if (f.Modal && f.Visible) { Answer(f); break; }
+                    if (f.Modal && f.Visible) Top = f;
+                if (Top != null && !Busy.Contains(Top))
+                {
+                    Busy.Add(Top);
+                    try { Answering(() => Answer(Top), Answer, Busy); }
+                    finally { Busy.Remove(Top); }
+                }
                 Tick.Start();
             };
             Tick.Start();
@@ -113,6 +128,15 @@ namespace RFID_Utility.Tests
                 Process.Start("kill", File.ReadAllText(Path.Combine(Dir, "socat.pid")).Trim()).WaitForExit();
                 System.Threading.Thread.Sleep(200);
             }
+        }
+
+        /// <summary>
+        /// Sets one of the program's saved settings (Properties.Settings.Default, internal).
+        /// </summary>
+        public static void Setting(string Name, object Value)
+        {
+            object Settings = typeof(RFID_Main).Assembly.GetType("RFID_Utility.Properties.Settings").GetProperty("Default").GetValue(null);
+            Settings.GetType().GetProperty(Name).SetValue(Settings, Value);
         }
 
         public static T Get<T>(object Obj, string Name)
