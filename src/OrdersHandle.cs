@@ -4890,9 +4890,7 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    // The tag code is taken from OrderP_Buff[4], one byte earlier than the other
-                    // checkers use.
-                    PlaceInedx = IsTagIndex(OrderP_Buff[4], 0);
+                    PlaceInedx = IsTagIndex(OrderP_Buff[5], 0);
                     if (PlaceInedx < 1)
                     {
                         return -6;
