@@ -249,6 +249,7 @@ namespace RFID_Utility
                         {
                             MyFunction.LineMessage.Text = MyFunction.LanguageCollectStr[0xea] + " : " + MyFunction.LanguageCollectStr[0x14e];
                             MessageBox.Show(MyFunction.LanguageCollectStr[0x14e], MyFunction.LanguageCollectStr[0xea], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            this.ChangedStatus(true);
                             return;
                         }
                         Communication_RFID.Obj_ShowInterface();

@@ -200,10 +200,8 @@ namespace RFID_Utility
         // Main RS232 UART thread
         private static void UART_rThread_Tick(object sender, EventArgs e)
         {
-            // DoEvents here lets other queued UI messages, this timer's own ticks included, run
-            // before this one finishes; RunTick below turns such nested ticks into no-ops so a
-            // buffer is never parsed twice at once.
-            Application.DoEvents();
+            // RunTick turns a nested tick (one fired from a DoEvents inside this one) into a no-op
+            // so a buffer is never parsed twice at once.
             if (RunTick) return;
             RunTick = true;
 

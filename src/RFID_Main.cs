@@ -1807,7 +1807,7 @@ namespace RFID_Utility
             TSB_M_Reconstruction.Enabled = false; TSB_M_Save.Enabled = false;
             if (MyFunction.IsRunMemoryPage)
             {
-                this.tabControl1.Controls.Add(this.tabP_Memory);
+                this.tabControl1.TabPages.Insert(1, this.tabP_Memory);
                 SetRunButtonState(false);
                 tabControl1.SelectTab(1);
                 tabControl1.SelectedTab.Name = "tabP_Memory";
