@@ -122,5 +122,13 @@ namespace RFID_Utility.Tests
         {
             return Obj.GetType().GetMethod(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Obj, Args);
         }
+
+        /// <summary>
+        /// The program's settings (its internal Properties.Settings.Default), by name.
+        /// </summary>
+        public static System.Configuration.ApplicationSettingsBase Settings
+        {
+            get { return (System.Configuration.ApplicationSettingsBase)typeof(RFID_Main).Assembly.GetType("RFID_Utility.Properties.Settings").GetProperty("Default").GetValue(null); }
+        }
     }
 }

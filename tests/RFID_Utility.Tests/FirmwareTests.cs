@@ -1,0 +1,143 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RFID_Utility.Tests
+{
+    public class FirmwareTests
+    {
+        /// <summary>
+        /// Answers the firmware dialog F: types File (and Port, if given) and starts the update
+        /// once, from the message loop so that the boxes it opens get answered (OK); once a box
+        /// has been answered and the dialog is idle again, hands it to Then.
+        /// </summary>
+        static void FirmwareDialog(Form F, string Port, string File, Action<Form> Then)
+        {
+            Form Top = F;
+            foreach (Form o in Application.OpenForms)
+                if (o.Modal && o.Visible) Top = o;
+            if (Top != F) { Harness.Press(Top, "OK"); F.Tag = "answered"; }
+            else if (F.Tag == null)
+            {
+                F.Tag = "started";
+                if (Port != null) Harness.Get<ComboBox>(F, "cmb_Comm").Text = Port;
+                Harness.Get<TextBox>(F, "txt_FilePath").Text = File;
+                F.BeginInvoke((Action)Harness.Get<Button>(F, "btn_LinkStop").PerformClick);
+            }
+            else if ((string)F.Tag == "answered" && Then != null) Then(F);
+        }
+
+        [Fact]
+        public void FirmwareUpdate_SendsTheFileByYmodem_ReaderKeepsTheSameImage()
+        {
+            using (var r = new Harness.Reader(1))
+            {
+                // Over one 1 KiB block, so the last block is zero-padded and only the size in
+                // block 0 tells the reader where the image ends.
+                string Bin = Path.Combine(r.Dir, "fw", "RFID_FW.bin");
+                Directory.CreateDirectory(Path.GetDirectoryName(Bin));
+                byte[] Image = new byte[1025];
+                new Random(6).NextBytes(Image);
+                File.WriteAllBytes(Bin, Image);
+                RFID_Main Main = Harness.StartMain();
+                try
+                {
+                    Harness.Answering(() => Harness.Call(Main, "tsmi_Firmware_Click", null, EventArgs.Empty), f => FirmwareDialog(f, r.Port, Bin, null));
+                    Assert.Equal(MyFunction.LanguageCollectStr[23] + " : " + MyFunction.LanguageCollectStr[320], MyFunction.LineMessage.Text);
+                    Assert.True(Communication_RFID.ObjProgressBar.Value > 0);
+                    Assert.Equal(Image, File.ReadAllBytes(Path.Combine(r.Dir, "RFID_FW.bin")));
+                    Assert.False(Communication_RFID.objRS232.IsOpen);
+                }
+                finally
+                {
+                    Harness.CloseMain(Main);
+                }
+            }
+        }
+
+        [Fact]
+        public void FirmwareUpdate_MissingOrShortFile_ShowsItsMessage_OpensNoPort_LeavesTheInputsOpen()
+        {
+            string Dir = Path.Combine(Path.GetTempPath(), "rfid-fw-" + Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(Dir);
+            string Short = Path.Combine(Dir, "short.bin");
+            File.WriteAllBytes(Short, new byte[1023]);
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                foreach (var Case in new[] { Tuple.Create(Path.Combine(Dir, "none.bin"), 330), Tuple.Create(Short, 334) })
+                {
+                    bool InputsOpen = false;
+                    Harness.Answering(() => Harness.Call(Main, "tsmi_Firmware_Click", null, EventArgs.Empty), f => FirmwareDialog(f, null, Case.Item1, d =>
+                    {
+                        InputsOpen = Harness.Get<TextBox>(d, "txt_FilePath").Enabled && Harness.Get<ComboBox>(d, "cmb_Comm").Enabled;
+                        d.Close();
+                    }));
+                    Assert.Equal(MyFunction.LanguageCollectStr[234] + " : " + MyFunction.LanguageCollectStr[Case.Item2], MyFunction.LineMessage.Text);
+                    Assert.True(InputsOpen);
+                    Assert.False(Communication_RFID.objRS232.IsOpen);
+                }
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+            }
+        }
+
+        [Fact]
+        public void HeaderBlock_IsSohZeroFF_NameNulSize_ZeroPadded_CrcHighByteFirst()
+        {
+            string Dir = Path.Combine(Path.GetTempPath(), "rfid-fw-" + Process.GetCurrentProcess().Id);
+            Directory.CreateDirectory(Dir);
+            // Two joined pseudo-terminals: the program's port on one, the test on the other.
+            Process Pair = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Dir + "/a pty,raw,echo=0,link=" + Dir + "/b") { UseShellExecute = false, RedirectStandardOutput = true });
+            for (int i = 0; i < 50 && !(File.Exists(Dir + "/a") && File.Exists(Dir + "/b")); i++) Thread.Sleep(100);
+            RFID_Main Main = Harness.StartMain();
+            object Delay = Harness.Settings["Sys_rDelay"];
+            try
+            {
+                Harness.Settings["Sys_rCommPort"] = Dir + "/a";
+                Harness.Settings["Sys_rDelay"] = (byte)1;
+                Communication_RFID.IsLoadOrder = 4;
+                Communication_RFID.ObjProgressBar = new ProgressBar();
+                Assert.True(Communication_RFID.Open());
+                using (var Far = new System.IO.Ports.SerialPort(Dir + "/b") { ReadTimeout = 5000 })
+                {
+                    Far.Open();
+                    byte[] Block = new byte[133];
+                    // The reader asks for the header with 'C' and acknowledges it with ACK 'C'.
+                    Far.Write(new byte[] { 0x43 }, 0, 1);
+                    var Receiver = new Thread(() =>
+                    {
+                        try
+                        {
+                            for (int n = 0; n < Block.Length; ) n += Far.Read(Block, n, Block.Length - n);
+                            Far.Write(new byte[] { 0x06, 0x43 }, 0, 2);
+                        }
+                        catch (TimeoutException) { }
+                    });
+                    Receiver.Start();
+                    Assert.True((bool)Harness.Call(new UART_YmodemFlash(), "UpdateStart", "RFID_FW.bin", "1025"));
+                    Receiver.Join();
+                    byte[] Expected = new byte[133];
+                    Expected[0] = 0x01; Expected[2] = 0xFF;
+                    Encoding.ASCII.GetBytes("RFID_FW.bin\01025").CopyTo(Expected, 3);
+                    // CRC-16/XMODEM of the 128 data bytes is 0x571D.
+                    Expected[131] = 0x57; Expected[132] = 0x1D;
+                    Assert.Equal(Expected, Block);
+                }
+            }
+            finally
+            {
+                Pair.Kill();
+                Harness.Settings["Sys_rDelay"] = Delay;
+                Communication_RFID.Close(false);
+                Harness.CloseMain(Main);
+            }
+        }
+    }
+}

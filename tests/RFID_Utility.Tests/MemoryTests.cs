@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RFID_Utility.Tests
+{
+    public class MemoryTests
+    {
+        [Fact]
+        public void ReadMemory_ShowsTheDumpAsTextAndHex_SavesIt_ReconstructionClearsIt_SettingTabClosesThePage()
+        {
+            using (var r = new Harness.Reader(1))
+            {
+                RFID_Main Main = Harness.StartMain();
+                try
+                {
+                    Harness.Answering(() => Harness.Call(Main, "CommPort_Click", null, EventArgs.Empty), f => Harness.LinkDialog(f, r.Port));
+                    Assert.True(MyFunction.LinkMachine);
+                    // The full Retrieve queued by the link runs in WinProgress (not part of this
+                    // job); nothing is queued instead, so only the memory page talks to the reader.
+                    Communication_RFID.AutoRunType = 0;
+                    // The dump arrives one pseudo-terminal buffer per receive tick; a shorter poll
+                    // keeps the 2 MiB read to seconds.
+                    ((Timer)typeof(Communication_RFID).GetField("ObjUART_rThread", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Interval = 5;
+
+                    TabControl Tabs = Harness.Get<TabControl>(Main, "tabControl1");
+                    Harness.Call(Main, "tsmi_ReadMemory_Click", null, EventArgs.Empty);
+                    Assert.Same(Harness.Get<TabPage>(Main, "tabP_Memory"), Tabs.SelectedTab);
+                    Assert.False(Harness.Get<ToolStripMenuItem>(Main, "tsmi_Communication").Enabled);
+
+                    Harness.Call(Main, "TSB_M_Read_Click", null, EventArgs.Empty);
+                    Assert.Equal(2097152, MyFunction.M_MemoryCount);
+                    RichTextBox Shown = Harness.Get<RichTextBox>(Main, "RTB_M_ShowData");
+                    // Text view: the reader's settings lines stored after the first 4096 bytes.
+                    Assert.Contains("\nMR05=1,1,1,1\n", Shown.Text);
+                    Harness.Get<ToolStripComboBox>(Main, "TSCB_M_ShowType").SelectedIndex = 1;
+                    // Hex view: three characters a byte, from byte 0 ("RFID SIM...").
+                    Assert.StartsWith("52 46 49 44 20 53 49 4D ", Shown.Text);
+                    Assert.Contains(" FF FF ", Shown.Text);
+
+                    string Saved = Path.Combine(r.Dir, "memory.txt");
+                    Harness.Settings["My_MemoryPath"] = Saved;
+                    Harness.Answering(() => Harness.Call(Main, "TSB_M_Save_Click", null, EventArgs.Empty), f => Harness.Press(f, f.Text == "Save As" ? "Save" : "OK"));
+                    Assert.Equal(Shown.Text.Replace("\n", "\r\n"), File.ReadAllText(Saved).TrimEnd('\n').TrimEnd('\r'));
+
+                    Harness.Answering(() => Harness.Call(Main, "TSB_M_Reconstruction_Click", null, EventArgs.Empty), f => Harness.Press(f, "OK"));
+                    Assert.Equal(0, MyFunction.M_MemoryCount);
+                    Assert.False(Harness.Get<ToolStripButton>(Main, "TSB_M_Save").Enabled);
+
+                    Tabs.SelectTab(0);
+                    Assert.False(MyFunction.IsRunMemoryPage);
+                    Assert.DoesNotContain(Harness.Get<TabPage>(Main, "tabP_Memory"), Tabs.TabPages.Cast<TabPage>());
+                    Assert.True(Harness.Get<ToolStripMenuItem>(Main, "tsmi_Communication").Enabled);
+                }
+                finally
+                {
+                    Harness.CloseMain(Main);
+                }
+            }
+        }
+    }
+}
