@@ -1857,9 +1857,8 @@ namespace RFID_Utility
             this.SetRunMemoryButton(false);
             uint nCount_I = 0; uint NewI = 0;
             byte[] ShowData;
-            // Hex shows each byte as three characters, so the buffer is three times the byte
-            // count.
-            if (TSCB_M_ShowType.Text == "Hex") ShowData = new byte[MyFunction.M_MemoryCount * 3];
+            // Hex shows each byte as three characters, plus a line break after every 16 bytes.
+            if (TSCB_M_ShowType.Text == "Hex") ShowData = new byte[MyFunction.M_MemoryCount * 3 + MyFunction.M_MemoryCount / 8];
             else ShowData = new byte[MyFunction.M_MemoryCount];
 
             foreach (byte mMemoryCount in MyFunction.M_MachineData)
@@ -1873,6 +1872,8 @@ namespace RFID_Utility
 
                     for (byte rLoop = 0; rLoop < 3; rLoop++)
                         ShowData[NewI++] = (byte)FieldChar[rLoop];
+                    // Rows of 16 bytes: Mono's text box cannot lay out the dump as one 6 MB line.
+                    if (nCount_I % 16 == 15) { ShowData[NewI++] = 13; ShowData[NewI++] = 10; }
                 }
                 else if ((nField > 0x1f && nField < 127) || nField == 10 || nField == 13)
                 {

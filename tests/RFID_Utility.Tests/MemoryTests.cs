@@ -35,16 +35,17 @@ namespace RFID_Utility.Tests
                     Assert.Equal(2097152, MyFunction.M_MemoryCount);
                     RichTextBox Shown = Harness.Get<RichTextBox>(Main, "RTB_M_ShowData");
                     // Text view: the reader's settings lines stored after the first 4096 bytes.
-                    Assert.Contains("\nMR05=1,1,1,1\n", Shown.Text);
-                    Harness.Get<ToolStripComboBox>(Main, "TSCB_M_ShowType").SelectedIndex = 1;
-                    // Hex view: three characters a byte, from byte 0 ("RFID SIM...").
-                    Assert.StartsWith("52 46 49 44 20 53 49 4D ", Shown.Text);
-                    Assert.Contains(" FF FF ", Shown.Text);
+                    Assert.Contains("\r\nMR05=1,1,1,1\r\n", Shown.Text);
 
                     string Saved = Path.Combine(r.Dir, "memory.txt");
                     Harness.Settings["My_MemoryPath"] = Saved;
                     Harness.Answering(() => Harness.Call(Main, "TSB_M_Save_Click", null, EventArgs.Empty), f => Harness.Press(f, f.Text == "Save As" ? "Save" : "OK"));
-                    Assert.Equal(Shown.Text.Replace("\n", "\r\n"), File.ReadAllText(Saved).TrimEnd('\n').TrimEnd('\r'));
+                    Assert.Equal(Shown.Text.Replace("\r\n", "\n").TrimEnd(), File.ReadAllText(Saved).Replace("\r\n", "\n").TrimEnd());
+
+                    Harness.Get<ToolStripComboBox>(Main, "TSCB_M_ShowType").SelectedIndex = 1;
+                    // Hex view: three characters a byte from byte 0 ("RFID SIM..."), 16 bytes a row.
+                    Assert.StartsWith("52 46 49 44 20 53 49 4D ", Shown.Text);
+                    Assert.Contains("FF FF FF \r\nFF FF ", Shown.Text);
 
                     Harness.Answering(() => Harness.Call(Main, "TSB_M_Reconstruction_Click", null, EventArgs.Empty), f => Harness.Press(f, "OK"));
                     Assert.Equal(0, MyFunction.M_MemoryCount);
