@@ -56,7 +56,6 @@ namespace RFID_Utility
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(320, 100);
-            this.ControlBox = false;
             this.Controls.Add(this.btn_Stop);
             this.Controls.Add(this.progressBar1);
             this.Controls.Add(this.lbl_Order);
