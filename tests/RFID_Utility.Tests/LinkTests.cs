@@ -16,23 +16,17 @@ namespace RFID_Utility.Tests
         [Fact]
         public void Connect_AtStart_LinksToReader()
         {
-            using (Harness.Reader Reader = new Harness.Reader(1))
+            ReaderJobTests.Linked(Main =>
             {
-                RFID_Main Main = Harness.StartMain(Reader.Port);
-                try
-                {
-                    Assert.True(MyFunction.LinkMachine);
-                    Assert.StartsWith(MyFunction.MachineVersion, Main.Text);
-                    // WinProgress(0) read the settings: the reader's name "SIM" replaced the
-                    // program's default name, and is drawn as loaded.
-                    Assert.Equal("SIM", MyFunction.SwapParameterShow(1, 11, MyFunction.SetTabParameter[1, 10]));
-                    Assert.True(MyFunction.CheckTabIsLoad[1, 11]);
-                    Assert.True(Harness.Get<ToolStripButton>(Main, "tsb_Retrieve").Enabled);
-                    Assert.True(Harness.Get<ToolStripMenuItem>(Main, "cTSMI_Read").Enabled);
-                    Assert.True(MyFunction.IsTestViewPage);
-                }
-                finally { Harness.CloseMain(Main); }
-            }
+                Assert.StartsWith(MyFunction.MachineVersion, Main.Text);
+                // WinProgress(0) read the settings: the reader's name "SIM" replaced the
+                // program's default name, and is drawn as loaded.
+                Assert.Equal("SIM", MyFunction.SwapParameterShow(1, 11, MyFunction.SetTabParameter[1, 10]));
+                Assert.True(MyFunction.CheckTabIsLoad[1, 11]);
+                Assert.True(Harness.Get<ToolStripButton>(Main, "tsb_Retrieve").Enabled);
+                Assert.True(Harness.Get<ToolStripMenuItem>(Main, "cTSMI_Read").Enabled);
+                Assert.True(MyFunction.IsTestViewPage);
+            });
         }
 
         [Fact]
@@ -67,28 +61,25 @@ namespace RFID_Utility.Tests
         [Fact]
         public void Disconnect_SameButton_ClosesPortAndDisablesButtons()
         {
-            using (Harness.Reader Reader = new Harness.Reader(1))
+            ReaderJobTests.Linked(Main =>
             {
-                RFID_Main Main = Harness.StartMain(Reader.Port);
-                try
+                Harness.Answering(() => Harness.Call(Main, "CommPort_Click", null, EventArgs.Empty), f =>
                 {
-                    Assert.True(MyFunction.LinkMachine);
-                    Harness.Answering(() => Harness.Call(Main, "CommPort_Click", null, EventArgs.Empty), f =>
-                    {
-                        // The dialog's Link button reads Disconnect while linked; after it, the
-                        // dialog is closed.
-                        Button LinkStop = Harness.Get<Button>(f, "btn_LinkStop");
-                        if (LinkStop.Text == MyFunction.LanguageCollectStr[0x16]) LinkStop.PerformClick();
-                        else f.Close();
-                    });
-                    Assert.False(MyFunction.LinkMachine);
-                    Assert.False(Communication_RFID.objRS232.IsOpen);
-                    Assert.False(Harness.Get<ToolStripButton>(Main, "tsb_Retrieve").Enabled);
-                    Assert.False(Harness.Get<ToolStripMenuItem>(Main, "cTSMI_Send").Enabled);
-                    Assert.Equal(Main.Tag, Main.Text);
-                }
-                finally { Harness.CloseMain(Main); }
-            }
+                    // The dialog's Link button reads Disconnect while linked; after it, the
+                    // dialog is closed.
+                    Button LinkStop = Harness.Get<Button>(f, "btn_LinkStop");
+                    if (LinkStop.Text == MyFunction.LanguageCollectStr[0x16]) LinkStop.PerformClick();
+                    else f.Close();
+                });
+                // MENDW0 went out last (the dialog raises the interrupt first, so its reply is
+                // not waited for).
+                Assert.Equal("MENDW0", Encoding.ASCII.GetString(Communication_RFID.SendBufO, 2, 6));
+                Assert.False(MyFunction.LinkMachine);
+                Assert.False(Communication_RFID.objRS232.IsOpen);
+                Assert.False(Harness.Get<ToolStripButton>(Main, "tsb_Retrieve").Enabled);
+                Assert.False(Harness.Get<ToolStripMenuItem>(Main, "cTSMI_Send").Enabled);
+                Assert.Equal(Main.Tag, Main.Text);
+            });
         }
 
         [Fact]

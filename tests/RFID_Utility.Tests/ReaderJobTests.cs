@@ -132,7 +132,10 @@ namespace RFID_Utility.Tests
             });
         }
 
-        static void Linked(Action<RFID_Main> Job)
+        /// <summary>
+        /// Runs Job on a main window linked to the HF stand-in at start.
+        /// </summary>
+        internal static void Linked(Action<RFID_Main> Job)
         {
             using (Harness.Reader Reader = new Harness.Reader(1))
             {
