@@ -55,6 +55,7 @@ namespace RFID_Utility
             SetOrders.SendTabIndex = 01;
             byte IsOrderMode = (byte)(RunMode == 0 ? 1 : 2);
             string LastStr = "";
+            short LastResult = -1;
 
             Communication_RFID.ObjProgressBar = this.progressBar1;
             Communication_RFID.PB_Initialization(Math.Max(1, MyFunction.MyAutoTotalRun), this.Text);
@@ -68,15 +69,18 @@ namespace RFID_Utility
                 short SetIndex = MyFunction.MyAutoRun[rLoop];
                 if (!RFID_Main.IsDrawNode(SetIndex) && SetIndex != 82) continue;
                 string SendStr = SetOrders.ShowSetTabStr(SetIndex, IsOrderMode);
+                if (SendStr.Length <= 4) continue;
                 // Several slots of one command (MM01 50 and 51, say) give the same command; it
-                // is sent once.
-                if (SendStr.Length <= 4 || SendStr == LastStr) continue;
-                LastStr = SendStr;
-                lbl_Order.Text = SendStr;
-
-                byte[] Order = System.Text.Encoding.ASCII.GetBytes(SendStr);
-                Communication_RFID.IsLoadOrder = 1;
-                if (Communication_RFID.SendData(Order) >= 0 && IsOrderMode == 1)
+                // is sent once and its reply counts for each.
+                if (SendStr != LastStr)
+                {
+                    LastStr = SendStr;
+                    lbl_Order.Text = SendStr;
+                    byte[] Order = System.Text.Encoding.ASCII.GetBytes(SendStr);
+                    Communication_RFID.IsLoadOrder = 1;
+                    LastResult = Communication_RFID.SendData(Order);
+                }
+                if (LastResult >= 0 && IsOrderMode == 1)
                 {
                     // The reply is stored in row SourceTableLoad and row 1, so both are marked.
                     MyFunction.CheckTabIsLoad[MyFunction.SourceTableLoad, SetIndex] = true;

@@ -26,7 +26,9 @@ namespace RFID_Utility.Tests
 
                 Harness.Call(Main, "tsb_Retrieve_Click", null, EventArgs.Empty);
                 Assert.Equal("SIM", Name());
+                // Drawn as loaded, also the second slot of a command read once (MM01: 50, 51).
                 Assert.True(MyFunction.CheckTabIsLoad[1, 11]);
+                Assert.True(MyFunction.CheckTabIsLoad[1, 51]);
                 foreach (var Slot in Shown)
                     Assert.Equal(Slot.Value, Show.ShowSetTabStr(Slot.Key, 0));
             });
