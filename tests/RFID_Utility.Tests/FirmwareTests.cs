@@ -17,10 +17,11 @@ namespace RFID_Utility.Tests
         /// </summary>
         static void FirmwareDialog(Form F, string Port, string File, Action<Form> Then)
         {
-            Form Top = F;
+            // F is the dialog on top: the Communication dialog, or a message box over it.
+            Form Dialog = null;
             foreach (Form o in Application.OpenForms)
-                if (o.Modal && o.Visible) Top = o;
-            if (Top != F) { Harness.Press(Top, "OK"); F.Tag = "answered"; }
+                if (o is Communication) Dialog = o;
+            if (F != Dialog) { Harness.Press(F, "OK"); Dialog.Tag = "answered"; }
             else if (F.Tag == null)
             {
                 F.Tag = "started";
