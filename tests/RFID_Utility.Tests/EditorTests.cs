@@ -75,12 +75,10 @@ namespace RFID_Utility.Tests
             Harness.Get<TextBox>(f, Box).Text = Text;
         }
 
-        // Settings.My_RunRFID (1 HF, 2 UHF); the settings class is internal to the program.
+        // Settings.My_RunRFID (1 HF, 2 UHF).
         static void ReaderType(byte Type)
         {
-            var Settings = (System.Configuration.ApplicationSettingsBase)typeof(RFID_Main).Assembly
-                .GetType("RFID_Utility.Properties.Settings").GetProperty("Default").GetValue(null);
-            Settings["My_RunRFID"] = Type;
+            Properties.Settings.Default.My_RunRFID = Type;
         }
 
         static void Defaults()

@@ -132,15 +132,6 @@ namespace RFID_Utility.Tests
             }
         }
 
-        /// <summary>
-        /// Sets one of the program's saved settings (Properties.Settings.Default, internal).
-        /// </summary>
-        public static void Setting(string Name, object Value)
-        {
-            object Settings = typeof(RFID_Main).Assembly.GetType("RFID_Utility.Properties.Settings").GetProperty("Default").GetValue(null);
-            Settings.GetType().GetProperty(Name).SetValue(Settings, Value);
-        }
-
         public static T Get<T>(object Obj, string Name)
         {
             return (T)Obj.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Obj);
@@ -152,11 +143,11 @@ namespace RFID_Utility.Tests
         }
 
         /// <summary>
-        /// The program's settings (its internal Properties.Settings.Default), by name.
+        /// The program's settings, by name.
         /// </summary>
         public static System.Configuration.ApplicationSettingsBase Settings
         {
-            get { return (System.Configuration.ApplicationSettingsBase)typeof(RFID_Main).Assembly.GetType("RFID_Utility.Properties.Settings").GetProperty("Default").GetValue(null); }
+            get { return Properties.Settings.Default; }
         }
     }
 }

@@ -34,7 +34,7 @@ namespace RFID_Utility.Tests
         {
             using (Harness.Reader Reader = new Harness.Reader(2))
             {
-                Harness.Setting("My_RunRFID", (byte)2);
+                Harness.Settings["My_RunRFID"] = (byte)2;
                 RFID_Main Main = Harness.StartMain();
                 try
                 {
@@ -53,7 +53,7 @@ namespace RFID_Utility.Tests
                 finally
                 {
                     Harness.CloseMain(Main);
-                    Harness.Setting("My_RunRFID", (byte)1);
+                    Harness.Settings["My_RunRFID"] = (byte)1;
                 }
             }
         }
@@ -138,7 +138,7 @@ namespace RFID_Utility.Tests
                 RFID_Main Main = Harness.StartMain();
                 try
                 {
-                    Harness.Setting("Sys_rCommPort", Far.Port);
+                    Harness.Settings["Sys_rCommPort"] = Far.Port;
                     Assert.True(Communication_RFID.Open());
                     Communication_RFID.IsLoadOrder = 1;
                     byte[] Order = Encoding.ASCII.GetBytes("MVERR0");

@@ -14,9 +14,7 @@ namespace RFID_Utility.Tests
     /// </summary>
     public class MainWindowTests
     {
-        // The program's settings (an internal class).
-        static readonly System.Configuration.ApplicationSettingsBase Settings = (System.Configuration.ApplicationSettingsBase)
-            typeof(RFID_Main).Assembly.GetType("RFID_Utility.Properties.Settings").GetProperty("Default").GetValue(null);
+        static readonly System.Configuration.ApplicationSettingsBase Settings = Harness.Settings;
 
         [Fact]
         public void Language_DefinitionFileSwitchesCaptions_EnglishRestores_NoFileStaysEnglish()

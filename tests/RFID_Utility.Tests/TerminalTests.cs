@@ -12,14 +12,12 @@ namespace RFID_Utility.Tests
     /// </summary>
     public class TerminalTests
     {
-        // The program's settings (an internal class), as the base class and its named values.
-        static readonly System.Configuration.ApplicationSettingsBase Settings = (System.Configuration.ApplicationSettingsBase)
-            typeof(RFID_Main).Assembly.GetType("RFID_Utility.Properties.Settings").GetProperty("Default").GetValue(null);
+        static readonly System.Configuration.ApplicationSettingsBase Settings = Harness.Settings;
         static System.Collections.ArrayList List(string Name) { return (System.Collections.ArrayList)Settings[Name]; }
         static Color Colour(string Name) { return (Color)Settings[Name]; }
 
         // Starts unlinked, then links through System > Communication (shows the Terminal tab).
-        // The full read the link queues (WinProgress, issue 3) is dropped: the auto timer stays idle.
+        // The full read the link queues (WinProgress) is dropped: the auto timer stays idle.
         static RFID_Main StartLinked(Harness.Reader r)
         {
             RFID_Main Main = Harness.StartMain();
