@@ -996,6 +996,7 @@ namespace RFID_Utility
             this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.menuStrip1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.KeyPreview = true;
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "RFID_Main";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -1004,6 +1005,7 @@ namespace RFID_Utility
             this.Load += new System.EventHandler(this.RFID_Main_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.RFID_Main_FormClosing);
             this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.RFID_Main_HelpRequested);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.RFID_Main_KeyDown);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.toolStrip1.ResumeLayout(false);

@@ -41,6 +41,9 @@ namespace RFID_Utility
             try
             {
                 InitializeComponent();
+                // Mono lays out a hosted text box at its text's width (1 pixel when empty), not at
+                // the size set with AutoSize off; the designed size is kept as its minimum.
+                TSTB_Send.TextBox.MinimumSize = TSTB_Send.Size;
                 // A second running copy only shows a warning here; Load checks blProgramRun to
                 // close the form.
                 if (MyFunction.RunedProgram)
@@ -1807,13 +1810,20 @@ namespace RFID_Utility
             TSB_M_Reconstruction.Enabled = false; TSB_M_Save.Enabled = false;
             if (MyFunction.IsRunMemoryPage)
             {
+                // Mono keeps the selected index through Insert, so the page that was showing is
+                // selected at its new index first; SelectTab(1) is then a real switch.
+                TabPage Shown = tabControl1.SelectedTab;
                 this.tabControl1.TabPages.Insert(1, this.tabP_Memory);
                 SetRunButtonState(false);
+                tabControl1.SelectTab(Shown);
                 tabControl1.SelectTab(1);
                 tabControl1.SelectedTab.Name = "tabP_Memory";
             }
             else
             {
+                // Under Mono a shown text box lays out all its lines again when its page leaves the
+                // tabs, which takes minutes for the hex view; the view is emptied first.
+                RTB_M_ShowData.Clear();
                 tabControl1.TabPages.Remove(this.tabP_Memory);
                 SetRunButtonState(true);
                 Communication_RFID.IsLoadOrder = 1;
@@ -1957,16 +1967,18 @@ namespace RFID_Utility
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 RFID_Utility.Properties.Settings.Default.My_MemoryPath = saveFileDialog1.FileName;
-                // A throwaway TextBox joins the lines with CRLF, since the rich text box's own
-                // Text uses LF only.
-                TextBox lblSave = new TextBox();
-                for (int rLoop = 0; rLoop < RTB_M_ShowData.Lines.Length; rLoop++)
+                // The lines are joined with CRLF, since the rich text box's own Text uses LF only.
+                // Lines builds a new array on each read, so it is read once, and the lines are
+                // gathered in a StringBuilder (a text box slows with every line it is given).
+                System.Text.StringBuilder lblSave = new System.Text.StringBuilder();
+                string[] ShowLines = RTB_M_ShowData.Lines;
+                for (int rLoop = 0; rLoop < ShowLines.Length; rLoop++)
                 {
-                    string nField = RTB_M_ShowData.Lines[rLoop];
-                    lblSave.SelectedText = nField + "\r\n";
+                    string nField = ShowLines[rLoop];
+                    lblSave.Append(nField + "\r\n");
                 }
                 // Written in the system default ANSI code page.
-                System.IO.File.WriteAllText(RFID_Utility.Properties.Settings.Default.My_MemoryPath, lblSave.Text, System.Text.Encoding.Default);
+                System.IO.File.WriteAllText(RFID_Utility.Properties.Settings.Default.My_MemoryPath, lblSave.ToString(), System.Text.Encoding.Default);
                 MessageBox.Show(MyFunction.LanguageCollectStr[322], TSB_M_Save.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -2028,6 +2040,15 @@ namespace RFID_Utility
         private void RFID_Main_HelpRequested(object sender, HelpEventArgs hlpevent)
         {
             MyFunction.CallHelpRun(true);
+        }
+
+        /// <summary>
+        /// F1 calls the help itself, since Mono raises no HelpRequested for it (under Windows the
+        /// second call finds the viewer running and returns).
+        /// </summary>
+        private void RFID_Main_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F1) MyFunction.CallHelpRun(true);
         }
         #endregion
 

@@ -131,7 +131,9 @@ namespace RFID_Utility.Tests
             RFID_Main Main = Harness.StartMain();
             try
             {
-                Harness.Call(Main, "RFID_Main_HelpRequested", Main, new HelpEventArgs(Point.Empty));
+                // F1 as the key message the tree receives; the window previews it.
+                TreeView Tree = Harness.Get<TreeView>(Main, "treeView1");
+                Harness.Call(Tree, "WndProc", Message.Create(Tree.Handle, 0x0100, (IntPtr)Keys.F1, IntPtr.Zero));
                 Harness.Call(Main, "tsmi_Browser_Click", null, EventArgs.Empty);
                 Process Viewer = (Process)typeof(MyFunction).GetField("HelpRun", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                 Harness.CloseMain(Main);
@@ -180,6 +182,9 @@ namespace RFID_Utility.Tests
         [Fact]
         public void Exit_CancelKeepsRunning_OkSavesSizeAndStopsReader()
         {
+            // The settings start untouched, at their defaults, as on a first start.
+            File.Delete(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+            Settings.Reload();
             using (var r = new Harness.Reader(1))
             {
                 RFID_Main Main = Harness.StartMain();
@@ -195,6 +200,11 @@ namespace RFID_Utility.Tests
                 Harness.CloseMain(Main);
                 Settings.Reload();
                 Assert.Equal(Width, (int)Settings["MainWidth"]);
+                // The log's untouched colours and font come back as they were.
+                Assert.Equal(Color.DarkOliveGreen, (Color)Settings["Debug_BackColor"]);
+                Assert.Equal(Color.Blue, (Color)Settings["Debug_SendColor"]);
+                Assert.Equal(Color.DarkOrange, (Color)Settings["Debug_ReadColor"]);
+                Assert.Equal(12f, ((Font)Settings["Debug_Font"]).Size);
                 Assert.False(Communication_RFID.objRS232.IsOpen);
                 Assert.False(MyFunction.LinkMachine);
                 // The reader's acknowledgement of MENDW0 is the last thing received.

@@ -26,9 +26,13 @@ namespace RFID_Utility.Tests
                     // keeps the 2 MiB read to seconds.
                     ((Timer)typeof(Communication_RFID).GetField("ObjUART_rThread", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Interval = 5;
 
+                    // Tools > Read Memory, chosen while the Terminal page shows, shows the memory page.
                     TabControl Tabs = Harness.Get<TabControl>(Main, "tabControl1");
-                    Harness.Call(Main, "tsmi_ReadMemory_Click", null, EventArgs.Empty);
+                    Tabs.SelectedTab = Harness.Get<TabPage>(Main, "tabP_Terminal");
+                    Harness.Get<ToolStripMenuItem>(Main, "tsmi_ReadMemory").PerformClick();
                     Assert.Same(Harness.Get<TabPage>(Main, "tabP_Memory"), Tabs.SelectedTab);
+                    Assert.True(Tabs.SelectedTab.Visible);
+                    Assert.False(Harness.Get<TabPage>(Main, "tabP_Terminal").Visible);
                     Assert.False(Harness.Get<ToolStripMenuItem>(Main, "tsmi_Communication").Enabled);
 
                     Harness.Call(Main, "TSB_M_Read_Click", null, EventArgs.Empty);
@@ -46,6 +50,11 @@ namespace RFID_Utility.Tests
                     // Hex view: three characters a byte from byte 0 ("RFID SIM..."), 16 bytes a row.
                     Assert.StartsWith("52 46 49 44 20 53 49 4D ", Shown.Text);
                     Assert.Contains("FF FF FF \r\nFF FF ", Shown.Text);
+                    // The hex view's 131072 rows are saved in seconds, in the same format.
+                    var Clock = System.Diagnostics.Stopwatch.StartNew();
+                    Harness.Answering(() => Harness.Call(Main, "TSB_M_Save_Click", null, EventArgs.Empty), f => Harness.Press(f, f.Text == "Save As" ? "Save" : "OK"));
+                    Assert.True(Clock.Elapsed.TotalSeconds < 20, "hex save took " + Clock.Elapsed);
+                    Assert.Equal(Shown.Text.Replace("\r\n", "\n").TrimEnd(), File.ReadAllText(Saved).Replace("\r\n", "\n").TrimEnd());
 
                     Harness.Answering(() => Harness.Call(Main, "TSB_M_Reconstruction_Click", null, EventArgs.Empty), f => Harness.Press(f, "OK"));
                     Assert.Equal(0, MyFunction.M_MemoryCount);

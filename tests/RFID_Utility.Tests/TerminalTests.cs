@@ -66,9 +66,13 @@ namespace RFID_Utility.Tests
                 try
                 {
                     MyFunction.IsReforming = false;
-                    // Set here: on Mono a colour first read after an earlier test's Save() comes back empty.
-                    Settings["Debug_SendColor"] = Color.Blue; Settings["Debug_ReadColor"] = Color.DarkOrange;
-                    Harness.Get<ToolStripTextBox>(Main, "TSTB_Send").Text = "MVERR0";
+                    // The command box shows at its designed width, the toolbar's next button beside it.
+                    ToolStripTextBox Box = Harness.Get<ToolStripTextBox>(Main, "TSTB_Send");
+                    Application.DoEvents();
+                    Assert.Equal(200, Box.TextBox.Width);
+                    Assert.Equal(200, Box.Bounds.Width);
+                    Assert.True(Box.Owner.Items[Box.Owner.Items.IndexOf(Box) + 1].Bounds.Left >= Box.Bounds.Right);
+                    Box.Text = "MVERR0";
                     Harness.Call(Main, "Txt_Order_KeyPress", null, new KeyPressEventArgs((char)13));
                     string[] Lines = Log(Main).Split('\n');
                     Assert.Contains("MVERR0", Lines[0]);
