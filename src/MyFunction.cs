@@ -121,7 +121,9 @@ namespace RFID_Utility
 
         /// <summary>
         /// True when another copy of the program runs; this copy then marks itself to close.
-        /// A lock on a file beside the program tells the copies apart from any other process.
+        /// A lock on a file in the user's own folder (the program's folder may be read-only)
+        /// tells the copies apart from any other process; as the file is not shared, a second
+        /// start in the same process sees it too.
         /// </summary>
         public static bool RunedProgram
         {
@@ -132,7 +134,9 @@ namespace RFID_Utility
                     RunedState = 0;
                     try
                     {
-                        RunLock = new FileStream(Path.Combine(ProgramPlace, "RFID_Utility.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                        string LockPlace = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                        Directory.CreateDirectory(LockPlace);
+                        RunLock = new FileStream(Path.Combine(LockPlace, "RFID_Utility.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
                         RunLock.Lock(0, 1);
                     }
                     catch (IOException)

@@ -76,8 +76,11 @@ namespace RFID_Utility
 
         private void btn_OK_Click(object sender, EventArgs e)
         {
+            // Only a changed row is stored: a list's rows can reach the next setting's slots
+            // (1361's reach 1370-1377), whose values are not flags.
             foreach (ListViewItem item in listView1.Items)
-                MyFunction.SetTabParameter[1, (int)item.Tag] = (byte)item.ImageIndex;
+                if (item.ImageIndex != ((MyFunction.SetTabParameter[1, (int)item.Tag] == 1) ? 1 : 0))
+                    MyFunction.SetTabParameter[1, (int)item.Tag] = (byte)item.ImageIndex;
 
             // Notify the form is run type or close type
             MyFunction.bRunType = 1;

@@ -8,7 +8,8 @@ namespace RFID_Utility
     /// Edits a text setting in row 1. The layouts: a tag name (flag at TabIndex, length at +1,
     /// text from +2); a text with its length one slot below (Bluetooth name 11, PIN 2, pairing
     /// key 90 whose bytes are typed as hex); the access password 211 (4 bytes typed as 8 hex
-    /// digits); a text of fixed length with no length slot (separator 52, link address 1850).
+    /// digits); a text with no length slot, of fixed length (separator 52) or of 0 to 12 hex
+    /// digits (link address 1850).
     /// InputStructure[2] is the most characters, [3] the kind (1 digits, 2 text, 3 hex) and
     /// [4]..[5] the character range.
     /// </summary>
@@ -81,14 +82,14 @@ namespace RFID_Utility
         }
 
         /// <summary>
-        /// The checks of the command's reply: the length (exact for the fixed texts, at least one
-        /// character unless the command allows an empty value), hex digits in pairs for bytes,
-        /// otherwise every character inside the node's range.
+        /// The checks of the command's reply: the length (exact for the fixed texts but the link
+        /// address, at least one character unless the command allows an empty value), hex digits
+        /// in pairs for bytes, otherwise every character inside the node's range.
         /// </summary>
         private bool CheckText(string Text)
         {
             if (Text.Length > MaxLen) return false;
-            if (IsFixed ? Text.Length != MaxLen : (Text.Length == 0 && !IsName && !IsBytes)) return false;
+            if (IsFixed ? Text.Length != MaxLen && TextTab != 1850 : (Text.Length == 0 && !IsName && !IsBytes)) return false;
             if (Limit[3] == 3)
                 return MyFunction.CheckHexadecimal(Text, true) && (!IsBytes || Text.Length % 2 == 0);
             foreach (char c in Text)

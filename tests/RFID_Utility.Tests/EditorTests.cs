@@ -145,8 +145,25 @@ namespace RFID_Utility.Tests
             Assert.True(Refuses(90, Key, Win, f => Type(f, "txt_Text", "ABC")));         // whole bytes
             Assert.True(Refuses(90, Key, Win, f => Type(f, "txt_Text", "GG")));          // hex
             Assert.True(Refuses(211, new byte[] { 0, 5, 4, 3, 0, 15 }, Win, f => Type(f, "txt_Text", "1234567")));
-            Assert.True(Refuses(1850, new byte[] { 0, 5, 12, 3, 48, 70 }, Win, f => Type(f, "txt_Text", "12345")));
+            Assert.True(Refuses(1850, new byte[] { 0, 5, 12, 3, 48, 70 }, Win, f => Type(f, "txt_Text", "1234567890ABC")));
             Assert.True(Refuses(52, new byte[] { 0, 5, 1, 44, 32, 127 }, Win, f => Type(f, "txt_Text", "")));
+        }
+
+        [Fact]
+        public void WinText_LinkAddress_AcceptsEmpty()
+        {
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                // The link address shows for interface 6.
+                MyFunction.SetTabParameter[1, 60] = 6;
+                for (int i = 0; i < 12; i++) MyFunction.SetTabParameter[1, 1850 + i] = (byte)'A';
+                Assert.Equal("MB05W6,", Edit(Main, 1850, f => Type(f, "txt_Text", "")).TrimEnd('\0'));
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+            }
         }
 
         [Fact]
@@ -268,6 +285,33 @@ namespace RFID_Utility.Tests
                 MyFunction.NameTagS = false;
             }
         }
+
+        [Fact]
+        public void WinScopeBlock_OK_KeepsTheNextSettingsSlots()
+        {
+            MyFunction.NameTagS = true;
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                // List 1361 shows for read data 1 with its type and block output on; its 16 rows
+                // reach the next type's enable, name flag, length and name (1370-1377).
+                foreach (int Slot in new[] { 103, 1340, 1360 }) MyFunction.SetTabParameter[1, Slot] = 1;
+                byte[] Next = { 1, 1, 5, 65, 66, 67, 68, 69 };
+                for (int i = 0; i < 8; i++) MyFunction.SetTabParameter[1, 1370 + i] = Next[i];
+                Edit(Main, 1361, f => { });
+                for (int i = 0; i < 8; i++) Assert.Equal(Next[i], MyFunction.SetTabParameter[1, 1370 + i]);
+                // Row 0, selected as the editor opens, is enabled; the label reads 1370 and 1371
+                // as blocks 8 and 9.
+                Edit(Main, 1361, f => Harness.Get<RadioButton>(f, "RB_Enable").PerformClick());
+                Assert.EndsWith(": 00,08,09,", Node(Harness.Get<TreeView>(Main, "treeView1").Nodes, 1361).Text);
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+                MyFunction.NameTagS = false;
+            }
+        }
+
             // The keypad loads the value on its first timer tick; a typed character is one byte.
         static void Keys(Form f, string Text)
         {

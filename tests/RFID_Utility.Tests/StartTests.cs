@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,6 +27,41 @@ namespace RFID_Utility.Tests
             finally
             {
                 Harness.CloseMain(Main);
+            }
+        }
+
+        /// <summary>
+        /// Two starts in one process, as Program.Main checks it: the first takes the lock, the
+        /// second sees it, warns and marks itself to close. Both start where no lock can be made
+        /// beside the program: a folder stands at the lock's name (a read-only folder would not
+        /// stop root, who runs the tests).
+        /// </summary>
+        [Fact]
+        public void Start_SecondCopyWarnsAndCloses_LockNotBesideTheProgram()
+        {
+            FieldInfo Lock = typeof(MyFunction).GetField("RunLock", BindingFlags.Static | BindingFlags.NonPublic);
+            FieldInfo State = typeof(MyFunction).GetField("RunedState", BindingFlags.Static | BindingFlags.NonPublic);
+            string InTheWay = Path.Combine(Harness.Place, "RFID_Utility.lock");
+            Directory.CreateDirectory(InTheWay);
+            // An earlier start's lock is let go: this start is the first.
+            if (Lock.GetValue(null) != null) ((FileStream)Lock.GetValue(null)).Dispose();
+            int Boxes = 0;
+            try
+            {
+                State.SetValue(null, -1);
+                Harness.Answering(() => new RFID_Main().Dispose(), f => { Boxes++; Harness.Press(f, "OK"); });
+                Assert.Equal(0, Boxes);
+                Assert.False(MyFunction.blProgramRun);
+                State.SetValue(null, -1);
+                Harness.Answering(() => new RFID_Main().Dispose(), f => { Boxes++; Harness.Press(f, "OK"); });
+                Assert.Equal(1, Boxes);
+                Assert.True(MyFunction.blProgramRun);
+            }
+            finally
+            {
+                Directory.Delete(InTheWay);
+                State.SetValue(null, 0);
+                MyFunction.blProgramRun = false;
             }
         }
     }
