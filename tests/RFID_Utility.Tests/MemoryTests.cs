@@ -56,14 +56,18 @@ namespace RFID_Utility.Tests
                     Assert.True(Clock.Elapsed.TotalSeconds < 20, "hex save took " + Clock.Elapsed);
                     Assert.Equal(Shown.Text.Replace("\r\n", "\n").TrimEnd(), File.ReadAllText(Saved).Replace("\r\n", "\n").TrimEnd());
 
-                    Harness.Answering(() => Harness.Call(Main, "TSB_M_Reconstruction_Click", null, EventArgs.Empty), f => Harness.Press(f, "OK"));
-                    Assert.Equal(0, MyFunction.M_MemoryCount);
-                    Assert.False(Harness.Get<ToolStripButton>(Main, "TSB_M_Save").Enabled);
-
+                    // The Settings tab closes the page from the hex view in seconds.
+                    Clock.Restart();
                     Tabs.SelectTab(0);
+                    Assert.True(Clock.Elapsed.TotalSeconds < 20, "closing took " + Clock.Elapsed);
                     Assert.False(MyFunction.IsRunMemoryPage);
                     Assert.DoesNotContain(Harness.Get<TabPage>(Main, "tabP_Memory"), Tabs.TabPages.Cast<TabPage>());
                     Assert.True(Harness.Get<ToolStripMenuItem>(Main, "tsmi_Communication").Enabled);
+
+                    Harness.Get<ToolStripMenuItem>(Main, "tsmi_ReadMemory").PerformClick();
+                    Harness.Answering(() => Harness.Call(Main, "TSB_M_Reconstruction_Click", null, EventArgs.Empty), f => Harness.Press(f, "OK"));
+                    Assert.Equal(0, MyFunction.M_MemoryCount);
+                    Assert.False(Harness.Get<ToolStripButton>(Main, "TSB_M_Save").Enabled);
                 }
                 finally
                 {
