@@ -42,6 +42,8 @@ namespace RFID_Utility.Tests
             FieldInfo Lock = typeof(MyFunction).GetField("RunLock", BindingFlags.Static | BindingFlags.NonPublic);
             FieldInfo State = typeof(MyFunction).GetField("RunedState", BindingFlags.Static | BindingFlags.NonPublic);
             string InTheWay = Path.Combine(Harness.Place, "RFID_Utility.lock");
+            // A lock file an older build left there gives way to the folder.
+            File.Delete(InTheWay);
             Directory.CreateDirectory(InTheWay);
             // An earlier start's lock is let go: this start is the first.
             if (Lock.GetValue(null) != null) ((FileStream)Lock.GetValue(null)).Dispose();
