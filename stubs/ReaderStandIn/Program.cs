@@ -1,6 +1,6 @@
 // Stands in for the RFID reader: a plain simulated device that answers RFID_Utility's serial
 // frames on stdin/stdout, run behind socat on a pseudo-terminal (stubs/start-reader.sh).
-// Wire rules: shared/notes/protocol.md. Argument: 1 = HF reader (default), 2 = UHF reader.
+// See README.md, "Stand-ins it ships". Argument: 1 = HF reader (default), 2 = UHF reader.
 // It answers only what it is asked, one frame per request, and never sends unprompted.
 using System;
 using System.IO;
@@ -50,7 +50,7 @@ namespace ReaderStandIn
                 if (b == 0x02) frame[count++] = b;
                 else if (b == 0x20)
                 {
-                    // A raw 0x20 between frames asks for the boot loader (protocol.md §4).
+                    // A raw 0x20 between frames asks for the boot loader.
                     ymodem = new YmodemReceiver(store, Send);
                     Send(new byte[] { 0x43 });
                 }
@@ -81,7 +81,7 @@ namespace ReaderStandIn
             string value;
 
             if (s.StartsWith("GETVER") && store.IsHF) Reply(ReaderStore.HfVersion);
-            else if (s.StartsWith("INGUIMODE")) Reply("LTB00");         // neutral reply (protocol.md §2.2)
+            else if (s.StartsWith("INGUIMODE")) Reply("LTB00");         // neutral reply
             else if (name == "MVER" && type == 'R') Reply("MVERR" + ReaderStore.Version);
             else if (name == "MCMD" && type == 'R' && store.IsHF) Reply("MCMDR" + (char)ReaderStore.CommandTotal);
             else if (name == "MTXT" && type == 'S') SendFrame(TestReply(payload));
@@ -102,7 +102,7 @@ namespace ReaderStandIn
         }
 
         // MTXTS carries a chip frame 55 AA cmd 00 n b5 b6 <n bytes> AA 55; the reply is MTXTC with
-        // 55 AA cmd 00 status 00 count <data> AA 55 (protocol.md §6). Chip and search commands
+        // 55 AA cmd 00 status 00 count <data> AA 55. Chip and search commands
         // (0x44, 'i') return what the simulated tag in the field answers; others only the status.
         private static byte[] TestReply(byte[] payload)
         {
