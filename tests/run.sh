@@ -8,8 +8,12 @@ gcc -shared -fPIC -o tests/RFID_Utility.Tests/bin/Release/net48/ptyshim.so stubs
 # Each run starts from the default settings, kept in a folder of its own.
 export XDG_DATA_HOME=$(mktemp -d)
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+status=0
 LD_PRELOAD="$PWD/tests/RFID_Utility.Tests/bin/Release/net48/ptyshim.so" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/RFID_Utility.Tests/bin/Release/net48/RFID_Utility.Tests.dll -parallel none -noshadow "$@" | tee "$XDG_DATA_HOME/run.log"
-# The runner's summary as one closing line.
+  tests/RFID_Utility.Tests/bin/Release/net48/RFID_Utility.Tests.dll -parallel none -noshadow -noappdomain "$@" | tee "$XDG_DATA_HOME/run.log" || status=$?
+# The runner's summary as one closing line; the run passes only when the runner says so and
+# its summary shows no failure.
 awk '/Total:/ { match($0, /Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+/); split(substr($0, RSTART, RLENGTH), n, /[^0-9]+/)
-  print n[2]-n[3]-n[4]-n[5] " passed, " n[3]+n[4] " failed, " n[5] " skipped" }' "$XDG_DATA_HOME/run.log"
+  print n[2]-n[3]-n[4]-n[5] " passed, " n[3]+n[4] " failed, " n[5] " skipped"; failed = n[3]+n[4]; found = 1 }
+  END { if (!found) print "no summary: the runner did not finish (exit " status ")"; exit !found || failed > 0 }' status=$status "$XDG_DATA_HOME/run.log" || [ $status -ne 0 ] || status=1
+exit $status

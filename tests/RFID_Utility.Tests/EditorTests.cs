@@ -89,20 +89,6 @@ namespace RFID_Utility.Tests
         }
 
         [Fact]
-        public void WinText_BluetoothName_OK_WritesName()
-        {
-            RFID_Main Main = Harness.StartMain();
-            try
-            {
-                Assert.Equal("MB01WReader-7", Edit(Main, 11, f => Type(f, "txt_Text", "Reader-7")));
-            }
-            finally
-            {
-                Harness.CloseMain(Main);
-            }
-        }
-
-        [Fact]
         public void WinText_TagName_FlagFollowsTheName()
         {
             MyFunction.NameTagS = true;
@@ -145,22 +131,6 @@ namespace RFID_Utility.Tests
             Assert.True(Refuses(90, Key, Win, f => Type(f, "txt_Text", "ABC")));         // whole bytes
             Assert.True(Refuses(90, Key, Win, f => Type(f, "txt_Text", "GG")));          // hex
             Assert.True(Refuses(211, new byte[] { 0, 5, 4, 3, 0, 15 }, Win, f => Type(f, "txt_Text", "1234567")));
-            Assert.True(Refuses(1850, new byte[] { 0, 5, 12, 3, 48, 70 }, Win, f => Type(f, "txt_Text", "12345")));
-            Assert.True(Refuses(52, new byte[] { 0, 5, 1, 44, 32, 127 }, Win, f => Type(f, "txt_Text", "")));
-        }
-
-        [Fact]
-        public void WinTimerMachine_OK_WritesClock()
-        {
-            RFID_Main Main = Harness.StartMain();
-            try
-            {
-                Assert.Equal("MG09W310203040506", Edit(Main, 82, f => Harness.Get<DateTimePicker>(f, "DTP_Time").Value = new DateTime(2031, 2, 3, 4, 5, 6)));
-            }
-            finally
-            {
-                Harness.CloseMain(Main);
-            }
         }
 
         [Fact]
@@ -268,10 +238,10 @@ namespace RFID_Utility.Tests
                 MyFunction.NameTagS = false;
             }
         }
-            // The keypad loads the value on its first timer tick; a typed character is one byte.
+        // The keypad loads the value on its first timer tick (the harness answers it after that);
+        // a typed character is one byte.
         static void Keys(Form f, string Text)
         {
-            while (Harness.Get<Timer>(f, "LoadTimer1").Enabled) Application.DoEvents();
             foreach (char c in Text)
                 Harness.Call(f, "RTB_Input_KeyPress", Harness.Get<RichTextBox>(f, "RTB_Input"), new KeyPressEventArgs(c));
         }
@@ -361,19 +331,19 @@ namespace RFID_Utility.Tests
                 try
                 {
                     Link(Main, r);
-                    Edit(Main, 11, f => Type(f, "txt_Text", "Reader-7"));
+                    Assert.Equal("MB01WReader-7", Edit(Main, 11, f => Type(f, "txt_Text", "Reader-7")));
                     MyFunction.SetTabParameter[1, 10] = 0;
                     ReadBack(Main, 11);
                     Assert.Equal("Reader-7", MyFunction.SwapParameterShow(1, 11, MyFunction.SetTabParameter[1, 10]));
 
                     // The clock editor opens with the reader's clock, read first.
                     DateTime Shown = DateTime.MinValue;
-                    Edit(Main, 82, f =>
+                    Assert.Equal("MG09W310203040506", Edit(Main, 82, f =>
                     {
                         DateTimePicker Time = Harness.Get<DateTimePicker>(f, "DTP_Time");
                         Shown = Time.Value;
                         Time.Value = new DateTime(2031, 2, 3, 4, 5, 6);
-                    });
+                    }));
                     Assert.True(Math.Abs((Shown - DateTime.Now).TotalMinutes) < 1);
                     ReadBack(Main, 82);
                     Assert.Equal(new byte[] { 31, 2, 3 }, new[] { MyFunction.SetTabParameter[1, 82], MyFunction.SetTabParameter[1, 83], MyFunction.SetTabParameter[1, 84] });

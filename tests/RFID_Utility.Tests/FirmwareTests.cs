@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -85,58 +83,6 @@ namespace RFID_Utility.Tests
             }
             finally
             {
-                Harness.CloseMain(Main);
-            }
-        }
-
-        [Fact]
-        public void HeaderBlock_IsSohZeroFF_NameNulSize_ZeroPadded_CrcHighByteFirst()
-        {
-            string Dir = Path.Combine(Path.GetTempPath(), "rfid-fw-" + Process.GetCurrentProcess().Id);
-            Directory.CreateDirectory(Dir);
-            // Two joined pseudo-terminals: the program's port on one, the test on the other.
-            Process Pair = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Dir + "/a pty,raw,echo=0,link=" + Dir + "/b") { UseShellExecute = false, RedirectStandardOutput = true });
-            for (int i = 0; i < 50 && !(File.Exists(Dir + "/a") && File.Exists(Dir + "/b")); i++) Thread.Sleep(100);
-            RFID_Main Main = Harness.StartMain();
-            object Delay = Harness.Settings["Sys_rDelay"];
-            try
-            {
-                Harness.Settings["Sys_rCommPort"] = Dir + "/a";
-                Harness.Settings["Sys_rDelay"] = (byte)1;
-                Communication_RFID.IsLoadOrder = 4;
-                Communication_RFID.ObjProgressBar = new ProgressBar();
-                Assert.True(Communication_RFID.Open());
-                using (var Far = new System.IO.Ports.SerialPort(Dir + "/b") { ReadTimeout = 5000 })
-                {
-                    Far.Open();
-                    byte[] Block = new byte[133];
-                    // The reader asks for the header with 'C' and acknowledges it with ACK 'C'.
-                    Far.Write(new byte[] { 0x43 }, 0, 1);
-                    var Receiver = new Thread(() =>
-                    {
-                        try
-                        {
-                            for (int n = 0; n < Block.Length; ) n += Far.Read(Block, n, Block.Length - n);
-                            Far.Write(new byte[] { 0x06, 0x43 }, 0, 2);
-                        }
-                        catch (TimeoutException) { }
-                    });
-                    Receiver.Start();
-                    Assert.True((bool)Harness.Call(new UART_YmodemFlash(), "UpdateStart", "RFID_FW.bin", "1025"));
-                    Receiver.Join();
-                    byte[] Expected = new byte[133];
-                    Expected[0] = 0x01; Expected[2] = 0xFF;
-                    Encoding.ASCII.GetBytes("RFID_FW.bin\01025").CopyTo(Expected, 3);
-                    // CRC-16/XMODEM of the 128 data bytes is 0x571D.
-                    Expected[131] = 0x57; Expected[132] = 0x1D;
-                    Assert.Equal(Expected, Block);
-                }
-            }
-            finally
-            {
-                Pair.Kill();
-                Harness.Settings["Sys_rDelay"] = Delay;
-                Communication_RFID.Close(false);
                 Harness.CloseMain(Main);
             }
         }

@@ -32,9 +32,13 @@ namespace RFID_Utility.Tests
 
         // A dialog being answered may open another (a message box over its dialog): each answer
         // runs under a timer of its own, which answers the dialog on top unless it is already
-        // being answered (a timer does not tick again while its own handler runs).
+        // being answered (a timer does not tick again while its own handler runs) or still
+        // loading. A failed answer, or a dialog still open after Limit, closes the dialogs on top
+        // and fails the test once Action has returned.
         static void Answering(Action Action, Action<Form> Answer, System.Collections.Generic.List<Form> Busy)
         {
+            Exception Failed = null;
+            Stopwatch Watch = Stopwatch.StartNew();
             Timer Tick = new Timer { Interval = 100 };
             Tick.Tick += (s, e) =>
             {
@@ -42,10 +46,14 @@ namespace RFID_Utility.Tests
                 Form Top = null;
                 foreach (Form f in Application.OpenForms)
                     if (f.Modal && f.Visible) Top = f;
-                if (Top != null && !Busy.Contains(Top))
+                if (Top != null && Failed == null && Watch.ElapsedMilliseconds > Limit)
+                    Failed = new TimeoutException("the dialog \"" + Top.Text + "\" (" + Top.GetType().Name + ") was still open after " + Limit / 1000 + " s");
+                if (Top != null && Failed != null) Top.Close();
+                else if (Top != null && !Busy.Contains(Top) && !Loading(Top))
                 {
                     Busy.Add(Top);
                     try { Answering(() => Answer(Top), Answer, Busy); }
+                    catch (Exception x) { Failed = x; Top.Close(); }
                     finally { Busy.Remove(Top); }
                 }
                 Tick.Start();
@@ -53,6 +61,21 @@ namespace RFID_Utility.Tests
             Tick.Start();
             try { Action(); }
             finally { Tick.Dispose(); }
+            if (Failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(Failed).Throw();
+        }
+
+        /// <summary>
+        /// How long Answering waits for the dialogs to close (ms), also on a busy machine.
+        /// </summary>
+        public const int Limit = 120000;
+
+        // A dialog that loads on a timer of its own (the keypad's LoadTimer1) is still loading
+        // until that timer has stopped.
+        static bool Loading(Form f)
+        {
+            foreach (FieldInfo Field in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (Field.FieldType == typeof(Timer) && ((Timer)Field.GetValue(f)).Enabled) return true;
+            return false;
         }
 
         /// <summary>
@@ -89,9 +112,20 @@ namespace RFID_Utility.Tests
         /// </summary>
         public static void Press(Form Dialog, string Text)
         {
-            foreach (Control c in Dialog.Controls)
-                if (c is Button && c.Text == Text) { ((Button)c).PerformClick(); return; }
-            Dialog.Close();
+            Button Found = Find(Dialog, Text);
+            Assert.True(Found != null, "no button \"" + Text + "\" on the dialog \"" + Dialog.Text + "\"");
+            Found.PerformClick();
+        }
+
+        // The button captioned Text anywhere on Parent (Mono's file dialog nests them).
+        static Button Find(Control Parent, string Text)
+        {
+            foreach (Control c in Parent.Controls)
+            {
+                Button Found = c is Button && c.Text == Text ? (Button)c : Find(c, Text);
+                if (Found != null) return Found;
+            }
+            return null;
         }
 
         /// <summary>
@@ -119,7 +153,7 @@ namespace RFID_Utility.Tests
                 Process p = Process.Start(new ProcessStartInfo("bash", "stubs/start-reader.sh " + Type + " " + Dir)
                     { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardOutput = true });
                 Port = p.StandardOutput.ReadToEnd().Trim();
-                p.WaitForExit();
+                Assert.True(p.WaitForExit(Limit), "stubs/start-reader.sh did not end");
                 Assert.True(File.Exists(Port), "no stand-in port");
             }
 

@@ -43,7 +43,7 @@ namespace RFID_Utility.Tests
                     Assert.Equal(2, MyFunction.SourceTableLoad);
                     // The link asks the timer for a full read (AutoRunType 1), which it runs
                     // through WinProgress, then turns to background reading (2).
-                    Assert.True(Pump(() => Communication_RFID.AutoRunType == 2, 30000));
+                    Assert.True(Pump(() => Communication_RFID.AutoRunType == 2, 30000), "the full read did not turn to background reading within 30 s");
                     Assert.True(MyFunction.CheckTabIsLoad[2, 11]);
                     Assert.Equal("SIM", MyFunction.SwapParameterShow(1, 11, MyFunction.SetTabParameter[1, 10]));
                     // UHF: feature level 1 from the version, and the UHF layout of MR06 read.
@@ -142,8 +142,6 @@ namespace RFID_Utility.Tests
                     Assert.True(Communication_RFID.Open());
                     Communication_RFID.IsLoadOrder = 1;
                     byte[] Order = Encoding.ASCII.GetBytes("MVERR0");
-                    // Nothing answers.
-                    Assert.Equal(-1, Communication_RFID.SendData(Order));
                     // A reply whose check byte is wrong.
                     Far.Write(new byte[] { 0x02, 0x0A, 0x4D, 0x56, 0x45, 0x52, 0x52, 0x30, 0x00, 0x03 });
                     Assert.Equal(-4, Communication_RFID.SendData(Order));

@@ -135,8 +135,8 @@ namespace RFID_Utility.Tests
                 Harness.Call(Main, "tsmi_Browser_Click", null, EventArgs.Empty);
                 Process Viewer = (Process)typeof(MyFunction).GetField("HelpRun", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                 Harness.CloseMain(Main);
-                Assert.True(Viewer.WaitForExit(3000));
-                for (int i = 0; i < 30 && (!File.Exists(Log) || File.ReadAllLines(Log).Length < 2); i++) System.Threading.Thread.Sleep(100);
+                Assert.True(Viewer.WaitForExit(3000), "the help viewer did not end within 3 s of the exit");
+                Assert.True(LinkTests.Pump(() => File.Exists(Log) && File.ReadAllLines(Log).Length >= 2, 3000), "the two stand-ins did not log their starts within 3 s");
                 string[] Lines = File.ReadAllLines(Log);
                 Assert.Contains("hh.exe " + Harness.Place + "/RFID_Utility.chm", Lines);
                 Assert.Contains("explorer.exe /root," + Path.Combine(Environment.CurrentDirectory, "Language"), Lines);

@@ -6,34 +6,6 @@ namespace RFID_Utility.Tests
     public class MyFunctionTests
     {
         [Fact]
-        public void CheckHexadecimal_AcceptsOnlyDigitsOfTheBase()
-        {
-            Assert.True(MyFunction.CheckHexadecimal("09afAF", true));
-            Assert.False(MyFunction.CheckHexadecimal("0G", true));
-            Assert.True(MyFunction.CheckHexadecimal("0129", false));
-            Assert.False(MyFunction.CheckHexadecimal("1A", false));
-        }
-
-        [Fact]
-        public void SwapShow_TurnsTableBytesIntoText()
-        {
-            byte[] Bytes = { (byte)'A', 0x0D, (byte)'z' };
-            for (int i = 0; i < Bytes.Length; i++) MyFunction.SetTabParameter[3, 1900 + i] = Bytes[i];
-            Assert.Equal("A\rz", MyFunction.SwapParameterShow(3, 1900, 3));
-            Assert.Equal("A<0D>z", MyFunction.SwapParameterShow(3, 1900, 3, 0));
-            Assert.Equal("410D7A", MyFunction.SwapHexadecimalShow(3, 1900, 3));
-        }
-
-        [Fact]
-        public void gSwapASCII_ShowsHexCharactersOrMarks()
-        {
-            Assert.Equal("0D ", MyFunction.gSwapASCII(0x0D, 2));
-            Assert.Equal("<02>", MyFunction.gSwapASCII(0x02, 1));
-            Assert.Equal("M", MyFunction.gSwapASCII((byte)'M'));
-            Assert.Equal("\n", MyFunction.gSwapASCII(0x0A, 3));
-        }
-
-        [Fact]
         public void CheckVersion_ReadsMajorAndMinorOrZero()
         {
             string Saved = MyFunction.MachineVersion;

@@ -61,23 +61,16 @@ namespace RFID_Utility.Tests
                 Communication_RFID.AutoRunType = 0;
                 Communication_RFID.IsLoadOrder = 1;
                 Assert.Equal(1, Communication_RFID.SendData(System.Text.Encoding.ASCII.GetBytes("MB01WNEWNAME")));
+                SetName("LOCAL");
                 Harness.Answering(() => Harness.Call(Main, "tsb_Reset_Click", null, EventArgs.Empty), f =>
                 {
                     if (!(f is WinProgress)) Harness.Press(f, "OK");
                 });
                 Assert.Equal("SIM", Name());
                 Assert.True(MyFunction.CheckTabIsLoad[1, 11]);
-            });
-        }
-
-        [Fact]
-        public void ReadOne_FromNodeMenu()
-        {
-            Linked(Main =>
-            {
+                // The reader's own name is back to its default.
                 SetName("LOCAL");
-                Select(Main, 11);
-                Harness.Call(Main, "cTSMI_Read_Click", null, EventArgs.Empty);
+                Assert.True((bool)Harness.Call(Main, "RunSend_P", (short)11, (byte)1));
                 Assert.Equal("SIM", Name());
             });
         }
@@ -109,7 +102,7 @@ namespace RFID_Utility.Tests
                 MyFunction.CheckTabIsLoad[2, 11] = false;
                 SetName("LOCAL");
                 Assert.Equal(2, Communication_RFID.AutoRunType);
-                Assert.True(LinkTests.Pump(() => MyFunction.CheckTabIsLoad[2, 11], 20000));
+                Assert.True(LinkTests.Pump(() => MyFunction.CheckTabIsLoad[2, 11], 20000), "the background reading did not read the name within 20 s");
                 Assert.Equal("SIM", Name());
             });
         }

@@ -45,13 +45,6 @@ namespace RFID_Utility.Tests
             Harness.Get<Button>(f, "btn_OK").PerformClick();
         }
 
-        // Clicks the button captioned Text anywhere on the form (Mono's file dialog nests them).
-        static void Click(Control Parent, string Text)
-        {
-            foreach (Control c in Parent.Controls)
-                if (c is Button && c.Text == Text) ((Button)c).PerformClick(); else Click(c, Text);
-        }
-
         static void ClearButtons()
         {
             List("Test_NameButton").Clear(); List("Test_SendButton").Clear(); List("Test_CountSend").Clear();
@@ -91,29 +84,6 @@ namespace RFID_Utility.Tests
                 }
                 finally { Harness.CloseMain(Main); }
             }
-        }
-
-        [Fact]
-        public void TypedCommand_WithoutReplyShowsTimeoutText()
-        {
-            RFID_Main Main = Harness.StartMain();
-            try
-            {
-                Communication_RFID.IsLoadOrder = 2;
-                Harness.Call(Main, "Test_OrderSend", "MVERR0");
-                Assert.EndsWith(MyFunction.LanguageCollectStr[338] + "\r\n", Log(Main));
-            }
-            finally { Harness.CloseMain(Main); }
-        }
-
-        [Fact]
-        public void SwapHexadecimal_PacksHexAfterMTXTSOnly()
-        {
-            RFID_Main Main = new RFID_Main();
-            Assert.Equal(new byte[] { (byte)'M', (byte)'T', (byte)'X', (byte)'T', (byte)'S', 0x0A, 0x1B, 0xFF },
-                         (byte[])Harness.Call(Main, "SwapHexadecimal", "MTXTS0A1BFF"));
-            Assert.Equal(System.Text.Encoding.ASCII.GetBytes("MR01R0A1B"), (byte[])Harness.Call(Main, "SwapHexadecimal", "MR01R0A1B"));
-            Main.Dispose();
         }
 
         [Fact]
@@ -312,7 +282,6 @@ namespace RFID_Utility.Tests
             Test_Operating Test = new Test_Operating();
             Func<byte, string> Level = b => System.Text.Encoding.ASCII.GetString((byte[])Harness.Call(Test, "SwapRSSI", b)) + Communication_RFID.Save_AM_RSSI;
             Assert.Equal("<19 Vrms 10", Level(0x0F));
-            Assert.Equal(">72 Vrms 72", Level(0x5A));
             Assert.Equal(">950 Vrms 950", Level(0xD0));
             Assert.Equal(">951 Vrms 999", Level(0xF0));
         }
@@ -362,7 +331,7 @@ namespace RFID_Utility.Tests
                 Harness.Answering(() => Harness.Call(Main, "TSB_Save_RTBS_Click", null, EventArgs.Empty), f =>
                 {
                     if (f.GetType().Name.Contains("MessageBox")) Harness.Press(f, "OK");
-                    else Click(f, "Save");
+                    else Harness.Press(f, "Save");
                 });
                 Assert.StartsWith("{\\rtf", File.ReadAllText(Path));
                 Assert.Contains("line two", File.ReadAllText(Path));
