@@ -70,9 +70,10 @@ namespace RFID_Utility.Tests
         public const int Limit = 120000;
 
         // A dialog that loads on a timer of its own (the keypad's LoadTimer1) is still loading
-        // until that timer has stopped.
+        // until that timer has stopped; WinProgress runs its job from Shown and closes itself.
         static bool Loading(Form f)
         {
+            if (f is WinProgress) return true;
             foreach (FieldInfo Field in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
                 if (Field.FieldType == typeof(Timer) && ((Timer)Field.GetValue(f)).Enabled) return true;
             return false;

@@ -62,10 +62,7 @@ namespace RFID_Utility.Tests
                 Communication_RFID.IsLoadOrder = 1;
                 Assert.Equal(1, Communication_RFID.SendData(System.Text.Encoding.ASCII.GetBytes("MB01WNEWNAME")));
                 SetName("LOCAL");
-                Harness.Answering(() => Harness.Call(Main, "tsb_Reset_Click", null, EventArgs.Empty), f =>
-                {
-                    if (!(f is WinProgress)) Harness.Press(f, "OK");
-                });
+                Harness.Answering(() => Harness.Call(Main, "tsb_Reset_Click", null, EventArgs.Empty), f => Harness.Press(f, "OK"));
                 Assert.Equal("SIM", Name());
                 Assert.True(MyFunction.CheckTabIsLoad[1, 11]);
                 // The reader's own name is back to its default.
