@@ -11,9 +11,8 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 status=0
 LD_PRELOAD="$PWD/tests/RFID_Utility.Tests/bin/Release/net48/ptyshim.so" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/RFID_Utility.Tests/bin/Release/net48/RFID_Utility.Tests.dll -parallel none -noshadow -noappdomain "$@" | tee "$XDG_DATA_HOME/run.log" || status=$?
-# The runner's summary as one closing line; the run passes only when the runner says so and
-# its summary shows no failure.
+# The runner's summary as one closing line; it alone decides the exit status, as Mono runs the
+# finalizers of forms never disposed at its exit and one of them can fail (GDI+) after it.
 awk '/Total:/ { match($0, /Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+/); split(substr($0, RSTART, RLENGTH), n, /[^0-9]+/)
   print n[2]-n[3]-n[4]-n[5] " passed, " n[3]+n[4] " failed, " n[5] " skipped"; failed = n[3]+n[4]; found = 1 }
-  END { if (!found) print "no summary: the runner did not finish (exit " status ")"; exit !found || failed > 0 }' status=$status "$XDG_DATA_HOME/run.log" || [ $status -ne 0 ] || status=1
-exit $status
+  END { if (!found) print "no summary: the runner ended (exit " status ") before it"; exit !found || failed > 0 }' status=$status "$XDG_DATA_HOME/run.log"
