@@ -914,7 +914,9 @@ namespace RFID_Utility
                     RFID_Utility.Properties.Settings.Default.Save();
 
                     // The serial port is closed if it is still open or the reader is still marked
-                    // linked.
+                    // linked. The auto timer stops first: MENDW0's reply unlinks the reader, and a
+                    // tick pumped while Close waits for it would run ShowInterface mid-close.
+                    this.AutoTimer1.Enabled = false;
                     if (Communication_RFID.objRS232.IsOpen || MyFunction.LinkMachine)
                         Communication_RFID.Close(true);
 

@@ -195,9 +195,19 @@ namespace RFID_Utility.Tests
                 Assert.True(Main.Visible);
                 Assert.False(MyFunction.blProgramRun);
 
+                // A command typed on the Terminal page leaves the focus in its command box; the
+                // auto timer then ticks in every pump, so one falls due while MENDW0's reply comes.
+                Harness.Get<TabControl>(Main, "tabControl1").SelectedTab = Harness.Get<TabPage>(Main, "tabP_Terminal");
+                ToolStripTextBox Box = Harness.Get<ToolStripTextBox>(Main, "TSTB_Send");
+                Box.Focus();
+                Box.Text = "MR06R0";
+                Harness.Call(Main, "Txt_Order_KeyPress", null, new KeyPressEventArgs((char)13));
+                Harness.Get<Timer>(Main, "AutoTimer1").Interval = 1;
+
                 Main.Width = (int)Settings["MainWidth"] + 20;
                 int Width = Main.Width;
                 Harness.CloseMain(Main);
+                Assert.True(Main.IsDisposed);
                 Settings.Reload();
                 Assert.Equal(Width, (int)Settings["MainWidth"]);
                 // The log's untouched colours and font come back as they were.
