@@ -195,8 +195,16 @@ namespace RFID_Utility
                 MyFunction.RunTestInterrupted = false;
                 RFID_Utility.Properties.Settings.Default.Sys_rCommPort = this.cmb_Comm.Text;
                 // Open() takes no arguments, so the port and timeout are stored in settings before
-                // it is called.
-                RFID_Utility.Properties.Settings.Default.Sys_rDelay = Convert.ToByte(this.txt_Delay.Text, 10);
+                // it is called. A timeout that is no byte (empty, or above 255) puts the saved one
+                // back in the box and unlocks the inputs without linking.
+                byte Delay;
+                if (!byte.TryParse(this.txt_Delay.Text, out Delay))
+                {
+                    this.txt_Delay.Text = RFID_Utility.Properties.Settings.Default.Sys_rDelay.ToString();
+                    this.ChangedStatus(true);
+                    return;
+                }
+                RFID_Utility.Properties.Settings.Default.Sys_rDelay = Delay;
                 if ((this.RunType == 0) && (this.btn_LinkStop.Text == MyFunction.LanguageCollectStr[0x15]))
                 {
                     if (this.RB_HF_type.Checked)

@@ -104,6 +104,33 @@ namespace RFID_Utility.Tests
         }
 
         [Fact]
+        public void Connect_TimeoutAboveAByteOrEmpty_PutsTheSavedOneBackAndLeavesTheInputsOpen()
+        {
+            string Saved = Harness.Settings["Sys_rDelay"].ToString(), Shown = "";
+            bool Open = true;
+            RFID_Main Main = new RFID_Main();
+            Harness.Answering(() => { Main.Show(); Application.DoEvents(); }, f =>
+            {
+                TextBox Delay = Harness.Get<TextBox>(f, "txt_Delay");
+                foreach (string Typed in new[] { "300", "" })
+                {
+                    Delay.Text = Typed;
+                    Harness.Get<Button>(f, "btn_LinkStop").PerformClick();
+                    Shown += Delay.Text + ";";
+                    Open &= Delay.Enabled && Harness.Get<ComboBox>(f, "cmb_Comm").Enabled;
+                }
+                f.Close();
+            });
+            try
+            {
+                Assert.Equal(Saved + ";" + Saved + ";", Shown);
+                Assert.True(Open);
+                Assert.False(MyFunction.LinkMachine);
+            }
+            finally { Harness.CloseMain(Main); }
+        }
+
+        [Fact]
         public void Connect_NoReaderBehindPort_ShowsTimeoutAndStaysUnlinked()
         {
             using (FarEnd Far = new FarEnd())
