@@ -53,6 +53,7 @@ namespace RFID_Utility
         public static void Obj_ShowInterface()
         {            
             string path = MyFunction.ProgramPlace;
+            System.Drawing.Image OldImage = TSSL_InterfaceMsg.Image;
             if (Properties.Settings.Default.Sys_rInterface == (byte)1)
             {
                 if (MyFunction.LinkMachine) path += "/Picture/USB.png"; else path += "/Picture/disUSB.png";
@@ -74,6 +75,8 @@ namespace RFID_Utility
                 TSSL_InterfaceMsg.Text += Properties.Settings.Default.Sys_rDataBit + ",";
                 TSSL_InterfaceMsg.Text += Properties.Settings.Default.Sys_rStopBit;                
             }
+            // The image shown before is released, so its file is not held open.
+            if (OldImage != null) OldImage.Dispose();
         }
 
         // Check RFID Port status.
@@ -214,6 +217,8 @@ namespace RFID_Utility
                     byte[] inBuff = new byte[TotalReadBytes];
 
                     TotalReadBytes = objRS232.Read(inBuff, 0, TotalReadBytes);
+                    // A read can return fewer bytes than BytesToRead reported; only those are parsed.
+                    Array.Resize(ref inBuff, TotalReadBytes);
                     if (MyFunction.blWin_DebugShow && IsLoadOrder != 6)
                     {
                         MyFunction.Obj_ShowDebugWin.S_ShowMode = 1;
