@@ -1238,8 +1238,7 @@ namespace RFID_Utility
 
                     return "";
                 }
-                // Data slots are shown as hex. The loop runs length / 8 times, so the number of
-                // bytes shown depends on that division of the stored length.
+                // Data slots are shown as hex, as many bytes as the stored length counts.
                 if (Index != 1711 && Index != 1778 && Index != 1712 && Index != 1779)
                 {
                     if (Index == 1713 || Index == 1745)
@@ -1254,7 +1253,7 @@ namespace RFID_Utility
                     if (b != 0)
                     {
                         byte b2;
-                        for (b2 = 0; b2 < b / 8; b2 += 1)
+                        for (b2 = 0; b2 < b; b2 += 1)
                         {
                             text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + b2], 16).PadLeft(2, '0').ToUpper();
                         }
@@ -4627,9 +4626,9 @@ namespace RFID_Utility
             }
             else
             {
-                if (Mode == 0)
+                if (Mode == 1)
                 {
-                    if (OrderParameter.Length > 14)
+                    if (OrderParameter.Length > 14 || OrderParameter.Length < 4)
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5547,18 +5546,21 @@ namespace RFID_Utility
             {
                 if (Mode == 1)
                 {
-                    if (OrderParameter.Length < 9)
+                    // The layout the write sends: "g,m,hh,LL,data1," and, for mode 2, data2 after
+                    // that comma; LL is the hex count of data characters in each block.
+                    if (OrderParameter.Length < 11 || !MyFunction.CheckHexadecimal(OrderParameter.Substring(7, 2), true))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
                     var array = OrderParameter.ToCharArray();
+                    var len = Convert.ToByte(OrderParameter.Substring(7, 2), 16);
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[3] != ',' || array[5] != ',' || array[7] != ',' || array[7 + array[6]] != ',')
+                    if (array[1] != ',' || array[3] != ',' || array[6] != ',' || array[9] != ',' || array.Length < 11 + len || array[10 + len] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5568,12 +5570,12 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(8, array[6]), true))
+                    if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(10, len), true))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] == '2' && !MyFunction.CheckHexadecimal(OrderParameter.Substring(9 + array[6], array[6]), true))
+                    if (array[2] == '2' && (array.Length < 11 + 2 * len || !MyFunction.CheckHexadecimal(OrderParameter.Substring(11 + len, len), true)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5639,7 +5641,7 @@ namespace RFID_Utility
             {
                 if (Mode == 1)
                 {
-                    if (OrderParameter.Length != 8)
+                    if (OrderParameter.Length != 3)
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5964,7 +5966,7 @@ namespace RFID_Utility
             {
                 if (Mode == 1)
                 {
-                    if (OrderParameter.Length != 8)
+                    if (OrderParameter.Length != 3)
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5977,7 +5979,7 @@ namespace RFID_Utility
                     }
                     if (array[0] < '0' || array[0] > '3')
                     {
-                        if (!(MyFunction.MyAutoRun_Type > 2 && OrderP_Buff[5] < 53))
+                        if (!(MyFunction.MyAutoRun_Type > 2 && array[0] < '5'))
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -6793,7 +6795,7 @@ namespace RFID_Utility
                     if (OrderParameter.Length > 5)
                     {
                         OrderParameter = DefaultS;
-                        return 1;
+                        return -6;
                     }
                     var array = OrderParameter.ToCharArray();
                     for (var i = 0; i < array.Length; i++)
@@ -6803,7 +6805,7 @@ namespace RFID_Utility
                             if (array[i] < '0' || array[i] > '3')
                             {
                                 OrderParameter = DefaultS;
-                                return 1;
+                                return -6;
                             }
                         }
                         else
@@ -6811,7 +6813,7 @@ namespace RFID_Utility
                             if (array[i] != ',')
                             {
                                 OrderParameter = DefaultS;
-                                return 1;
+                                return -6;
                             }
                         }
                     }
@@ -7597,7 +7599,8 @@ namespace RFID_Utility
         /// </summary>
         private short CheckMG09W(byte Mode)
         {
-            var text = DateTime.Now.Year.ToString().Substring(2, 2) + DateTime.Now.Month.ToString().PadLeft(2, '0') + DateTime.Now.Day.ToString().PadLeft(2, '0') + DateTime.Now.Hour.ToString().PadLeft(2, '0') + DateTime.Now.Minute.ToString().PadLeft(2, '0') + DateTime.Now.Second.ToString().PadLeft(2, '0');
+            var now = DateTime.Now;
+            var text = now.Year.ToString().Substring(2, 2) + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + now.Hour.ToString().PadLeft(2, '0') + now.Minute.ToString().PadLeft(2, '0') + now.Second.ToString().PadLeft(2, '0');
             if (Mode == 0)
             {
                 OrderParameter = text;
@@ -7919,9 +7922,8 @@ namespace RFID_Utility
         public short CheckOrder(byte Mode, string OrderS)
         {
             // A version reply is copied byte for byte from OrderP_Buff into slots from 120, the
-            // range GVER_NFC shows. OrderS must be at least 3 characters long, or Substring
-            // throws.
-            if (OrderS.Substring(0, 3) == "VER" && OrderS.Length >= 8)
+            // range GVER_NFC shows.
+            if (OrderS.Length >= 8 && OrderS.Substring(0, 3) == "VER")
             {
                 byte b = 0;
                 while (b < OrderS.Length)

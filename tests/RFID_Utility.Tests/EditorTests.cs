@@ -330,6 +330,8 @@ namespace RFID_Utility.Tests
                     Harness.Get<NumericUpDown>(f, "numericUpDown1").Value = 32;
                     Type(f, "txt_Pattern1", "1234");
                 }));
+                // Its data slot shows both stored bytes.
+                Assert.Equal("1234", new OrdersHandle().MR18_UHF_FilterScheme(1713, 0x12, 0));
             }
             finally
             {

@@ -136,6 +136,25 @@ namespace RFID_Utility.Tests
         }
 
         [Fact]
+        public void Keypad_TypedWritesInTheLayoutTheWriteSendsPass_OthersAreRefused()
+        {
+            MyFunction.ProgramPlace = Harness.Place;
+            MyFunction.LoadEnglish(true);
+            MyFunction.LineMessage = new ToolStripStatusLabel();
+            string[] Pass = { "MR10W0,1,MS-50", "MR18W0,0,00,00,,", "MR18W1,2,01,04,AABB,CCDD", "MR19W5,0", "MR22W0,1" };
+            foreach (string Order in new[] { Pass[0], Pass[1], Pass[2], Pass[3], Pass[4], "MR10W0,2,A", "MR18W0,0,0,0,00", "MR18W1,2,01,04,AABB," })
+            {
+                MyFunction.Test_ShowOrder = Order;
+                MyFunction.bRunType = 0;
+                WinKeyboard Keys = new WinKeyboard(1);
+                Keys.Show();
+                Harness.Answering(() => Harness.Get<Button>(Keys, "btn_OK").PerformClick(), f => Harness.Press(f, "OK"));
+                Assert.True(Array.IndexOf(Pass, Order) < 0 ? MyFunction.bRunType == 0 : MyFunction.Test_ShowOrder == Order && MyFunction.bRunType == 1, Order);
+                Keys.Close();
+            }
+        }
+
+        [Fact]
         public void CustomButtons_AddRunAndComeBackAfterRestart()
         {
             using (var r = new Harness.Reader(1))
