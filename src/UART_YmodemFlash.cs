@@ -60,7 +60,7 @@ namespace RFID_Utility
                 {
                     // Any error ends the wait with RST still false, so the caller reports that the
                     // device did not answer.
-                    if (Communication_RFID.objRS232.BytesToRead > 0) Communication_RFID.objRS232.DiscardOutBuffer();
+                    if (Communication_RFID.objRS232.BytesToRead > 0) Communication_RFID.objRS232.DiscardInBuffer();
                     break;
                 }
 
@@ -320,7 +320,7 @@ namespace RFID_Utility
 
                 if (Communication_RFID.RS232Error)
                 {
-                    if (Communication_RFID.objRS232.BytesToRead > 0) Communication_RFID.objRS232.DiscardOutBuffer();
+                    if (Communication_RFID.objRS232.BytesToRead > 0) Communication_RFID.objRS232.DiscardInBuffer();
                     MyFunction.LineMessage.Text = MyFunction.LanguageCollectStr[23] + " 回應: " + MyFunction.LanguageCollectStr[335];  //與主機連線逾時
                     MessageBox.Show(MyFunction.LanguageCollectStr[335], MyFunction.LanguageCollectStr[23], MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
@@ -338,7 +338,7 @@ namespace RFID_Utility
                 	
                 if (Communication_RFID.RS232Error)
                 {
-                    if (Communication_RFID.objRS232.BytesToRead > 0) Communication_RFID.objRS232.DiscardOutBuffer();
+                    if (Communication_RFID.objRS232.BytesToRead > 0) Communication_RFID.objRS232.DiscardInBuffer();
                     MyFunction.LineMessage.Text = MyFunction.LanguageCollectStr[23] + " 結束: " + MyFunction.LanguageCollectStr[336]; // 回應 End 連線逾時
                     MessageBox.Show(MyFunction.LanguageCollectStr[336], MyFunction.LanguageCollectStr[23], MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return false;
