@@ -103,20 +103,20 @@ namespace RFID_Utility
         {
             string S_Tab = "";
             int TabCode, TBinx;
-            // The scan length depends on the table: slot 468 holds 40 entries, slot 1310 holds 28,
+            // The scan length depends on the table: list 470 holds 40 entries, list 1311 holds 28,
             // and every other table is read as 16.
-            if (TagTabI.TabIndex == 468)
+            if (TagTabI.TabIndex == 470)
                 TBinx = 40;
-            else if (TagTabI.TabIndex == 1310)
+            else if (TagTabI.TabIndex == 1311)
                 TBinx = 28;
             else
                 TBinx = 16;
             for (int c = 0; c < TBinx; c++)
             {
-                // Tables 238 and 468 store one flag every 13 slots, so with base 238 block 2 is
-                // read from slot 238 + 24 + 2 + 1 = 265. The other tables are contiguous, so block
+                // Lists 240 and 470 store one flag every 13 slots, so with list 240 block 2 is
+                // read from slot 240 + 24 + 2 + 1 = 267. The other tables are contiguous, so block
                 // 2 is read from base + 3.
-                if (TagTabI.TabIndex == 238 || TagTabI.TabIndex == 468)
+                if (TagTabI.TabIndex == 240 || TagTabI.TabIndex == 470)
                     TabCode = TagTabI.TabIndex + (c * 12) + c + 1;
                 else
                     TabCode = TagTabI.TabIndex + c + 1;
@@ -579,19 +579,18 @@ namespace RFID_Utility
             AddObj_TreeNode(MyNodeS, ObjCMS, ItemC, MyFunction.LanguageCollectStr[131], C_Index, Create_TN_Tag(295, 2, 1, ItemC, 255, 255, 255, 103, 6, 0, 4, 1, 0, 0, 2));
             if (MyFunction.SetTabParameter[1, 103] > 0 && MyFunction.MyAutoRun_Type > 1)
             {
-                // These children use image 1 and are placed at fixed index 1. That index is only
-                // correct when slot 102 is 0; otherwise the node at index 1 is a different entry.
-                AddObj_TreeNode(MyNodeS, ObjCMS, MyFunction.LanguageCollectStr[402], 1, Create_TN_Tag(406, 2, 1, ItemC, 0, 255, 255, 1006, 6, 0, 6, 2, 0, 0, 255), 1, 0);
-                AddObj_TreeNode(MyNodeS, ObjCMS, MyFunction.LanguageCollectStr[403], 1, Create_TN_Tag(407, 2, 1, ItemC, 1, 255, 255, 1008, 6, 0, 6, 2, 1, 0, 255), 1, 1);
+                // These children use image 1 and go under the slot 103 node at index ItemC.
+                AddObj_TreeNode(MyNodeS, ObjCMS, MyFunction.LanguageCollectStr[402], 1, Create_TN_Tag(406, 2, 1, ItemC, 0, 255, 255, 1006, 6, 0, 6, 2, 0, 0, 255), ItemC, 0);
+                AddObj_TreeNode(MyNodeS, ObjCMS, MyFunction.LanguageCollectStr[403], 1, Create_TN_Tag(407, 2, 1, ItemC, 1, 255, 255, 1008, 6, 0, 6, 2, 1, 0, 255), ItemC, 1);
             }
             ItemC++;
             AddObj_TreeNode(MyNodeS, ObjCMS, ItemC, MyFunction.LanguageCollectStr[133], 0, Create_TN_Tag(297, 2, 1, ItemC, 255, 255, 255, 11002, 2, 0, 0, 255, 255, 255, 255));
             // This node's input bounds take the current value of slot 100, read at the moment the
             // tree is built.
-            AddObj_TreeNode(MyNodeS, ObjCMS, MyFunction.LanguageCollectStr[134], C_Index, Create_TN_Tag(298, 3, 1, ItemC, 0, 255, 255, 107, 6, 0, 3, 1, MyFunction.SetTabParameter[1, 100], 0, 255), 2, 0);
-            AddObj_TreeNode(MyNodeS, ObjCMS, MyFunction.LanguageCollectStr[135], C_Index, Create_TN_Tag(299, 3, 1, ItemC, 1, 255, 255, 108, 6, 0, 3, 1, 0, 0, 15), 2, 1);
+            AddObj_TreeNode(MyNodeS, ObjCMS, MyFunction.LanguageCollectStr[134], C_Index, Create_TN_Tag(298, 3, 1, ItemC, 0, 255, 255, 107, 6, 0, 3, 1, MyFunction.SetTabParameter[1, 100], 0, 255), ItemC, 0);
+            AddObj_TreeNode(MyNodeS, ObjCMS, MyFunction.LanguageCollectStr[135], C_Index, Create_TN_Tag(299, 3, 1, ItemC, 1, 255, 255, 108, 6, 0, 3, 1, 0, 0, 15), ItemC, 1);
             if (MyFunction.SetTabParameter[1, 100] == 1 && (MyFunction.CheckTabIsLoad[2, 1955] || MyFunction.MyAutoRun_Type > 1))
-                AddObj_TreeNode(MyNodeS, ObjCMS, MyFunction.LanguageCollectStr[261], C_Index, Create_TN_Tag(261, 3, 1, ItemC, 2, 255, 255, 1955, 6, 0, 3, 1, 0, 0, 255), 2, 2);
+                AddObj_TreeNode(MyNodeS, ObjCMS, MyFunction.LanguageCollectStr[261], C_Index, Create_TN_Tag(261, 3, 1, ItemC, 2, 255, 255, 1955, 6, 0, 3, 1, 0, 0, 255), ItemC, 2);
             ItemC++;
             AddObj_TreeNode(MyNodeS, ObjCMS, ItemC, MyFunction.LanguageCollectStr[136], C_Index, Create_TN_Tag(300, 2, 1, ItemC, 255, 255, 255, 110, 6, 0, 6, 4, 1, 0, 1));
             // The tag branches look up ObjTree.Nodes[1].Nodes[ItemC], so this node must be added

@@ -29,9 +29,11 @@ namespace RFID_Utility
             else
             {
                 vch_ScopeBlock.Text = MyFunction.LanguageCollectStr[161];
-                // As AddObj_TreeNodeBlock reads a list node: 16 flags from the slot after it.
-                for (int c = 0; c < 16; c++)
-                    AddBlock(MyFunction.LanguageCollectStr[154] + " " + Convert.ToString(c, 16).PadLeft(2, '0').ToUpper(), Tab + c + 1);
+                // As AddObj_TreeNodeBlock reads a list node: 16 flags from the slot after it (40
+                // for list 470, 28 for 1311), lists 240 and 470 one flag every 13 slots.
+                int Count = (Tab == 470) ? 40 : (Tab == 1311) ? 28 : 16, Step = (Tab == 240 || Tab == 470) ? 13 : 1;
+                for (int c = 0; c < Count; c++)
+                    AddBlock(MyFunction.LanguageCollectStr[154] + " " + Convert.ToString(c, 16).PadLeft(2, '0').ToUpper(), Tab + c * Step + 1);
             }
             ShowFlags(1);
             listView1.Items[0].Selected = true;
