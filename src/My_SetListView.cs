@@ -245,6 +245,9 @@ namespace RFID_Utility
                         // the old one.
                         ObjLV.Items[i].Text = AddText;
                         ObjLV.Items[i].Tag = Orders;
+                        // The order has its entry; a later MR10 entry with another
+                        // sub-setting must not set UpdateAdd again.
+                        break;
                     }
                 }
             }
