@@ -94,11 +94,12 @@ namespace RFID_Utility
 
  /// <summary>
  /// Cuts the text before the first "(" along with the one character in front of it, so "Open (O)"
- /// gives "Open". Text without "(" is returned unchanged.
+ /// gives "Open". Text without "(" after its first character is returned unchanged, as
+ /// GetShortcut finds no pair in "(O)".
  /// </summary>
  public string DelShortcut(string StrShow)
  {
- for (int i = 0; i < StrShow.Length; i++)
+ for (int i = 1; i < StrShow.Length; i++)
  {
  if (StrShow.Substring(i, 1) == "(")
  {
