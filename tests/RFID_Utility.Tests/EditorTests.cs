@@ -282,6 +282,78 @@ namespace RFID_Utility.Tests
             }
         }
 
+        [Fact]
+        public void BlockLists_LabelsReadEachListsLayout()
+        {
+            MyFunction.NameTagS = true;
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                // Lists 240 and 470 (40 blocks) keep a flag every 13 slots, list 1311 its 28 in a
+                // row: blocks 2, 39 and 27 are on.
+                foreach (int Slot in new[] { 103, 238, 450, 468, 1290, 1310, 241 + 2 * 13, 471 + 39 * 13, 1312 + 27 }) MyFunction.SetTabParameter[1, Slot] = 1;
+                Harness.Call(Main, "TreeNodeCreate", true);
+                TreeNodeCollection Nodes = Harness.Get<TreeView>(Main, "treeView1").Nodes;
+                Assert.EndsWith(": 02,", Node(Nodes, 240).Text);
+                Assert.EndsWith(": 27", Node(Nodes, 470).Text);
+                Assert.EndsWith(",1B", Node(Nodes, 1311).Text);
+            }
+            finally
+            {
+                Harness.CloseMain(Main);
+                MyFunction.NameTagS = false;
+            }
+        }
+
+        [Fact]
+        public void ReadDataAndTimingChildren_UnderTheirOwnNodes()
+        {
+            RFID_Main Main = Harness.StartMain();
+            try
+            {
+                // Slot 102 on puts two nodes before Read Data (103) and the Read Timing header.
+                MyFunction.SetTabParameter[1, 102] = 1;
+                MyFunction.SetTabParameter[1, 103] = 1;
+                MyFunction.MyAutoRun_Type = 2;
+                Harness.Call(Main, "TreeNodeCreate", true);
+                TreeNodeCollection Nodes = Harness.Get<TreeView>(Main, "treeView1").Nodes;
+                Assert.Equal(103, ((MyFunction.SetTagArray)Node(Nodes, 1006).Parent.Tag).TabIndex);
+                Assert.Equal(11002, ((MyFunction.SetTagArray)Node(Nodes, 107).Parent.Tag).TabIndex);
+            }
+            finally
+            {
+                MyFunction.MyAutoRun_Type = 0;
+                Harness.CloseMain(Main);
+            }
+        }
+
+        [Fact]
+        public void WriteList_MR10EntryReplacedOnce_DeleteWithNoRowFocused()
+        {
+            RFID_Main Main = Harness.StartMain();
+            ListView List = Harness.Get<ListView>(Main, "LV_Order");
+            MyFunction.WriteTagS = true;
+            MyFunction.WriteTotalTag = 0;
+            try
+            {
+                // Names of tag codes 0 and 1, then of code 0 again: its entry is replaced.
+                foreach (string Order in new[] { "MR10W0,1,Door", "MR10W1,1,Gate", "MR10W0,1,Dock" })
+                    new My_SetListView().Create_ListNode(List, Order, 1);
+                Assert.Equal(2, List.Items.Count);
+                Assert.Equal("MR10W0,1,Dock", List.Items[0].Tag);
+                Assert.Equal(26, MyFunction.WriteTotalTag);
+                // Delete with no row focused deletes nothing.
+                Harness.Call(Main, "tsmi_Delete_Click", null, EventArgs.Empty);
+                Assert.Equal(2, List.Items.Count);
+            }
+            finally
+            {
+                MyFunction.WriteTagS = false;
+                MyFunction.WriteTotalTag = 0;
+                Harness.CloseMain(Main);
+            }
+        }
+
         // The keypad loads the value on its first timer tick (the harness answers it after that);
         // a typed character is one byte.
         static void Keys(Form f, string Text)

@@ -22,13 +22,15 @@ namespace RFID_Utility.Tests
             string Folder = Path.Combine(Harness.Place, "Language");
             Directory.CreateDirectory(Folder);
             string File1 = Path.Combine(Folder, "Definition.txt");
-            File.WriteAllLines(File1, Enumerable.Range(0, 473).Select(i => "Def" + i).ToArray());
+            File.WriteAllLines(File1, Enumerable.Range(0, 473).Select(i => i == 40 ? "(Def40)" : "Def" + i).ToArray());
             RFID_Main Main = Harness.StartMain();
             try
             {
                 ToolStripMenuItem System = Harness.Get<ToolStripMenuItem>(Main, "tsmi_System");
                 Harness.Call(Main, "tsmi_SetLanguage_Click", Harness.Get<ToolStripMenuItem>(Main, "tsmi_Definition"), EventArgs.Empty);
                 Assert.Equal("Def0", System.Text);
+                // A button text opening with "(" holds no shortcut and stays whole.
+                Assert.Equal("(Def40)", Harness.Get<ToolStripButton>(Main, "TSB_Command").Text);
                 Assert.Equal((byte)1, Settings["Language"]);
                 Assert.True(Harness.Get<ToolStripMenuItem>(Main, "tsmi_Definition").Checked);
 
