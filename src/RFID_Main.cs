@@ -331,6 +331,7 @@ namespace RFID_Utility
                 // Calculate the bounds of the node 
                 Graphics g = treeView1.CreateGraphics();
                 int nWidth = Convert.ToInt32(g.MeasureString(ObjNode.Tag.ToString(), nodeFont).Width)+6;
+                g.Dispose();
                 nodeBounds.Offset(nWidth / 2 , 0); 
                 nodeBounds = Rectangle.Inflate(nodeBounds, nWidth / 2 , 0); 
             }
@@ -410,7 +411,7 @@ namespace RFID_Utility
             CheckDrawTV = true;
             // Draw the background and node text for a selected node.
             byte rFF = 0;
-            if (e.State == TreeNodeStates.Selected)
+            if ((e.State & TreeNodeStates.Selected) != 0)
             {
                 // Draw the background of the selected node.
                 e.Graphics.FillRectangle(Brushes.Green, NodeBounds(e.Node));
@@ -486,7 +487,7 @@ namespace RFID_Utility
                 }
             }
 
-            if (e.State == TreeNodeStates.Focused)
+            if ((e.State & TreeNodeStates.Focused) != 0)
             {
                 Pen focusPen = new Pen(Color.Black);
                 try
@@ -899,6 +900,7 @@ namespace RFID_Utility
                 if (RunMemoryRead)
                 {
                     e.Cancel = true;
+                    MyFunction.blProgramRun = false;
                 }
                 else if (MessageBox.Show(MyFunction.LanguageCollectStr[32] + "?\r\n" + MyFunction.LanguageCollectStr[326], "RFID", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) !=
                                          DialogResult.OK)
@@ -1582,7 +1584,8 @@ namespace RFID_Utility
             {
                 if (LV_Order.Items.Count < 1) return;
 
-                // FocusedItem is null if no row has focus, and this line would throw.
+                // FocusedItem is null if no row has focus; nothing is deleted then.
+                if (LV_Order.FocusedItem == null) return;
                 string OnName = (string)LV_Order.FocusedItem.Tag;
                 int Index_H;
                 for (Index_H = 0; Index_H < LV_Order.Items.Count; Index_H++)
@@ -1936,6 +1939,7 @@ namespace RFID_Utility
             byte[] Order = SwapHexadecimal("FM99R0");
             Int16 Return = Communication_RFID.SendData(Order);    // 傳送資料
             ushort nWaite = 0;
+            int nLastCount = 0; DateTime LastByteTime = DateTime.Now;
             // Busy-wait on the UI thread; M_MemoryCount is filled elsewhere, and every 50000 spins
             // the count is shown and messages are pumped so the count can advance.
             while (Return > 0)
@@ -1947,8 +1951,12 @@ namespace RFID_Utility
                                           
                     System.Windows.Forms.Application.DoEvents();
                     nWaite = 0;
+                    // A reader that sends nothing for 10 s (the reply wait on this page) ends the
+                    // read as one with no reply; the part received is not shown.
+                    if (MyFunction.M_MemoryCount != nLastCount) { nLastCount = MyFunction.M_MemoryCount; LastByteTime = DateTime.Now; }
+                    else if ((DateTime.Now - LastByteTime).TotalSeconds > 10) { MyFunction.M_MemoryCount = 0; Return = -1; }
                 }
-                // The loop ends only when 2097152 bytes have arrived; it has no timeout.
+                // The loop ends when 2097152 bytes have arrived, or after 10 s without a byte.
                 if (MyFunction.M_MemoryCount >= 2097152)
                     break;      //已收到2097152 byte
             }

@@ -176,7 +176,7 @@ namespace RFID_Utility.Tests
         /// A pseudo-terminal pair with no reader behind: the program opens Port, the test writes
         /// what arrives from the far end.
         /// </summary>
-        sealed class FarEnd : IDisposable
+        internal sealed class FarEnd : IDisposable
         {
             readonly string Dir = Path.Combine(Path.GetTempPath(), "rfid-far-" + Process.GetCurrentProcess().Id);
             readonly Process Socat;

@@ -75,5 +75,41 @@ namespace RFID_Utility.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ReadMemory_ReaderFallsSilent_ReadEnds_RefusedCloseLeavesTheWindowWorking()
+        {
+            using (var Far = new LinkTests.FarEnd())
+            {
+                RFID_Main Main = Harness.StartMain();
+                // Ends a read still running after 30 s, as a full dump would.
+                Timer Rescue = new Timer { Interval = 30000 };
+                Rescue.Tick += (s, e) => { Rescue.Stop(); MyFunction.M_MemoryCount = 2097152; };
+                // The window is closed while the read runs, which is refused.
+                Timer Closing = new Timer { Interval = 1000 };
+                Closing.Tick += (s, e) => { Closing.Stop(); Main.Close(); };
+                try
+                {
+                    Harness.Settings["Sys_rCommPort"] = Far.Port;
+                    Assert.True(Communication_RFID.Open());
+                    Harness.Call(Main, "tsmi_ReadMemory_Click", null, EventArgs.Empty);
+                    // The reader sends 100 bytes of its memory, then nothing.
+                    Far.Write(new byte[100]);
+                    Rescue.Start(); Closing.Start();
+                    Harness.Call(Main, "TSB_M_Read_Click", null, EventArgs.Empty);
+                    Assert.True(Rescue.Enabled, "the read did not end by itself");
+                    Assert.True(Harness.Get<ToolStripButton>(Main, "TSB_M_Read").Enabled);
+                    // Tree drawing and clicks are not left stopped.
+                    Assert.False(MyFunction.blProgramRun);
+                }
+                finally
+                {
+                    Rescue.Dispose(); Closing.Dispose();
+                    if (MyFunction.IsRunMemoryPage) Harness.Call(Main, "tsmi_ReadMemory_Click", null, EventArgs.Empty);
+                    Communication_RFID.Close(false);
+                    Harness.CloseMain(Main);
+                }
+            }
+        }
     }
 }
