@@ -156,10 +156,10 @@ namespace RFID_Utility
             }
             if ((CB_RunType.Text == "ISO15693" || CB_RunType.Text == "ISO14443B" || CB_RunType.Text == "Felica") && MyFunction.bRunTestSetButton == true)
             {
-                // The shared group is shown once; the Felica-only and slot controls are then set
-                // per protocol: Felica shows all, ISO14443B hides SC2 and request, ISO15693 also
-                // hides slots.
-                if (lab_Modulation.Visible == false)
+                // The shared group is shown while it or its slots are hidden; the Felica-only and
+                // slot controls are then set per protocol: Felica shows all, ISO14443B hides SC2
+                // and request, ISO15693 also hides slots.
+                if (lab_Modulation.Visible == false || lab_Slots.Visible == false)
                 {
                     CB_Modulation.Visible = true;
                     lab_Modulation.Visible = true;
@@ -470,7 +470,7 @@ namespace RFID_Utility
             {
                 // The default name is the protocol name itself.
                 txt_Name.Text = CB_RunType.Text;
-                CB_OnOff.Text = "連續開開關關";
+                CB_OnOff.Text = "連續開關開關";
 
                 if (CB_RunType.Text == "AS3911") CB_RunMode.Text = "2C";
                 else CB_RunMode.Text = "RSSI+UID";

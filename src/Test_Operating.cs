@@ -568,11 +568,11 @@ namespace RFID_Utility
             {
                 if (sParameters[0] == 0) //for AS3911
                 {
-                    // The running count goes from 1 to 200 and then wraps to 1. It is displayed as
+                    // The running count goes from 1 to 255 and then wraps to 1. It is displayed as
                     // a single byte and is also the counter RunTestOrder compares with
                     // sParameters[3]. Only successful searches advance it.
                     RunFrequency = (Int16)(RunFrequency + 1);
-                    if (RunFrequency > 200) RunFrequency = 1;
+                    if (RunFrequency > 255) RunFrequency = 1;
                     Datas[0] =(byte)RunFrequency;
                     Datas[1] = sParameters[2];
                     Datas[2] = Communication_RFID.inPortBuff[14];
@@ -593,7 +593,7 @@ namespace RFID_Utility
                     byte[] bb;
                     UInt16 j;
                     RunFrequency = (Int16)(RunFrequency + 1);
-                    if (RunFrequency > 200) RunFrequency = 1;
+                    if (RunFrequency > 255) RunFrequency = 1;
                     if (sParameters[2] == 0)
                     {
                         // The output is 8 label bytes "(n)UID: " followed by the UID characters.
@@ -702,11 +702,17 @@ namespace RFID_Utility
             Datas = Initialize(0);
             if (TestOutData(Datas, 0) == false) return;
             // Without per-round power cycling, the chip is initialised once here and stays on for
-            // the whole loop.
+            // the whole loop. Mode 4 sends its two frames as RunReadTag does, the second with
+            // SaveID 1 so the chip ID is saved for FindTag(4).
             if (sParameters[1] == 0 && sParameters[0] != 0)
             {
+                if (sParameters[0] == 4)
+                {
+                    Datas = Initialize(3);
+                    if (TestOutData(Datas, 0) == false) return;
+                }
                 Datas = Initialize(sParameters[0]);
-                if (TestOutData(Datas, 0) == false) return;
+                if (TestOutData(Datas, (byte)(sParameters[0] == 4 ? 1 : 0)) == false) return;
             }
             while (sParameters[3] == 0 || RunFrequency < sParameters[3])
             {

@@ -212,6 +212,10 @@ namespace RFID_Utility.Tests
                     ClearButtons();
                     Harness.Answering(() => Harness.Call(Main, "TSB_AntennaRSSI_Click", null, EventArgs.Empty), f =>
                     {
+                        // ISO14443B after ISO15693 shows its slots again.
+                        Harness.Get<ComboBox>(f, "CB_RunType").SelectedItem = "ISO14443B";
+                        Assert.True(Harness.Get<ComboBox>(f, "CB_Slots").Visible);
+                        Harness.Get<ComboBox>(f, "CB_RunType").SelectedItem = "ISO15693";
                         Harness.Get<TextBox>(f, "txt_Name").Text = "RSSI";
                         Harness.Get<ComboBox>(f, "CB_Frequency").SelectedIndex = 2;
                         Harness.Get<Button>(f, "btn_OK").PerformClick();
@@ -254,6 +258,25 @@ namespace RFID_Utility.Tests
                     Assert.NotEmpty(Array.FindAll(Log(Main).Split('\n'), l => l.Contains("RSSI: ")));
                 }
                 finally { ClearButtons(); Harness.CloseMain(Main); }
+            }
+        }
+
+        [Fact]
+        public void AntennaRssi_ChipMode4WithoutPowerCyclingSendsItsChipId()
+        {
+            using (var r = new Harness.Reader(1))
+            {
+                RFID_Main Main = StartLinked(r);
+                Communication_RFID.RunTestThread = true;
+                try
+                {
+                    // Mode 4, chip left on, UID only, one round: the simulated tag answers level 5.
+                    MyFunction.Test_ShowOrder = "04000001";
+                    Test_Operating Test = new Test_Operating { ObjRTB = Harness.Get<RichTextBox>(Main, "RTB_ShowView") };
+                    Test.RunTestOrder();
+                    Assert.Equal(0x50, Harness.Get<byte[]>(Test, "SIRX_ChipID")[0]);
+                }
+                finally { Communication_RFID.RunTestThread = false; Harness.CloseMain(Main); }
             }
         }
 
