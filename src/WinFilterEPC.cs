@@ -107,9 +107,10 @@ namespace RFID_Utility
 				numericUpDown1.Value=252;
 			int Yushu=(int)(numericUpDown1.Value%4);
 			numericUpDown1.Value-=Yushu;
-			// One hex digit covers 4 bits, so the digits that fit after the start bit in 256 bits
-			// are (256 - start) / 4; start 192 allows 16 digits.
-			int MaxLen=(int)((256-numericUpDown1.Value)/4);
+			// The pattern is packed in whole bytes of 8 bits, so the digits that fit after the start
+			// bit in 256 bits are twice the whole bytes in (256 - start) / 8; start 192 allows 16
+			// digits, start 4 allows 62.
+			int MaxLen=(int)((256-numericUpDown1.Value)/8)*2;
 			if (txt_Pattern1.TextLength>MaxLen)
 				txt_Pattern1.Text=txt_Pattern1.Text.Substring(0,MaxLen);
 			if (txt_Pattern2.TextLength>MaxLen)
@@ -193,6 +194,7 @@ namespace RFID_Utility
 					{
 						MessageBox.Show(MyFunction.LanguageCollectStr[395],this.Text,
 							MessageBoxButtons.OK,MessageBoxIcon.Stop);
+						txt_Pattern1.Text+="0";
 						txt_Pattern2.Text+="0";
 						txt_Pattern2.Focus();
 						return;

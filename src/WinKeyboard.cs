@@ -98,9 +98,11 @@ namespace RFID_Utility
             BitBlt(dc2,0, 0, 37, 15, dc1,Axis_X, Axis_Y,0x00330008);
             GW1.ReleaseHdc(dc1);
             MG1.ReleaseHdc(dc2);
-            // Only one pressed-key overlay exists at a time. The previous one is disposed before a
-            // new one is added to the form's controls.
-            if (ObjPicture != null) ObjPicture.Dispose();
+            GW1.Dispose();
+            MG1.Dispose();
+            // Only one pressed-key overlay exists at a time. The previous one and its image are
+            // disposed before a new one is added to the form's controls.
+            if (ObjPicture != null) { ObjPicture.Dispose(); if (ObjPicture.Image != null) ObjPicture.Image.Dispose(); }
             ObjPicture = new PictureBox();
             ObjPicture.Location = new Point(Axis_X, Axis_Y);
             ObjPicture.Size = new Size(37, 15);
@@ -119,6 +121,8 @@ namespace RFID_Utility
                 BitBlt(dc2, 1, 1, 37, 15, dc1, 0, 0, 0x00CC0020);
                 GW1.ReleaseHdc(dc1);
                 MG1.ReleaseHdc(dc2);
+                GW1.Dispose();
+                MG1.Dispose();
                 PictureBox ObjPicture1 = new PictureBox();
                 ObjPicture1.Size = new Size(37, 15);
                 ObjPicture1.Image = myBitmap1;
@@ -137,10 +141,10 @@ namespace RFID_Utility
 
         /// <summary>
         /// This stores the key in sParameters and returns true if it was accepted, only for modes 0
-        /// and 4. When the buffer is full, a key is taken only over a selection. A whole-text
-        /// selection restarts the buffer at byte 0 with a count of 1. A partial selection
-        /// overwrites the byte at SelectionStart and keeps the count. With no selection the key is
-        /// refused.
+        /// and 4. A whole-text selection restarts the buffer at byte 0 with a count of 1, as the
+        /// pasted key replaces the whole text. When the buffer is full, a key is taken only over a
+        /// selection: a partial selection overwrites the byte at SelectionStart and keeps the
+        /// count. With no selection the key is refused.
         /// </summary>
         private bool IsConfirmRunKey(string KeyS)
         {
@@ -163,6 +167,7 @@ namespace RFID_Utility
             {
                 // This branch runs only while CountLen < MaxLen, so the index stays inside the
                 // buffer.
+                if (RTB_Input.SelectionLength > 0 && RTB_Input.SelectionLength == RTB_Input.TextLength) CountLen = 0;
                 sParameters[CountLen++] = Convert.ToByte(KeyS, 16);
                 RunOK = true;
             }
@@ -750,9 +755,10 @@ namespace RFID_Utility
                     else
                     {
                         // The typed character's code becomes a two-digit hex key. For example, 'A'
-                        // (65) gives "41", which is shown as the matching key image.
+                        // (65) gives "41", which is shown as the matching key image. A character
+                        // above 255 has no one-byte key and is dropped.
                         string KeyS = Convert.ToString((int)e.KeyChar, 16).PadLeft(2, '0').ToUpper();
-                        if (IsConfirmRunKey(KeyS))
+                        if (e.KeyChar < 256 && IsConfirmRunKey(KeyS))
                         {
                             KeyPaste(KeyS);
                             RTB_Input.SelectionStart = RTB_Input.TextLength;

@@ -194,6 +194,8 @@ namespace RFID_Utility
  if (nValue > 255) nValue = 255;
  }
  }
+ // On those tabs the value is the one the row shows.
+ if (nValue != 0) bSelect = (ParameterSet == nValue);
 
  // The default value InputStructure[3] is marked with a trailing "*". Click handlers strip it
  // before matching.
@@ -229,14 +231,12 @@ namespace RFID_Utility
  txt_Parameter.Text = ShowItems(ParameterSet, 1);
  if (Mode == 0) DefaultSet = ShowItems(MyFunction.TreeItemTagArray.InputStructure[3], 0);
 
- // If the saved row lies past the end of the list, it is pulled back: divided by 8 for the stepped
- // tabs, otherwise moved to the previous row. The list must not be empty, or the indexing below
- // throws.
- if (listView1.Items.Count <= ShowIndex)
- {
+ // On the stepped tabs the saved value is turned into its row, value / 8 rounded up so that 255
+ // is the last row. Otherwise a saved row past the end of the list is moved to the previous row.
+ // The list must not be empty, or the indexing below throws.
  if (Properties.Settings.Default.My_RunRFID == 2 && (MyFunction.TreeItemTagArray.TabIndex == 1711 || MyFunction.TreeItemTagArray.TabIndex == 1778
- || MyFunction.TreeItemTagArray.TabIndex == 1712 || MyFunction.TreeItemTagArray.TabIndex == 1779)) ShowIndex /= 8; else ShowIndex--;
- }
+ || MyFunction.TreeItemTagArray.TabIndex == 1712 || MyFunction.TreeItemTagArray.TabIndex == 1779)) ShowIndex = (Byte)((ShowIndex + 7) / 8);
+ else if (listView1.Items.Count <= ShowIndex) ShowIndex--;
 
  listView1.Items[ShowIndex].Focused = true;
  listView1.Items[ShowIndex].Selected = true;

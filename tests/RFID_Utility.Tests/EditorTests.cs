@@ -308,6 +308,14 @@ namespace RFID_Utility.Tests
                 // The preamble shows with a reader's feature level.
                 MyFunction.MyAutoRun_Type = 3;
                 Assert.Equal("MR23W2,4142", Edit(Main, 1920, f => Keys(f, "AB")));
+                // The loaded bytes all selected (text stands for their key images, which Mono does
+                // not paste): a key replaces them; a character above 255 is no key.
+                Assert.Equal("MR23W1,43", Edit(Main, 1920, f =>
+                {
+                    Harness.Get<RichTextBox>(f, "RTB_Input").Text = "AB";
+                    Harness.Get<RichTextBox>(f, "RTB_Input").SelectAll();
+                    Keys(f, "\u4E2DC");
+                }));
             }
             finally
             {
@@ -330,12 +338,44 @@ namespace RFID_Utility.Tests
                     Harness.Get<NumericUpDown>(f, "numericUpDown1").Value = 32;
                     Type(f, "txt_Pattern1", "1234");
                 }));
+                // From bit 4 only 31 whole bytes fit: a full 64-digit pattern keeps its first 62.
+                string Full = string.Concat(System.Linq.Enumerable.Repeat("0123456789ABCDEF", 4));
+                Assert.Equal("MR18W0,1,04,3E," + Full.Substring(0, 62) + ",", Edit(Main, 1710, f =>
+                {
+                    Harness.Get<NumericUpDown>(f, "numericUpDown1").Value = 4;
+                    Type(f, "txt_Pattern1", Full);
+                }));
             }
             finally
             {
                 Harness.CloseMain(Main);
                 ReaderType(1);
             }
+        }
+
+        [Fact]
+        public void WinParameter_SteppedRowsShowAndStoreTheirValue()
+        {
+            Defaults();
+            ReaderType(2);
+            MyFunction.SetTabParameter[1, 1711] = 16;
+            MyFunction.TreeItemTagArray = new MyFunction.SetTagArray { TabIndex = 1711, InputStructure = new byte[] { 0, 1, 1, 0, 0, 255 } };
+            try
+            {
+                // The rows show 0, 8, 16, ...: 16 is row 2, and row 3 clicked is 24.
+                Harness.Answering(() => new WinParameter().ShowDialog(), f =>
+                {
+                    ListView List = Harness.Get<ListView>(f, "listView1");
+                    Assert.True(List.Items[2].Selected);
+                    List.Items[3].Focused = true;
+                    Harness.Call(f, "listView1_Click", List, EventArgs.Empty);
+                    Assert.True(List.Items[3].Selected);
+                    Assert.Equal(System.Drawing.Color.Blue, List.Items[3].ForeColor);
+                    Harness.Get<Button>(f, "btn_OK").PerformClick();
+                });
+                Assert.Equal(24, MyFunction.SetTabParameter[1, 1711]);
+            }
+            finally { ReaderType(1); }
         }
 
         /// <summary>
