@@ -319,8 +319,9 @@ namespace RFID_Utility
             }
             else if (SetText == 2)
             {
-                // The key is accepted only as whole byte pairs; odd-length input is ignored.
-                if (ObjTextBox.Text.Length % 2 == 0)
+                // The key is accepted only as whole byte pairs, at most the 10 key bytes; odd-length
+                // or longer input is ignored.
+                if (ObjTextBox.Text.Length % 2 == 0 && ObjTextBox.Text.Length <= 20)
                 {
                     // The byte count goes to column 89 in both the loaded table row and row 1.
                     MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 89] = (byte)(ObjTextBox.Text.Length / 2);
@@ -373,10 +374,10 @@ namespace RFID_Utility
         //***************************************************************
         private void listView1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == 13 && listView1.FocusedItem != null)
             {
                 // Enter on the layout page runs its own actions; on the other pages it opens the
-                // text editor.
+                // text editor. Before any row has the focus it does nothing.
                 if (lv_ItemNumber == 1) Run_Workplace_ItemEnter(listView1.FocusedItem);
                 else Run_Other_ItemEnter(listView1.FocusedItem);
             }
@@ -427,6 +428,7 @@ namespace RFID_Utility
                         IsRunSet = true;
                         MyFunction.bRunType = 1;
                     }
+                    FD1.Dispose();
                     break;
 
                 case 2:
@@ -513,7 +515,7 @@ namespace RFID_Utility
             }
             else if (lv_ItemNumber == 4)
             {
-            if (ShowIndex < 76) IndexPlace = ShowIndex + 270;
+            if (ShowIndex < 79) IndexPlace = ShowIndex + 270;
             else return;
             }
             else return;

@@ -92,6 +92,8 @@ namespace RFID_Utility.Tests
                 foreach (string Page in new[] { "tsmi_Select", "tsmi_Item", "tsmi_Prompt" })
                 {
                     Harness.Call(Form, "tsmi_Workplace_Click", Harness.Get<ToolStripMenuItem>(Form, Page), EventArgs.Empty);
+                    // Enter before any row of the new page has the focus chooses nothing.
+                    Harness.Call(Form, "listView1_KeyPress", List, new KeyPressEventArgs('\r'));
                     for (int Row = 0; Row < List.Items.Count; Row++)
                     {
                         // The rows where the shown texts skip some indices, and the last ones.
