@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -118,38 +119,28 @@ namespace RFID_Utility.Tests
         }
 
         [Fact]
-        public void Keypad_BadParameterIsRefusedAndDialogStays()
-        {
-            MyFunction.ProgramPlace = Harness.Place;
-            MyFunction.LoadEnglish(true);
-            MyFunction.LineMessage = new ToolStripStatusLabel();
-            MyFunction.Test_ShowOrder = "MR01WXYZ";
-            MyFunction.bRunType = 0;
-            WinKeyboard Keys = new WinKeyboard(1);
-            Keys.Show();
-            string Message = null;
-            Harness.Answering(() => Harness.Get<Button>(Keys, "btn_OK").PerformClick(), f => { Message = f.Text; Harness.Press(f, "OK"); });
-            Assert.Equal(MyFunction.LanguageCollectStr[40], Message);
-            Assert.True(Keys.Visible);
-            Assert.Equal(0, MyFunction.bRunType);
-            Keys.Close();
-        }
-
-        [Fact]
-        public void Keypad_TypedWritesInTheLayoutTheWriteSendsPass_OthersAreRefused()
+        public void Keypad_TypedWritesInTheLayoutTheWriteSendsPass_OthersAreRefusedAndDialogStays()
         {
             MyFunction.ProgramPlace = Harness.Place;
             MyFunction.LoadEnglish(true);
             MyFunction.LineMessage = new ToolStripStatusLabel();
             string[] Pass = { "MR10W0,1,MS-50", "MR18W0,0,00,00,,", "MR18W1,2,01,04,AABB,CCDD", "MR19W5,0", "MR22W0,1" };
-            foreach (string Order in new[] { Pass[0], Pass[1], Pass[2], Pass[3], Pass[4], "MR10W0,2,A", "MR18W0,0,0,0,00", "MR18W1,2,01,04,AABB," })
+            foreach (string Order in Pass.Concat(new[] { "MR01WXYZ", "MR10W0,2,A", "MR18W0,0,0,0,00", "MR18W1,2,01,04,AABB," }))
             {
                 MyFunction.Test_ShowOrder = Order;
                 MyFunction.bRunType = 0;
                 WinKeyboard Keys = new WinKeyboard(1);
                 Keys.Show();
-                Harness.Answering(() => Harness.Get<Button>(Keys, "btn_OK").PerformClick(), f => Harness.Press(f, "OK"));
-                Assert.True(Array.IndexOf(Pass, Order) < 0 ? MyFunction.bRunType == 0 : MyFunction.Test_ShowOrder == Order && MyFunction.bRunType == 1, Order);
+                string Message = null;
+                Harness.Answering(() => Harness.Get<Button>(Keys, "btn_OK").PerformClick(), f => { Message = f.Text; Harness.Press(f, "OK"); });
+                if (Array.IndexOf(Pass, Order) >= 0) Assert.True(MyFunction.Test_ShowOrder == Order && MyFunction.bRunType == 1, Order);
+                else
+                {
+                    // A refused value is named in a message, and the keypad stays for another try.
+                    Assert.Equal(MyFunction.LanguageCollectStr[40], Message);
+                    Assert.True(Keys.Visible, Order);
+                    Assert.Equal(0, MyFunction.bRunType);
+                }
                 Keys.Close();
             }
         }
