@@ -9,7 +9,9 @@ gcc -shared -fPIC -o tests/RFID_Utility.Tests/bin/Release/net48/ptyshim.so stubs
 export XDG_DATA_HOME=$(mktemp -d)
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 status=0
-LD_PRELOAD="$PWD/tests/RFID_Utility.Tests/bin/Release/net48/ptyshim.so" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+# -noreset: Xvfb resets when its last client leaves, and on a busy machine the next window then
+# fails with "Could not open display".
+LD_PRELOAD="$PWD/tests/RFID_Utility.Tests/bin/Release/net48/ptyshim.so" xvfb-run -a -s "-screen 0 1280x1024x24 -noreset" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/RFID_Utility.Tests/bin/Release/net48/RFID_Utility.Tests.dll -parallel none -noshadow -noappdomain "$@" | tee "$XDG_DATA_HOME/run.log" || status=$?
 # The runner's summary as one closing line; it alone decides the exit status, as Mono runs the
 # finalizers of forms never disposed at its exit and one of them can fail (GDI+) after it.
