@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace RFID_Utility
 {
@@ -212,7 +211,7 @@ namespace RFID_Utility
             this.btn_Receive.Click += btn_Color_Click;
             this.lab_ShowFont = new Label();
             this.lab_ShowFont.AutoSize = true;
-            this.lab_ShowFont.Font = new Font("新細明體", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("136"));
+            this.lab_ShowFont.Font = new Font("新細明體", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
             this.lab_ShowFont.Location = new Point(10, 113);
             this.lab_ShowFont.Name = "lab_ShowFont";
             this.lab_ShowFont.Size = new Size(75, 16);
@@ -221,7 +220,7 @@ namespace RFID_Utility
             this.lab_ShowFont.DoubleClick += btn_Font_Click;
             this.lab_BackColor = new Label();
             this.lab_BackColor.AutoSize = true;
-            this.lab_BackColor.Font = new Font("新細明體", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("136"));
+            this.lab_BackColor.Font = new Font("新細明體", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
             this.lab_BackColor.Location = new Point(10, 80);
             this.lab_BackColor.Name = "lab_BackColor";
             this.lab_BackColor.Size = new Size(79, 16);
@@ -230,7 +229,7 @@ namespace RFID_Utility
             this.lab_BackColor.DoubleClick += lab_Color_DoubleClick;
             this.lab_Convey = new Label();
             this.lab_Convey.AutoSize = true;
-            this.lab_Convey.Font = new Font("新細明體", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("136"));
+            this.lab_Convey.Font = new Font("新細明體", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
             this.lab_Convey.Location = new Point(10, 15);
             this.lab_Convey.Name = "lab_Convey";
             this.lab_Convey.Size = new Size(96, 16);
@@ -239,7 +238,7 @@ namespace RFID_Utility
             this.lab_Convey.DoubleClick += lab_Color_DoubleClick;
             this.lab_Receive = new Label();
             this.lab_Receive.AutoSize = true;
-            this.lab_Receive.Font = new Font("新細明體", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("136"));
+            this.lab_Receive.Font = new Font("新細明體", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
             this.lab_Receive.Location = new Point(10, 48);
             this.lab_Receive.Name = "lab_Receive";
             this.lab_Receive.Size = new Size(97, 16);

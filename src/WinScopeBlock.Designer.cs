@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace RFID_Utility
 {
@@ -30,7 +29,7 @@ namespace RFID_Utility
             this.SuspendLayout();
             this.RB_Enable = new RadioButton();
             this.RB_Enable.AutoSize = true;
-            this.RB_Enable.Font = new Font("Tahoma", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
+            this.RB_Enable.Font = new Font("Tahoma", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.RB_Enable.Location = new Point(300, 10);
             this.RB_Enable.Name = "RB_Enable";
             this.RB_Enable.Size = new Size(74, 23);
@@ -41,7 +40,7 @@ namespace RFID_Utility
             this.RB_Enable.Click += RB_Click;
             this.RB_Disable = new RadioButton();
             this.RB_Disable.AutoSize = true;
-            this.RB_Disable.Font = new Font("Tahoma", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
+            this.RB_Disable.Font = new Font("Tahoma", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.RB_Disable.Location = new Point(200, 10);
             this.RB_Disable.Name = "RB_Disable";
             this.RB_Disable.Size = new Size(78, 23);
@@ -52,7 +51,7 @@ namespace RFID_Utility
             this.RB_Disable.Click += RB_Click;
             this.lab_Name = new Label();
             this.lab_Name.AutoSize = true;
-            this.lab_Name.Font = new Font("Tahoma", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
+            this.lab_Name.Font = new Font("Tahoma", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lab_Name.Location = new Point(15, 10);
             this.lab_Name.Name = "lab_Name";
             this.lab_Name.Size = new Size(51, 19);

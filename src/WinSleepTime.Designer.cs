@@ -48,7 +48,7 @@ namespace RFID_Utility
             this.btn_OK.Click += btn_OK_Click;
             this.NUD_Second = new NumericUpDown();
             ((System.ComponentModel.ISupportInitialize)this.NUD_Second).BeginInit();
-            this.NUD_Second.Font = new Font("Tahoma", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
+            this.NUD_Second.Font = new Font("Tahoma", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.NUD_Second.Location = new Point(134, 4);
             this.NUD_Second.Maximum = new decimal(new int[] { 59, 0, 0, 0 });
             this.NUD_Second.Name = "NUD_Second";
@@ -58,7 +58,7 @@ namespace RFID_Utility
             this.NUD_Second.ValueChanged += NUD_ValueChanged;
             this.label3 = new Label();
             this.label3.AutoSize = true;
-            this.label3.Font = new Font("新細明體", 12f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("136"));
+            this.label3.Font = new Font("新細明體", 12f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(136)));
             this.label3.Location = new Point(115, 6);
             this.label3.Name = "label3";
             this.label3.Size = new Size(13, 16);
@@ -66,7 +66,7 @@ namespace RFID_Utility
             this.label3.Text = ":";
             this.NUD_Minute = new NumericUpDown();
             ((System.ComponentModel.ISupportInitialize)this.NUD_Minute).BeginInit();
-            this.NUD_Minute.Font = new Font("Tahoma", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Conversions.ToByte("0"));
+            this.NUD_Minute.Font = new Font("Tahoma", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.NUD_Minute.Location = new Point(59, 4);
             this.NUD_Minute.Maximum = new decimal(new int[] { 60, 0, 0, 0 });
             this.NUD_Minute.Name = "NUD_Minute";
