@@ -130,12 +130,12 @@ namespace RFID_Utility
 
         private void ShowTimeTitle()
         {
-            if ((this.NUD_Minute.Value < new decimal(2)))
+            if (this.NUD_Minute.Value < 2)
                 this.lab_Minute.Text = MyFunction.LanguageCollectStr[224];   // minute
             else
                 this.lab_Minute.Text = MyFunction.LanguageCollectStr[227];   // minutes
 
-            if ((this.NUD_Second.Value < new decimal(2)))
+            if (this.NUD_Second.Value < 2)
                 this.lab_Second.Text = MyFunction.LanguageCollectStr[225];   // second
             else
                 this.lab_Second.Text = MyFunction.LanguageCollectStr[228];   //  seconds
@@ -152,12 +152,12 @@ namespace RFID_Utility
         {
             if (this.CheckChang) return;
             this.CheckChang = true;
-            if ((this.NUD_Minute.Value >= new decimal(60)))
+            if (this.NUD_Minute.Value >= 60)
             {
                 this.NUD_Minute.Value = 60;
                 this.NUD_Second.Value = 0;
             }
-            else if (((this.NUD_Minute.Value == new decimal(0)) & (this.NUD_Second.Value < new decimal(10))))
+            else if (this.NUD_Minute.Value == 0 && this.NUD_Second.Value < 10)
             {
                 this.NUD_Second.Value = 10;
             }
