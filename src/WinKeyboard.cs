@@ -70,16 +70,16 @@ namespace RFID_Utility
                     MyFunction.Test_ShowOrder = "MVERR0";
             }
 
-            string Pa1 = MyFunction.ProgramPlace + "/Picture/RFID.Ico";
-            this.Icon = new Icon(Pa1);
+            string strImgPath = MyFunction.ProgramPlace + "/Picture/RFID.Ico";
+            this.Icon = new Icon(strImgPath);
             btn_Default.Text = MyFunction.LanguageCollectStr[18];
             btn_OK.Text = MyFunction.LanguageCollectStr[19];
-            Pa1 = MyFunction.ProgramPlace + "/Picture/Enable_S.bmp";
-            btn_OK.Image = (Image)new System.Drawing.Bitmap(Pa1, true);
+            strImgPath = MyFunction.ProgramPlace + "/Picture/Enable_S.bmp";
+            btn_OK.Image = new System.Drawing.Bitmap(strImgPath, true);
             btn_Clear.Text = MyFunction.LanguageCollectStr[20];
 
-            Pa1 = MyFunction.ProgramPlace + "/Picture/Keypad1.bmp";
-            this.BackgroundImage = (Image)new System.Drawing.Bitmap(Pa1, true);
+            strImgPath = MyFunction.ProgramPlace + "/Picture/Keypad1.bmp";
+            this.BackgroundImage = new System.Drawing.Bitmap(strImgPath, true);
 
         }
         private void CreateWordButton(int Axis_X,int Axis_Y,bool RunShow)

@@ -118,13 +118,13 @@ namespace RFID_Utility
         public WinSleepTime()
         {
             this.InitializeComponent();
-            string Folder = MyFunction.ProgramPlace + @"/Picture/RFID.Ico";
-            this.Icon = new Icon(Folder);
+            string strImgPath = MyFunction.ProgramPlace + @"/Picture/RFID.Ico";
+            this.Icon = new Icon(strImgPath);
 
             this.btn_Default.Text = MyFunction.LanguageCollectStr[18];    // Default
             this.btn_OK.Text = MyFunction.LanguageCollectStr[19];           // OK
-            Folder = MyFunction.ProgramPlace + @"/Picture/Enable_S.bmp";
-            this.btn_OK.Image = new Bitmap(Folder, true);
+            strImgPath = MyFunction.ProgramPlace + @"/Picture/Enable_S.bmp";
+            this.btn_OK.Image = new Bitmap(strImgPath, true);
         }
 
 
