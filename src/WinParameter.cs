@@ -268,10 +268,10 @@ namespace RFID_Utility
 
  if (MyFunction.TreeItemTagArray.TabIndex == 60)
  {
- ParameterSet = Swap_Interface(MyFunction.SetTabParameter[1, (Int16)MyFunction.TreeItemTagArray.TabIndex]);
+ ParameterSet = Swap_Interface(MyFunction.SetTabParameter[1, MyFunction.TreeItemTagArray.TabIndex]);
  }
  else
- ParameterSet = MyFunction.SetTabParameter[1, (Int16)MyFunction.TreeItemTagArray.TabIndex];
+ ParameterSet = MyFunction.SetTabParameter[1, MyFunction.TreeItemTagArray.TabIndex];
 
  My_ViewCreate ObjMy = new My_ViewCreate();
  ObjMy.Create_ImageObj(imageList1, "Disable.PNG");
@@ -346,9 +346,9 @@ namespace RFID_Utility
  else
  {
  if (MyFunction.TreeItemTagArray.TabIndex == 60)
- MyFunction.SetTabParameter[1, (Int16)MyFunction.TreeItemTagArray.TabIndex] = Swap_Interface(ParameterSet);
+ MyFunction.SetTabParameter[1, MyFunction.TreeItemTagArray.TabIndex] = Swap_Interface(ParameterSet);
  else
- MyFunction.SetTabParameter[1, (Int16)MyFunction.TreeItemTagArray.TabIndex] = ParameterSet;
+ MyFunction.SetTabParameter[1, MyFunction.TreeItemTagArray.TabIndex] = ParameterSet;
 
  // bRunType 1 marks a single changed setting. It becomes 2 when a dependent setting is also
  // changed below.
