@@ -78,11 +78,11 @@ namespace RFID_Utility
         /// </summary>
         private void btn_Color_Click(object sender, EventArgs e)
         {
-            Button Local_Object = (Button)sender;
-            this.colorDialog1.Color = Local_Object.BackColor;
-            if ((this.colorDialog1.ShowDialog() == DialogResult.OK))
+            Button ColorButton = (Button)sender;
+            this.colorDialog1.Color = ColorButton.BackColor;
+            if (this.colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                Local_Object.BackColor = this.colorDialog1.Color;
+                ColorButton.BackColor = this.colorDialog1.Color;
                 this.ShowObj();
             }
         }
@@ -93,8 +93,8 @@ namespace RFID_Utility
         /// </summary>
         private void lab_Color_DoubleClick(object sender, EventArgs e)
         {
-            Label Local_Object = (Label)sender;
-            switch (Local_Object.Name)
+            Label ColorLabel = (Label)sender;
+            switch (ColorLabel.Name)
             {
                 case "lab_Receive":
                     this.colorDialog1.Color = this.btn_Receive.BackColor;
@@ -107,9 +107,9 @@ namespace RFID_Utility
                     break;
             }
 
-            if ((this.colorDialog1.ShowDialog() == DialogResult.OK))
+            if (this.colorDialog1.ShowDialog() == DialogResult.OK)
             {
-                switch (Local_Object.Name)
+                switch (ColorLabel.Name)
                 {
                     case "lab_Receive":
                         this.btn_Receive.BackColor = this.colorDialog1.Color;
@@ -129,7 +129,7 @@ namespace RFID_Utility
         private void btn_Font_Click(object sender, EventArgs e)
         {
             this.fontDialog1.Font = this.btn_Font.Font;
-            if ((this.fontDialog1.ShowDialog() == DialogResult.OK))
+            if (this.fontDialog1.ShowDialog() == DialogResult.OK)
             {
                 this.btn_Font.Font = this.fontDialog1.Font;
                 this.ShowObj();
