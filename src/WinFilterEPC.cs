@@ -121,7 +121,7 @@ namespace RFID_Utility
 		{
 			// Backspace and code 46 always pass; other keys are dropped once the value is above
 			// 99, so at most three digits are typed.
-			if (e.KeyChar==(char) 8 || e.KeyChar==(char)46 )
+			if (e.KeyChar==8 || e.KeyChar==46 )
 				return;
 			else if (numericUpDown1.Value>99)
 				e.KeyChar='\0';
@@ -138,12 +138,12 @@ namespace RFID_Utility
 
 		private void Pattern_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar==(char) 8 || e.KeyChar==(char)46 )
+			if (e.KeyChar==8 || e.KeyChar==46 )
 				return;
-			else if (e.KeyChar>(char) 96 && e.KeyChar<(char)103 )
-				e.KeyChar=(char)((int)e.KeyChar-32);
-			if ((e.KeyChar>(char) 47 && e.KeyChar<(char)58) ||
-				(e.KeyChar>(char) 64 && e.KeyChar<(char)71))
+			else if (e.KeyChar>96 && e.KeyChar<103 )
+				e.KeyChar=(char)(e.KeyChar-32);
+			if ((e.KeyChar>47 && e.KeyChar<58) ||
+				(e.KeyChar>64 && e.KeyChar<71))
 			{
 				// Stops typing once the pattern has as many digits as fit after the current start
 				// bit.
@@ -169,13 +169,11 @@ namespace RFID_Utility
 
 		private void btn_OK_Click(object sender, System.EventArgs e)
 		{
-			byte TEMP=MyFunction.SetTabParameter[1,1777];
 			if (RB_Disable.Checked)
 			{
 				// Disabling clears the whole record, including both patterns.
 				for (byte i=0;i<67;i++)
 					MyFunction.SetTabParameter[1,SetIndexTab+i]=0;
-				TEMP=MyFunction.SetTabParameter[1,1777];
 			}
 			else
 			{
@@ -248,7 +246,6 @@ namespace RFID_Utility
 						MyFunction.SetTabParameter[1,SetIndexTab+35+TxtStart]=0;
 				}
 			}
-			TEMP=MyFunction.SetTabParameter[1,1777];
 			MyFunction.bRunType=1;
 			this.Close();
 		}
