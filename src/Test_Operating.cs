@@ -97,47 +97,47 @@ namespace RFID_Utility
             ConfirmLen = 0;
             if (Mode == 0)
             {
-                byte[] I_De_initialize = { (byte)'U', (byte)0xAA, (byte)0xC4, (byte)0x00, 2, 0, 0, 34, 0x00, (byte)0xAA, (byte)'U' };
+                byte[] I_De_initialize = { (byte)'U', 0xAA, 0xC4, 0x00, 2, 0, 0, 34, 0x00, 0xAA, (byte)'U' };
                 return I_De_initialize;
             }
             else if (Mode == 1)
             {
-                byte[] RF_De_initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 0, 175, 0x01, (byte)0xAA, (byte)'U' };
+                byte[] RF_De_initialize = { (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 0, 175, 0x01, 0xAA, (byte)'U' };
                 return RF_De_initialize;
             }
             else if (Mode == 2)
             {
-                byte[] DAC_De_initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 0, 223, 0x01, (byte)0xAA, (byte)'U' };
+                byte[] DAC_De_initialize = { (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 0, 223, 0x01, 0xAA, (byte)'U' };
                 return DAC_De_initialize;
             }
             else if (Mode == 3 || Mode == 4)
             {
-                byte[] SI_TX_De_initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 0, 191, 0x00, (byte)0xAA, (byte)'U' };
+                byte[] SI_TX_De_initialize = { (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 0, 191, 0x00, 0xAA, (byte)'U' };
                 return SI_TX_De_initialize;
             }
             else if (Mode == 5)
             {
-                byte[] RX_De_initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 0, 159, 0x01, (byte)0xAA, (byte)'U' };
+                byte[] RX_De_initialize = { (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 0, 159, 0x01, 0xAA, (byte)'U' };
                 return RX_De_initialize;
             }
             else if (Mode == 6)
             {
-                byte[] If_De_initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 0, 255, 0x01, (byte)0xAA, (byte)'U' };
+                byte[] If_De_initialize = { (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 0, 255, 0x01, 0xAA, (byte)'U' };
                 return If_De_initialize;
             }
             else if (Mode == 7)
             {
-                byte[] ANT_Driver_De_initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 0, 239, 0x00, (byte)0xAA, (byte)'U' };
+                byte[] ANT_Driver_De_initialize = { (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 0, 239, 0x00, 0xAA, (byte)'U' };
                 return ANT_Driver_De_initialize;
             }
             else if (Mode == 8)
             {
-                byte[] Regulator_De_initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 1, 0, 0, 207, 0xAA, (byte)'U' };
+                byte[] Regulator_De_initialize = { (byte)'U', 0xAA, 0x44, 0x00, 1, 0, 0, 207, 0xAA, (byte)'U' };
                 return Regulator_De_initialize;
             }
             else if (Mode == 9)
             {
-                byte[] PowerOFF = { (byte)'U', (byte)0xAA, (byte)0x65, (byte)0x00, 0, 0, 0, 0xAA, (byte)'U' };
+                byte[] PowerOFF = { (byte)'U', 0xAA, 0x65, 0x00, 0, 0, 0, 0xAA, (byte)'U' };
                 return PowerOFF;
             }
             return null;
@@ -151,47 +151,47 @@ namespace RFID_Utility
             ConfirmLen = 0;
             if (Mode == 0)
             {
-                byte[] I_Initialize = { (byte)'U', (byte)0xAA, (byte)0xC4, (byte)0x00, 2, 0, 0, 34, 0x01, (byte)0xAA, (byte)'U' };
+                byte[] I_Initialize = { (byte)'U', 0xAA, 0xC4, 0x00, 2, 0, 0, 34, 0x01, 0xAA, (byte)'U' };
                 return I_Initialize;
             }
             else if (Mode == 1)
             {
-                byte[] RF_Initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 1, 0, 0, 160, (byte)0xAA, (byte)'U' };
+                byte[] RF_Initialize = { (byte)'U', 0xAA, 0x44, 0x00, 1, 0, 0, 160, 0xAA, (byte)'U' };
                 return RF_Initialize;
             }
             else if (Mode == 2)
             {
                 // Byte 9 is replaced by sParameters[5], so the 0x6c written here is only a
                 // placeholder value in the array.
-                byte[] DAC_Initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 3, 0, 4, 208, 0x00, 0x6c, (byte)0xAA, (byte)'U' };
+                byte[] DAC_Initialize = { (byte)'U', 0xAA, 0x44, 0x00, 3, 0, 4, 208, 0x00, 0x6c, 0xAA, (byte)'U' };
                 DAC_Initialize[9] = sParameters[5];
                 return DAC_Initialize;
             }
             else if (Mode == 3)
             {
-                byte[] SI_TX_Initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 0, 176, 28, (byte)0xAA, (byte)'U' };
+                byte[] SI_TX_Initialize = { (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 0, 176, 28, 0xAA, (byte)'U' };
                 SI_TX_Initialize[8] = sParameters[5];
                 return SI_TX_Initialize;
             }
             else if (Mode == 4)
             {
-                byte[] RX_Initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 3, 0, 3, 190, 0x06, 0x00, (byte)0xAA, (byte)'U' };
+                byte[] RX_Initialize = { (byte)'U', 0xAA, 0x44, 0x00, 3, 0, 3, 190, 0x06, 0x00, 0xAA, (byte)'U' };
                 return RX_Initialize;
             }
             else if (Mode == 5)
             {
-                byte[] If_Initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 1, 0, 0, 144, (byte)0xAA, (byte)'U' };
+                byte[] If_Initialize = { (byte)'U', 0xAA, 0x44, 0x00, 1, 0, 0, 144, 0xAA, (byte)'U' };
                 return If_Initialize;
             }
             else if (Mode == 6)
             {
-                byte[] ANT_Driver_Initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 0, 240, 0x40, (byte)0xAA, (byte)'U' };
+                byte[] ANT_Driver_Initialize = { (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 0, 240, 0x40, 0xAA, (byte)'U' };
                 ANT_Driver_Initialize[8] = sParameters[5];
                 return ANT_Driver_Initialize;
             }
             else if (Mode == 7)
             {
-                byte[] Regulator_Initialize = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 1, 0, 0, 224, (byte)0xAA, (byte)'U' };
+                byte[] Regulator_Initialize = { (byte)'U', 0xAA, 0x44, 0x00, 1, 0, 0, 224, 0xAA, (byte)'U' };
                 return Regulator_Initialize;
             } 
             return null;
@@ -209,25 +209,25 @@ namespace RFID_Utility
             ConfirmLen = 0;
             if (Mode == 0)
             {
-                byte[] I_FindTag = { (byte)'U', (byte)0xAA, (byte)'i', (byte)0x00, 1, 0, 1, 44, (byte)0xAA, (byte)'U' };
+                byte[] I_FindTag = { (byte)'U', 0xAA, (byte)'i', 0x00, 1, 0, 1, 44, 0xAA, (byte)'U' };
                 I_FindTag[7] = sParameters[2];
                 return I_FindTag;
             }
             else if (Mode == 1)
             {
-                byte[] NFC_FindTag = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 17, 161, 0x52, (byte)0xAA, (byte)'U' };
+                byte[] NFC_FindTag = { (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 17, 161, 0x52, 0xAA, (byte)'U' };
                 ConfirmLen = 16;
                 return NFC_FindTag;
             }
             else if (Mode == 2)
             {
-                byte[] SI_Find_FindTag = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 1, 0, 161, 210, (byte)0xAA, (byte)'U' };
+                byte[] SI_Find_FindTag = { (byte)'U', 0xAA, 0x44, 0x00, 1, 0, 161, 210, 0xAA, (byte)'U' };
                 ConfirmLen = 10;
                 return SI_Find_FindTag;
             }
             else if (Mode == 3)
             {
-                byte[] AS3911_FindTag = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 4, 0, 12, 177, 0x01, 0x00, 0x00, (byte)0xAA, (byte)'U' };
+                byte[] AS3911_FindTag = { (byte)'U', 0xAA, 0x44, 0x00, 4, 0, 12, 177, 0x01, 0x00, 0x00, 0xAA, (byte)'U' };
                 AS3911_FindTag[9] = sParameters[6];
                 AS3911_FindTag[10] = sParameters[7];
                 ConfirmLen = 11;
@@ -237,21 +237,21 @@ namespace RFID_Utility
             {
                 // Byte 9 takes the first chip ID byte saved by TestOutData with SaveID 1. It must
                 // follow Initialize(4) being sent with SaveID 1.
-                byte[] SI_GetTagUid = { (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 3, 0, 3, 190, 0x0E, 0xFF, (byte)0xAA, (byte)'U' };
+                byte[] SI_GetTagUid = { (byte)'U', 0xAA, 0x44, 0x00, 3, 0, 3, 190, 0x0E, 0xFF, 0xAA, (byte)'U' };
                 SI_GetTagUid[9] = SIRX_ChipID[0];
                 ConfirmLen = 2;
                 return SI_GetTagUid;
             }
             else if (Mode == 5)
             {
-                byte[] MIFARE_FindTag ={ (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 8, 145, 0x52, (byte)0xAA, (byte)'U' };
+                byte[] MIFARE_FindTag ={ (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 8, 145, 0x52, 0xAA, (byte)'U' };
                 ConfirmLen = 7;
                 return MIFARE_FindTag;
             }
             else if (Mode == 6)
             {
                 // ConfirmLen 250 sends IsRFID_Error down its separate count check at Begin+3.
-                byte[] ISO_FindTag ={ (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 5, 0, 254, 241, 0x00, 0xFF, 0xFF, 0x02, (byte)0xAA, (byte)'U' };
+                byte[] ISO_FindTag ={ (byte)'U', 0xAA, 0x44, 0x00, 5, 0, 254, 241, 0x00, 0xFF, 0xFF, 0x02, 0xAA, (byte)'U' };
                 ISO_FindTag[8] = sParameters[8];
                 ISO_FindTag[9] = sParameters[6];
                 ISO_FindTag[10] = sParameters[7];
@@ -266,7 +266,7 @@ namespace RFID_Utility
             ConfirmLen = 10;
             if (Mode == 4)
             {
-                byte[] SI_ConfirmTag ={ (byte)'U', (byte)0xAA, (byte)0x44, (byte)0x00, 2, 0, 15, 190, 0x0B, (byte)0xAA, (byte)'U' };
+                byte[] SI_ConfirmTag ={ (byte)'U', 0xAA, 0x44, 0x00, 2, 0, 15, 190, 0x0B, 0xAA, (byte)'U' };
                 return SI_ConfirmTag;
             }
             return null;
@@ -278,7 +278,7 @@ namespace RFID_Utility
         private byte[] RSSI_Status()
         {
             ConfirmLen = 1;
-            byte[] AS3911_FindTag = { (byte)'U', (byte)0xAA, (byte)'i', (byte)0x00, 1, 0, 1, 44, (byte)0xAA, (byte)'U' };
+            byte[] AS3911_FindTag = { (byte)'U', 0xAA, (byte)'i', 0x00, 1, 0, 1, 44, 0xAA, (byte)'U' };
             return AS3911_FindTag;
         }
         private void GetUID(byte Mode, byte[] Datas)
@@ -345,7 +345,7 @@ namespace RFID_Utility
             // A fresh 512-byte buffer and a zero read count are set before sending, so parsing
             // never sees bytes left from the previous reply.
             Communication_RFID.inPortBuff = new byte[512];
-            Int16 cc = Communication_RFID.SendData(InData);
+            Communication_RFID.SendData(InData);
             // Fixed delays give the device time to answer before IsRead polls, and again before
             // the next frame after a failure.
             System.Threading.Thread.Sleep(50);
