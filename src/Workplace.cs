@@ -353,19 +353,19 @@ namespace RFID_Utility
                 {
                     if (!Char.IsNumber(ObjTextBox.Text, i)) return;
                 }
-                int NewPlace;
-                if (!int.TryParse(ObjTextBox.Text, out NewPlace)) return;
+                int NewSize;
+                if (!int.TryParse(ObjTextBox.Text, out NewSize)) return;
                 // Zero is refused, and an unchanged value does not mark the settings as changed.
-                if (NewPlace > 0)
+                if (NewSize > 0)
                 {
-                    if (ShowIndex == 2 && SetObjWidth != NewPlace)
+                    if (ShowIndex == 2 && SetObjWidth != NewSize)
                     {
-                        SetObjWidth = NewPlace;
+                        SetObjWidth = NewSize;
                         IsRunSet = true;
                     }
-                    else if (ShowIndex == 3 && SetObjHeight != NewPlace)
+                    else if (ShowIndex == 3 && SetObjHeight != NewSize)
                     {
-                        SetObjHeight = NewPlace;
+                        SetObjHeight = NewSize;
                         IsRunSet = true;
                     }
                 }
