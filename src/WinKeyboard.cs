@@ -586,7 +586,7 @@ namespace RFID_Utility
             LoadParameter(1, 1);//-----讀取Set參數
             // This selects all loaded text, so the next key replaces the whole buffer (see
             // IsConfirmRunKey).
-            RTB_Input.SelectionLength = RTB_Input.TextLength; ;
+            RTB_Input.SelectionLength = RTB_Input.TextLength;
             LoadTimer1.Enabled = false;
             Application.DoEvents();
             RunCheck = false;
