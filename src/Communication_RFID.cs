@@ -14,8 +14,8 @@ namespace RFID_Utility
         public static SerialPort objRS232 = new SerialPort();       // 電腦通訊端
         public static bool r232Received = false;                    // 電腦操作端-讀取 
         public static bool RS232Error = false;                      // RS232錯誤旗標
-        public static short Save_AM_RSSI = (short)0;
-        public static byte AutoRunType = (byte)0;
+        public static short Save_AM_RSSI = 0;
+        public static byte AutoRunType = 0;
         public static short RunCommandTotal;
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace RFID_Utility
         {            
             string path = MyFunction.ProgramPlace;
             System.Drawing.Image OldImage = TSSL_InterfaceMsg.Image;
-            if (Properties.Settings.Default.Sys_rInterface == (byte)1)
+            if (Properties.Settings.Default.Sys_rInterface == 1)
             {
                 if (MyFunction.LinkMachine) path += "/Picture/USB.png"; else path += "/Picture/disUSB.png";
                 TSSL_InterfaceMsg.Image = new System.Drawing.Bitmap(path, true);
@@ -135,7 +135,7 @@ namespace RFID_Utility
         {
             try
             {
-                if (Properties.Settings.Default.Sys_rInterface == (byte)0)
+                if (Properties.Settings.Default.Sys_rInterface == 0)
                 {
                     // Returns false without reopening when the same port is already open.
                     if (objRS232.PortName == Properties.Settings.Default.Sys_rCommPort && objRS232.IsOpen) return false;
@@ -170,14 +170,14 @@ namespace RFID_Utility
         {
             try
             {
-                if (Properties.Settings.Default.Sys_rInterface == (byte)0)
+                if (Properties.Settings.Default.Sys_rInterface == 0)
                 {
                     // With sEND the reader is first told to stop continual search; link-check mode
                     // makes SendData wait for that reply before the port closes.
                     if (objRS232 != null && objRS232.IsOpen && sEND) 
                     {
-                        AutoRunType = (byte)0;
-                        IsLoadOrder = (byte)1;
+                        AutoRunType = 0;
+                        IsLoadOrder = 1;
                         SendData(System.Text.Encoding.ASCII.GetBytes("MENDW0"));            // Stop continual search
                     }
 
@@ -250,7 +250,7 @@ namespace RFID_Utility
                             }
                             // While the link check runs, payload bytes go to bReadPortBuf instead,
                             // for the firmware version reply.
-                            if (IsLoadOrder != (byte)1)        // 不是確認連線指令中
+                            if (IsLoadOrder != 1)        // 不是確認連線指令中
                             {
                                 inPortBuff[ReadCount] = RecV;
                                 inPortBuff[ReadCount + 1] = 0;
@@ -265,7 +265,7 @@ namespace RFID_Utility
                                 ReadCount = 0;
                                 CheckSumIsOK = false;
                                 CountsRead = 0;
-                                if (IsLoadOrder != (byte)1)        // 不是確認連線指令中
+                                if (IsLoadOrder != 1)        // 不是確認連線指令中
                                 {
                                     inPortBuff[ReadCount] = RecV;
                                     inPortBuff[ReadCount + 1] = 0;
@@ -278,7 +278,7 @@ namespace RFID_Utility
                                 CountsRead = ReadCount + 1;
                                 if (CheckSumIsOK)
                                 {
-                                    if (IsLoadOrder == (byte)1)
+                                    if (IsLoadOrder == 1)
                                     {
                                         MyFunction.LinkMachine = true;
                                         ReceiveHandle = new OrdersHandle();
@@ -288,7 +288,7 @@ namespace RFID_Utility
                                         // stored from bReadPortBuf[0].
                                         ReceiveHandle.OrderP_Buff = new byte[ReadCount - 3];
                                         ReceiveHandle.OrderP_Buff = MyFunction.CopyArray(bReadPortBuf, 0, (short)(ReadCount - 3));
-                                        Chk_Command = ReceiveHandle.CheckOrder((byte)2, (System.Text.Encoding.ASCII.GetString(ReceiveHandle.OrderP_Buff)));
+                                        Chk_Command = ReceiveHandle.CheckOrder(2, System.Text.Encoding.ASCII.GetString(ReceiveHandle.OrderP_Buff));
                                     }
                                     else Chk_Command = 1;
                                     if (MyFunction.blWin_DebugShow)
@@ -310,7 +310,7 @@ namespace RFID_Utility
                             }
                             else if (ReadCount > 1)
                             {
-                                if (IsLoadOrder == (byte)1)
+                                if (IsLoadOrder == 1)
                                 {
                                     // Payload starts at frame byte 2, so it is stored two places
                                     // lower and zero-terminated.
@@ -380,7 +380,7 @@ namespace RFID_Utility
         {
             try
             {
-                if (Properties.Settings.Default.Sys_rInterface == (byte)0)
+                if (Properties.Settings.Default.Sys_rInterface == 0)
                 {
                     if (objRS232 != null && objRS232.IsOpen)
                     {
@@ -420,7 +420,7 @@ namespace RFID_Utility
         {
             // Interface 1 sends nothing over serial and returns 0; commands under 5 bytes return
             // -7.
-            if (Properties.Settings.Default.Sys_rInterface == (byte)1) return 0;
+            if (Properties.Settings.Default.Sys_rInterface == 1) return 0;
             else if (Commands.Length < 5) return -7;
             else 
             {
@@ -428,7 +428,7 @@ namespace RFID_Utility
                 {
                     if (objRS232 != null && objRS232.IsOpen && ObjUART_rThread.Enabled)
                     {
-                        if (IsLoadOrder != (byte)1) System.Threading.Thread.Sleep(50);
+                        if (IsLoadOrder != 1) System.Threading.Thread.Sleep(50);
                         // Frame: STX, length, payload, checksum, ETX. Length = payload + 4;
                         // "MVERR0" gives a 10-byte frame with length byte 10.
                         short sLen = (short)(Commands.Length + 4);       // Total word
@@ -447,7 +447,7 @@ namespace RFID_Utility
                         SendBufO[sLen - 2] = CheckSumB;
                         objRS232.Write(SendBufO, 0, sLen);
                         MyFunction.My_Minute = System.DateTime.Now.Minute;
-                        if (MyFunction.blWin_DebugShow && IsLoadOrder != (byte)6)
+                        if (MyFunction.blWin_DebugShow && IsLoadOrder != 6)
                         {
                             MyFunction.Obj_ShowDebugWin.S_ShowMode = 1;
                             MyFunction.Obj_ShowDebugWin.ShowStr(SendBufO,sLen,true);
@@ -456,9 +456,9 @@ namespace RFID_Utility
                         // Set after writing; the receive tick changes it once a full frame
                         // arrives.
                         Chk_Command = 5;
-                        if (IsLoadOrder != (byte)1) System.Threading.Thread.Sleep(50);
+                        if (IsLoadOrder != 1) System.Threading.Thread.Sleep(50);
 
-                        if (IsLoadOrder == (byte)1)
+                        if (IsLoadOrder == 1)
                         {
                             // Link-check mode blocks for the reply: 10 × 100 ms, or 100 × 100 ms
                             // on the memory page.
@@ -506,14 +506,14 @@ namespace RFID_Utility
 
         public static bool CheckLink()
         {
-            if (Properties.Settings.Default.Sys_rInterface == (byte)1) return false;
+            if (Properties.Settings.Default.Sys_rInterface == 1) return false;
             else 
             {
                 try
                 {
                     // Mode 1 makes SendData wait for each reply and routes the payload to
                     // CheckOrder.
-                    IsLoadOrder = (byte)1;
+                    IsLoadOrder = 1;
                     // Any positive result counts as a link; a negative one is shown through
                     // ShowErrorMsg with title string 21.
                     if (SendData(Encoding.ASCII.GetBytes("MVERR0")) > 0)    // Get Firmware version
@@ -523,7 +523,7 @@ namespace RFID_Utility
                             SendData(Encoding.ASCII.GetBytes("GETVERHF"));  // Get Firmware version
                             SendData(Encoding.Default.GetBytes("MCMDR0"));  // 0: HF RFID ,1: UHF RFID ,2 ASK/FSK ,3 : Stand by Mode ,4 TEST Mode
                         }                        
-                        AutoRunType = (byte)1;
+                        AutoRunType = 1;
                         return true;
                     }
                     else ShowErrorMsg(21, Chk_Command);                                     // 指令 21: 10_Get Firmware Version
