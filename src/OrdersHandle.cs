@@ -267,8 +267,8 @@ namespace RFID_Utility
             if (Mode == 2)
             {
                 string text = "MR13W";
-                text += Convert.ToString(MyFunction.SetTabParameter[(int)SendTabIndex, 107], 16).PadLeft(2, '0').ToUpper() + ",";
-                return text + Convert.ToString(MyFunction.SetTabParameter[(int)SendTabIndex, 108], 16).PadLeft(2, '0').ToUpper();
+                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 107], 16).PadLeft(2, '0').ToUpper() + ",";
+                return text + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 108], 16).PadLeft(2, '0').ToUpper();
             }
 
             // Slot 107 is shown as a count. The value 1 and values above 1 get different suffix
@@ -1154,7 +1154,7 @@ namespace RFID_Utility
                           + "," +
                           Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1712] * 2, 16).PadLeft(2, '0').ToUpper()
                           + ",";
-                    b = (byte)MyFunction.SetTabParameter[SendTabIndex, 1712];
+                    b = MyFunction.SetTabParameter[SendTabIndex, 1712];
                     if (b != 0)
                     {
                         byte b2;
@@ -1190,7 +1190,7 @@ namespace RFID_Utility
                           + "," +
                           Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1779] * 2, 16).PadLeft(2, '0').ToUpper()
                           + ",";
-                    b = (byte)MyFunction.SetTabParameter[SendTabIndex, 1779];
+                    b = MyFunction.SetTabParameter[SendTabIndex, 1779];
                     if (b != 0)
                     {
                         byte b2;
@@ -1243,11 +1243,11 @@ namespace RFID_Utility
                 {
                     if (Index == 1713 || Index == 1745)
                     {
-                        b = (byte)MyFunction.SetTabParameter[SendTabIndex, 1712];
+                        b = MyFunction.SetTabParameter[SendTabIndex, 1712];
                     }
                     else
                     {
-                        b = (byte)MyFunction.SetTabParameter[SendTabIndex, 1779];
+                        b = MyFunction.SetTabParameter[SendTabIndex, 1779];
                     }
 
                     if (b != 0)
@@ -1804,7 +1804,7 @@ namespace RFID_Utility
                 return "MM03R0";
             }
 
-            var b = (byte)MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            var b = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
             if (b > 0)
             {
                 if (Mode == 2)
@@ -1823,7 +1823,7 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        var text2 = S_MemoryF_OutMode((byte)MyFunction.SetTabParameter[SendTabIndex, Index + i], false);
+                        var text2 = S_MemoryF_OutMode(MyFunction.SetTabParameter[SendTabIndex, Index + i], false);
                         if (text2.Length > 0)
                         {
                             text = text + text2 + ",";
@@ -1889,7 +1889,7 @@ namespace RFID_Utility
             {
                 return "";
             }
-            var bValue = (byte)MyFunction.SetTabParameter[SendTabIndex, Index];
+            var bValue = MyFunction.SetTabParameter[SendTabIndex, Index];
             return bValue + " %";
         }
 
@@ -1914,7 +1914,7 @@ namespace RFID_Utility
             }
             else
             {
-                var b = (byte)MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+                var b = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
                 if (b > 0)
                 {
                     text += MyFunction.SwapParameterShow(SendTabIndex, Index, b);
@@ -1936,7 +1936,7 @@ namespace RFID_Utility
 
             var text = "";
 
-            var b = (byte)MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            var b = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
             if (Mode == 2)
             {
                 text = "MB01W";
@@ -1974,7 +1974,7 @@ namespace RFID_Utility
 
             var text = "";
 
-            var b = (byte)MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            var b = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
             if (Mode == 2)
             {
                 text = "MB03W";
@@ -1996,7 +1996,7 @@ namespace RFID_Utility
 
             var text = "";
 
-            var b = (byte)MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            var b = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
             if (Mode == 2)
             {
                 text = "MB04W";
