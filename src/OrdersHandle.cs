@@ -622,11 +622,11 @@ namespace RFID_Utility
             if (Mode == 2)
             {
                 var text = "";
-                var num = CheckIndex(Index);
-                if (num != 0)
+                var baseIndex = CheckIndex(Index);
+                if (baseIndex != 0)
                 {
                     text = "MR06W";
-                    int tempIndex = num;
+                    int tempIndex = baseIndex;
                     if (Properties.Settings.Default.My_RunRFID == 2)
                     {
                         text += MyFunction.SetTabParameter[SendTabIndex, 136] + ",";
@@ -643,18 +643,18 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        for (tempIndex = num; tempIndex < num + 4; tempIndex++)
+                        for (tempIndex = baseIndex; tempIndex < baseIndex + 4; tempIndex++)
                         {
                             text = text + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
                         }
 
-                        for (tempIndex = num + 10; tempIndex < num + 14; tempIndex++)
+                        for (tempIndex = baseIndex + 10; tempIndex < baseIndex + 14; tempIndex++)
                         {
                             text = text + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
                         }
 
-                        text = text + MyFunction.SetTabParameter[SendTabIndex, num + 4] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, num + 5];
+                        text = text + MyFunction.SetTabParameter[SendTabIndex, baseIndex + 4] + ",";
+                        text += MyFunction.SetTabParameter[SendTabIndex, baseIndex + 5];
                     }
                 }
                 return text;
@@ -700,16 +700,16 @@ namespace RFID_Utility
             if (Mode == 2)
             {
                 var text = "";
-                var num = CheckIndex(Index);
-                if (num != 0)
+                var baseIndex = CheckIndex(Index);
+                if (baseIndex != 0)
                 {
                     text = "MR07W";
                     if (Properties.Settings.Default.My_RunRFID == 2)
                     {
-                        for (var j = num; j < num + 7; j++)
+                        for (var j = baseIndex; j < baseIndex + 7; j++)
                         {
                             text += MyFunction.SetTabParameter[SendTabIndex, j];
-                            if (j < num + 6)
+                            if (j < baseIndex + 6)
                             {
                                 text += ",";
                             }
@@ -717,15 +717,15 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        short num2 = 4;
+                        short fieldCount = 4;
                         if (MyFunction.CheckVersion(0) > 2)
                         {
-                            num2 = 6;
+                            fieldCount = 6;
                         }
-                        for (var j = num; j < num + num2; j++)
+                        for (var j = baseIndex; j < baseIndex + fieldCount; j++)
                         {
                             text += MyFunction.SetTabParameter[SendTabIndex, j];
-                            if (j < num + (num2 - 1))
+                            if (j < baseIndex + (fieldCount - 1))
                             {
                                 text += ",";
                             }
@@ -849,11 +849,11 @@ namespace RFID_Utility
             var text2 = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ">  , ";
             if (MyFunction.SetTabParameter[SendTabIndex, 1494] > 0)
             {
-                var num = (byte)(7 + MyFunction.SetTabParameter[SendTabIndex, 1494]);
-                text2 = text2 + num + " %  , ";
+                var percent = (byte)(7 + MyFunction.SetTabParameter[SendTabIndex, 1494]);
+                text2 = text2 + percent + " %  , ";
             }
-            var num2 = Math.Pow(2.0, MyFunction.SetTabParameter[SendTabIndex, 1492]);
-            text2 = text2 + num2 + " Slots";
+            var slotCount = Math.Pow(2.0, MyFunction.SetTabParameter[SendTabIndex, 1492]);
+            text2 = text2 + slotCount + " Slots";
             return text2;
         }
 
@@ -964,11 +964,11 @@ namespace RFID_Utility
             // gives "10 %".
             if (MyFunction.SetTabParameter[SendTabIndex, 1618] > 0 && MyFunction.SetTabParameter[SendTabIndex, 1618] < 24)
             {
-                var num = (byte)(7 + MyFunction.SetTabParameter[SendTabIndex, 1618]);
-                text2 = text2 + num + " %  , ";
+                var percent = (byte)(7 + MyFunction.SetTabParameter[SendTabIndex, 1618]);
+                text2 = text2 + percent + " %  , ";
             }
-            var num2 = Math.Pow(2.0, MyFunction.SetTabParameter[SendTabIndex, 1613]);
-            text2 = text2 + num2 + " Slots  , ";
+            var slotCount = Math.Pow(2.0, MyFunction.SetTabParameter[SendTabIndex, 1613]);
+            text2 = text2 + slotCount + " Slots  , ";
             if (MyFunction.SetTabParameter[SendTabIndex, 1615] == 0)
             {
                 text2 += "No Request";
@@ -1127,7 +1127,7 @@ namespace RFID_Utility
         /// </summary>
         public string MR18_UHF_FilterScheme(short Index, byte bValue, byte Mode)
         {
-            byte b = 0;
+            byte len = 0;
             var text = "";
 
             if (Mode == 1)
@@ -1154,11 +1154,11 @@ namespace RFID_Utility
                           + "," +
                           Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1712] * 2, 16).PadLeft(2, '0').ToUpper()
                           + ",";
-                    b = MyFunction.SetTabParameter[SendTabIndex, 1712];
-                    if (b != 0)
+                    len = MyFunction.SetTabParameter[SendTabIndex, 1712];
+                    if (len != 0)
                     {
                         byte b2;
-                        for (b2 = 0; b2 < b; b2 += 1)
+                        for (b2 = 0; b2 < len; b2 += 1)
                         {
                             text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1713 + b2], 16).PadLeft(2, '0').ToUpper();
                         }
@@ -1168,7 +1168,7 @@ namespace RFID_Utility
                         if (MyFunction.SetTabParameter[SendTabIndex, 1710] > 1)
                         {
                             text = "";
-                            for (b2 = 0; b2 < b; b2 += 1)
+                            for (b2 = 0; b2 < len; b2 += 1)
                             {
                                 text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1745 + b2], 16).PadLeft(2, '0').ToUpper();
                             }
@@ -1190,11 +1190,11 @@ namespace RFID_Utility
                           + "," +
                           Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1779] * 2, 16).PadLeft(2, '0').ToUpper()
                           + ",";
-                    b = MyFunction.SetTabParameter[SendTabIndex, 1779];
-                    if (b != 0)
+                    len = MyFunction.SetTabParameter[SendTabIndex, 1779];
+                    if (len != 0)
                     {
                         byte b2;
-                        for (b2 = 0; b2 < b; b2 += 1)
+                        for (b2 = 0; b2 < len; b2 += 1)
                         {
                             text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1780 + b2], 16).PadLeft(2, '0').ToUpper();
                         }
@@ -1202,7 +1202,7 @@ namespace RFID_Utility
                         if (MyFunction.SetTabParameter[SendTabIndex, 1777] > 1)
                         {
                             text = "";
-                            for (b2 = 0; b2 < b; b2 += 1)
+                            for (b2 = 0; b2 < len; b2 += 1)
                             {
                                 text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1812 + b2], 16).PadLeft(2, '0').ToUpper();
                             }
@@ -1243,17 +1243,17 @@ namespace RFID_Utility
                 {
                     if (Index == 1713 || Index == 1745)
                     {
-                        b = MyFunction.SetTabParameter[SendTabIndex, 1712];
+                        len = MyFunction.SetTabParameter[SendTabIndex, 1712];
                     }
                     else
                     {
-                        b = MyFunction.SetTabParameter[SendTabIndex, 1779];
+                        len = MyFunction.SetTabParameter[SendTabIndex, 1779];
                     }
 
-                    if (b != 0)
+                    if (len != 0)
                     {
                         byte b2;
-                        for (b2 = 0; b2 < b; b2 += 1)
+                        for (b2 = 0; b2 < len; b2 += 1)
                         {
                             text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + b2], 16).PadLeft(2, '0').ToUpper();
                         }
@@ -1804,19 +1804,19 @@ namespace RFID_Utility
                 return "MM03R0";
             }
 
-            var b = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
-            if (b > 0)
+            var len = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            if (len > 0)
             {
                 if (Mode == 2)
                 {
                     text = "MM03W";
                 }
-                for (var i = (byte)0; i < b; i += 1)
+                for (var i = (byte)0; i < len; i += 1)
                 {
                     if (Mode == 2)
                     {
                         text += MyFunction.SetTabParameter[SendTabIndex, Index + i];
-                        if (i < b - 1)
+                        if (i < len - 1)
                         {
                             text += ",";
                         }
@@ -1914,10 +1914,10 @@ namespace RFID_Utility
             }
             else
             {
-                var b = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
-                if (b > 0)
+                var len = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+                if (len > 0)
                 {
-                    text += MyFunction.SwapParameterShow(SendTabIndex, Index, b);
+                    text += MyFunction.SwapParameterShow(SendTabIndex, Index, len);
                 }
             }
             return text;
@@ -1936,12 +1936,12 @@ namespace RFID_Utility
 
             var text = "";
 
-            var b = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            var len = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
             if (Mode == 2)
             {
                 text = "MB01W";
             }
-            text += MyFunction.SwapParameterShow(SendTabIndex, Index, b);
+            text += MyFunction.SwapParameterShow(SendTabIndex, Index, len);
             return text;
         }
 
@@ -1974,12 +1974,12 @@ namespace RFID_Utility
 
             var text = "";
 
-            var b = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            var len = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
             if (Mode == 2)
             {
                 text = "MB03W";
             }
-            text += MyFunction.SwapParameterShow(SendTabIndex, Index, b);
+            text += MyFunction.SwapParameterShow(SendTabIndex, Index, len);
             return text;
         }
 
@@ -1996,12 +1996,12 @@ namespace RFID_Utility
 
             var text = "";
 
-            var b = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            var len = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
             if (Mode == 2)
             {
                 text = "MB04W";
             }
-            for (var i = (byte)0; i < b; i++)
+            for (var i = (byte)0; i < len; i++)
             {
                 text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + i], 16).PadLeft(2, '0').ToUpper();
             }
@@ -3254,29 +3254,29 @@ namespace RFID_Utility
                 MyFunction.MyAutoRun_Type = 3;
                 return true;
             }
-            var num = int.Parse(VERS.Substring(0, 1));
-            var num2 = int.Parse(VERS.Substring(2, 2));
-            if (num > 2)
+            var major = int.Parse(VERS.Substring(0, 1));
+            var minor = int.Parse(VERS.Substring(2, 2));
+            if (major > 2)
             {
                 if (Properties.Settings.Default.My_RunRFID == 1)
                 {
                     MyFunction.MyAutoRun_Type = 2;
-                    if (num2 > 0)
+                    if (minor > 0)
                     {
                         MyFunction.MyAutoRun_Type = 3;
                     }
                 }
                 return true;
             }
-            if (num == 2 && num2 > 2)
+            if (major == 2 && minor > 2)
             {
                 return true;
             }
             if (Properties.Settings.Default.My_RunRFID == 2)
             {
-                if (num == 1 && num2 > 4)
+                if (major == 1 && minor > 4)
                 {
-                    if (num2 > 6)
+                    if (minor > 6)
                     {
                         MyFunction.MyAutoRun_Type = 2;
                     }
@@ -5441,7 +5441,7 @@ namespace RFID_Utility
             }
             else
             {
-                byte b = 0;
+                byte len = 0;
                 if (OrderParameter.Length < 9)
                 {
                     return -6;
@@ -5462,71 +5462,71 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                b = Convert.ToByte(OrderParameter.Substring(7, 2), 16);
+                len = Convert.ToByte(OrderParameter.Substring(7, 2), 16);
                 if (OrderP_Buff[6] != 44 || OrderP_Buff[8] != 44 || OrderP_Buff[11] != 44 || OrderP_Buff[14] != 44)
                 {
                     return -6;
                 }
-                if (b > 0)
+                if (len > 0)
                 {
-                    if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(10, b), true))
+                    if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(10, len), true))
                     {
                         return -6;
                     }
-                    if (OrderP_Buff[7] == 50 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(11 + b, b), true))
+                    if (OrderP_Buff[7] == 50 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(11 + len, len), true))
                     {
                         return -6;
                     }
                 }
-                short num;
+                short schemeBase;
                 if (OrderP_Buff[5] == 48)
                 {
-                    num = 1710;
+                    schemeBase = 1710;
                 }
                 else
                 {
-                    num = 1777;
+                    schemeBase = 1777;
                 }
                 byte b2 = (byte)(OrderP_Buff[7] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num] = b2;
-                MyFunction.SetTabParameter[1, num] = b2;
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
-                MyFunction.SetTabParameter[1, num + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
-                b /= 2;
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + 2] = b;
-                MyFunction.SetTabParameter[1, num + 2] = b;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase] = b2;
+                MyFunction.SetTabParameter[1, schemeBase] = b2;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
+                MyFunction.SetTabParameter[1, schemeBase + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
+                len /= 2;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 2] = len;
+                MyFunction.SetTabParameter[1, schemeBase + 2] = len;
                 byte b3 = 0;
-                // This clears 64 slots from num + 3, which covers both 32-byte data blocks.
+                // This clears 64 slots from schemeBase + 3, which covers both 32-byte data blocks.
                 while (b3 < 64)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + 3 + b3] = 0;
-                    MyFunction.SetTabParameter[1, num + 3 + b3] = 0;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + b3] = 0;
+                    MyFunction.SetTabParameter[1, schemeBase + 3 + b3] = 0;
                     b3 += 1;
                 }
                 var text = "";
                 b3 = 0;
                 var b4 = 10;
-                while (b3 < b)
+                while (b3 < len)
                 {
                     text = OrderParameter.Substring(b4, 2);
                     b2 = Convert.ToByte(OrderParameter.Substring(b4, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + 3 + b3] = b2;
-                    MyFunction.SetTabParameter[1, num + 3 + b3] = b2;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + b3] = b2;
+                    MyFunction.SetTabParameter[1, schemeBase + 3 + b3] = b2;
                     b3 += 1;
                     b4 += 2;
                 }
-                // Mode 2 has a second data block, 35 slots after num (from num + 35). It starts in
+                // Mode 2 has a second data block, 35 slots after schemeBase (from schemeBase + 35). It starts in
                 // the reply after the first block and one comma.
                 if (OrderP_Buff[7] == 50)
                 {
                     b3 = 0;
-                    b4 = (byte)(11 + b * 2);
-                    while (b3 < b)
+                    b4 = (byte)(11 + len * 2);
+                    while (b3 < len)
                     {
                         text = OrderParameter.Substring(b4, 2);
                         b2 = Convert.ToByte(OrderParameter.Substring(b4, 2), 16);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + 35 + b3] = b2;
-                        MyFunction.SetTabParameter[1, num + 35 + b3] = b2;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 35 + b3] = b2;
+                        MyFunction.SetTabParameter[1, schemeBase + 35 + b3] = b2;
                         b3 += 1;
                         b4 += 2;
                     }
