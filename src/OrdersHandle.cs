@@ -1114,9 +1114,8 @@ namespace RFID_Utility
         /// </summary>
         private string CalculateFilterLen(short Index)
         {
-            var num = MyFunction.SetTabParameter[SendTabIndex, Index] * 8;
-            var result = Convert.ToString(num, 16).PadLeft(2, '0').ToUpper();
-            return result;
+            var bitCount = MyFunction.SetTabParameter[SendTabIndex, Index] * 8;
+            return Convert.ToString(bitCount, 16).PadLeft(2, '0').ToUpper();
         }
 
         /// <summary>
@@ -1360,8 +1359,7 @@ namespace RFID_Utility
             {
                 text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, TabS + i], 16).PadLeft(2, '0').ToUpper();
             }
-            var num = Convert.ToUInt16(text, 16);
-            return num.ToString();
+            return Convert.ToUInt16(text, 16).ToString();
         }
 
         /// <summary>
@@ -1617,12 +1615,10 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = Convert.ToString(bValue, 16).ToUpper().PadLeft(2, '0');
-                return "MR26W" + text;
+                return "MR26W" + Convert.ToString(bValue, 16).ToUpper().PadLeft(2, '0');
             }
 
-            var result = bValue + MyFunction.LanguageCollectStr[228];
-            return result;
+            return bValue + MyFunction.LanguageCollectStr[228];
         }
 
         /// <summary>
@@ -2544,8 +2540,7 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = Convert.ToString(bValue, 16).ToUpper().PadLeft(2, '0');
-                return "MG08W" + text;
+                return "MG08W" + Convert.ToString(bValue, 16).ToUpper().PadLeft(2, '0');
             }
 
             if (bValue == 1)
@@ -2553,8 +2548,7 @@ namespace RFID_Utility
                 return bValue + MyFunction.LanguageCollectStr[224];
             }
 
-            var result = bValue + MyFunction.LanguageCollectStr[227];
-            return result;
+            return bValue + MyFunction.LanguageCollectStr[227];
         }
 
         /// <summary>
@@ -5503,12 +5497,10 @@ namespace RFID_Utility
                     MyFunction.SetTabParameter[1, schemeBase + 3 + b3] = 0;
                     b3 += 1;
                 }
-                var text = "";
                 b3 = 0;
                 var b4 = 10;
                 while (b3 < len)
                 {
-                    text = OrderParameter.Substring(b4, 2);
                     b2 = Convert.ToByte(OrderParameter.Substring(b4, 2), 16);
                     MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + b3] = b2;
                     MyFunction.SetTabParameter[1, schemeBase + 3 + b3] = b2;
@@ -5523,7 +5515,6 @@ namespace RFID_Utility
                     b4 = (byte)(11 + len * 2);
                     while (b3 < len)
                     {
-                        text = OrderParameter.Substring(b4, 2);
                         b2 = Convert.ToByte(OrderParameter.Substring(b4, 2), 16);
                         MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 35 + b3] = b2;
                         MyFunction.SetTabParameter[1, schemeBase + 35 + b3] = b2;
@@ -5794,8 +5785,7 @@ namespace RFID_Utility
                             text += OrderParameter.Substring(b2, 1);
                         }
                         var text2 = Convert.ToString(int.Parse(text), 16).PadLeft(4, '0').ToUpper();
-                        var num = b;
-                        array[num] = Convert.ToByte(text2.Substring(0, 2), 16);
+                        array[b] = Convert.ToByte(text2.Substring(0, 2), 16);
                         array[b + 1] = Convert.ToByte(text2.Substring(2, 2), 16);
                         text = "";
                         b = (byte)(b + 2);
