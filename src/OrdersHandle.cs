@@ -50,7 +50,7 @@ namespace RFID_Utility
         /// The settings slot the current one-digit order reads or writes. IsTagIndex and IsM_WR_One
         /// set it before CheckM_WR1, CheckMR10R, CheckMR11R or OrderMR12WR use it.
         /// </summary>
-        private short PlaceInedx;
+        private short PlaceIndex;
 
         /// <summary>
         /// The table that command strings and display text read from. It defaults to 1, the same
@@ -3451,7 +3451,7 @@ namespace RFID_Utility
         }
 
         /// <summary>
-        /// Lists the settings whose reply is a single digit and sets PlaceInedx to the slot that
+        /// Lists the settings whose reply is a single digit and sets PlaceIndex to the slot that
         /// digit is stored in. MR17 is handled here only when My_RunRFID is not 2; for reader type
         /// 2 it goes to the MR17-specific checker. MR25 and MR27 also raise MyAutoRun_Type to at
         /// least 1.
@@ -3460,15 +3460,15 @@ namespace RFID_Utility
         {
             if (CheckOrderStr == "MR02")
             {
-                PlaceInedx = 101;
+                PlaceIndex = 101;
             }
             else if (CheckOrderStr == "MR08")
             {
-                PlaceInedx = 170;
+                PlaceIndex = 170;
             }
             else if (CheckOrderStr == "MR09")
             {
-                PlaceInedx = 190;
+                PlaceIndex = 190;
             }
             else if (CheckOrderStr == "MR17")
             {
@@ -3477,11 +3477,11 @@ namespace RFID_Utility
                     return false;
                 }
 
-                PlaceInedx = 150;
+                PlaceIndex = 150;
             }
             else if (CheckOrderStr == "MR25")
             {
-                PlaceInedx = 1954;
+                PlaceIndex = 1954;
                 if (MyFunction.MyAutoRun_Type < 1)
                 {
                     MyFunction.MyAutoRun_Type = 1;
@@ -3489,7 +3489,7 @@ namespace RFID_Utility
             }
             else if (CheckOrderStr == "MR27")
             {
-                PlaceInedx = 116;
+                PlaceIndex = 116;
                 if (MyFunction.MyAutoRun_Type < 1)
                 {
                     MyFunction.MyAutoRun_Type = 1;
@@ -3497,15 +3497,15 @@ namespace RFID_Utility
             }
             else if (CheckOrderStr == "MR28")
             {
-                PlaceInedx = 102;
+                PlaceIndex = 102;
             }
             else if (CheckOrderStr == "MB02")
             {
-                PlaceInedx = 0;
+                PlaceIndex = 0;
             }
             else if (CheckOrderStr == "MG07")
             {
-                PlaceInedx = 78;
+                PlaceIndex = 78;
             }
             else
             {
@@ -3514,7 +3514,7 @@ namespace RFID_Utility
                     return false;
                 }
 
-                PlaceInedx = 1956;
+                PlaceIndex = 1956;
             }
 
             return true;
@@ -3546,7 +3546,7 @@ namespace RFID_Utility
                     {
                         if (OrderParameter.Length != 1)
                         {
-                            if (PlaceInedx == 0)
+                            if (PlaceIndex == 0)
                             {
                                 OrderParameter = "1";
                             }
@@ -3558,7 +3558,7 @@ namespace RFID_Utility
                         }
                         if (!CheckOnOff(OrderParameter))
                         {
-                            if (PlaceInedx == 0)
+                            if (PlaceIndex == 0)
                             {
                                 OrderParameter = "1";
                             }
@@ -3583,7 +3583,7 @@ namespace RFID_Utility
                             }
                             // Slot 102 (MR28) accepts the digits 0-4; every other single-digit
                             // setting accepts only 0 or 1.
-                            if (PlaceInedx == 102)
+                            if (PlaceIndex == 102)
                             {
                                 if (OrderP_Buff[5] < 48 || OrderP_Buff[5] > 52)
                                 {
@@ -3601,8 +3601,8 @@ namespace RFID_Utility
                             // The ASCII digit is turned into its number; for example, '1' (49)
                             // gives 1.
                             i = OrderP_Buff[5] - 48;
-                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = (byte)(i);
-                            MyFunction.SetTabParameter[1, PlaceInedx] = (byte)(i);
+                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = (byte)(i);
+                            MyFunction.SetTabParameter[1, PlaceIndex] = (byte)(i);
                         }
                         else
                         {
@@ -3843,25 +3843,25 @@ namespace RFID_Utility
                 {
                     if (i == 0)
                     {
-                        PlaceInedx = 110;
+                        PlaceIndex = 110;
                     }
                     else
                     {
                         if (i == 2)
                         {
-                            PlaceInedx = 111;
+                            PlaceIndex = 111;
                         }
                         else
                         {
                             if (i == 4)
                             {
-                                PlaceInedx = 112;
+                                PlaceIndex = 112;
                             }
                             else
                             {
                                 if (i == 6)
                                 {
-                                    PlaceInedx = 113;
+                                    PlaceIndex = 113;
                                 }
                             }
                         }
@@ -3869,8 +3869,8 @@ namespace RFID_Utility
                     if (i % 2 == 0)
                     {
                         var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                        MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
                     }
                 }
                 return 1;
@@ -3921,67 +3921,67 @@ namespace RFID_Utility
                     {
                         if (i == 0)
                         {
-                            PlaceInedx = 136;
+                            PlaceIndex = 136;
                         }
                         else
                         {
                             if (i == 2)
                             {
-                                PlaceInedx = 130;
+                                PlaceIndex = 130;
                             }
                             else
                             {
                                 if (i == 4)
                                 {
-                                    PlaceInedx = 131;
+                                    PlaceIndex = 131;
                                 }
                                 else
                                 {
                                     if (i == 6)
                                     {
-                                        PlaceInedx = 140;
+                                        PlaceIndex = 140;
                                     }
                                     else
                                     {
                                         if (i == 8)
                                         {
-                                            PlaceInedx = 141;
+                                            PlaceIndex = 141;
                                         }
                                         else
                                         {
                                             if (i == 10)
                                             {
-                                                PlaceInedx = 132;
+                                                PlaceIndex = 132;
                                             }
                                             else
                                             {
                                                 if (i == 12)
                                                 {
-                                                    PlaceInedx = 133;
+                                                    PlaceIndex = 133;
                                                 }
                                                 else
                                                 {
                                                     if (i == 14)
                                                     {
-                                                        PlaceInedx = 134;
+                                                        PlaceIndex = 134;
                                                     }
                                                     else
                                                     {
                                                         if (i == 16)
                                                         {
-                                                            PlaceInedx = 135;
+                                                            PlaceIndex = 135;
                                                         }
                                                         else
                                                         {
                                                             if (i == 18)
                                                             {
-                                                                PlaceInedx = 137;
+                                                                PlaceIndex = 137;
                                                             }
                                                             else
                                                             {
                                                                 if (i == 20)
                                                                 {
-                                                                    PlaceInedx = 138;
+                                                                    PlaceIndex = 138;
                                                                 }
                                                             }
                                                         }
@@ -3996,8 +3996,8 @@ namespace RFID_Utility
                         if (i % 2 == 0)
                         {
                             var num = (byte)(OrderP_Buff[5 + i] - 48);
-                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                            MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                            MyFunction.SetTabParameter[1, PlaceIndex] = num;
                         }
                     }
                     return 1;
@@ -4027,61 +4027,61 @@ namespace RFID_Utility
                 {
                     if (i == 0)
                     {
-                        PlaceInedx = 130;
+                        PlaceIndex = 130;
                     }
                     else
                     {
                         if (i == 2)
                         {
-                            PlaceInedx = 131;
+                            PlaceIndex = 131;
                         }
                         else
                         {
                             if (i == 4)
                             {
-                                PlaceInedx = 132;
+                                PlaceIndex = 132;
                             }
                             else
                             {
                                 if (i == 6)
                                 {
-                                    PlaceInedx = 133;
+                                    PlaceIndex = 133;
                                 }
                                 else
                                 {
                                     if (i == 8)
                                     {
-                                        PlaceInedx = 140;
+                                        PlaceIndex = 140;
                                     }
                                     else
                                     {
                                         if (i == 10)
                                         {
-                                            PlaceInedx = 141;
+                                            PlaceIndex = 141;
                                         }
                                         else
                                         {
                                             if (i == 12)
                                             {
-                                                PlaceInedx = 142;
+                                                PlaceIndex = 142;
                                             }
                                             else
                                             {
                                                 if (i == 14)
                                                 {
-                                                    PlaceInedx = 143;
+                                                    PlaceIndex = 143;
                                                 }
                                                 else
                                                 {
                                                     if (i == 16)
                                                     {
-                                                        PlaceInedx = 134;
+                                                        PlaceIndex = 134;
                                                     }
                                                     else
                                                     {
                                                         if (i == 18)
                                                         {
-                                                            PlaceInedx = 135;
+                                                            PlaceIndex = 135;
                                                         }
                                                     }
                                                 }
@@ -4096,8 +4096,8 @@ namespace RFID_Utility
                     if (i % 2 == 0)
                     {
                         var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                        MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
                     }
                 }
                 return 1;
@@ -4166,55 +4166,55 @@ namespace RFID_Utility
                 {
                     if (i == 0)
                     {
-                        PlaceInedx = 160;
+                        PlaceIndex = 160;
                     }
                     else
                     {
                         if (i == 2)
                         {
-                            PlaceInedx = 161;
+                            PlaceIndex = 161;
                         }
                         else
                         {
                             if (i == 4)
                             {
-                                PlaceInedx = 162;
+                                PlaceIndex = 162;
                             }
                             else
                             {
                                 if (i == 6)
                                 {
-                                    PlaceInedx = 163;
+                                    PlaceIndex = 163;
                                 }
                                 else
                                 {
                                     if (i == 8 && b == 9)
                                     {
-                                        PlaceInedx = 164;
+                                        PlaceIndex = 164;
                                     }
                                     else
                                     {
                                         if (i == 10 && b == 9)
                                         {
-                                            PlaceInedx = 165;
+                                            PlaceIndex = 165;
                                         }
                                         else
                                         {
                                             if (i == 8)
                                             {
-                                                PlaceInedx = 164;
+                                                PlaceIndex = 164;
                                             }
                                             else
                                             {
                                                 if (i == 10)
                                                 {
-                                                    PlaceInedx = 165;
+                                                    PlaceIndex = 165;
                                                 }
                                                 else
                                                 {
                                                     if (i == 12)
                                                     {
-                                                        PlaceInedx = 166;
+                                                        PlaceIndex = 166;
                                                     }
                                                 }
                                             }
@@ -4228,8 +4228,8 @@ namespace RFID_Utility
                     if (i % 2 == 0)
                     {
                         var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                        MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
                     }
                 }
                 return 1;
@@ -4564,8 +4564,8 @@ namespace RFID_Utility
                 {
                     if (OrderParameter.Length <= 14)
                     {
-                        PlaceInedx = IsTagIndex(OrderP_Buff[5], 0);
-                        if (PlaceInedx < 1)
+                        PlaceIndex = IsTagIndex(OrderP_Buff[5], 0);
+                        if (PlaceIndex < 1)
                         {
                             return -6;
                         }
@@ -4577,13 +4577,13 @@ namespace RFID_Utility
                         {
                             return -6;
                         }
-                        // The flag is stored at PlaceInedx, one above the tag-type flag. The name
-                        // length goes to PlaceInedx + 1 and the name bytes from PlaceInedx + 2.
+                        // The flag is stored at PlaceIndex, one above the tag-type flag. The name
+                        // length goes to PlaceIndex + 1 and the name bytes from PlaceIndex + 2.
                         // Unused name bytes are set to 0, so a shorter name leaves no old
                         // characters behind.
                         var num = (byte)(OrderP_Buff[7] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                        MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
                         // The name length is the parameter length minus the 4 leading characters;
                         // for example, "0,1,MS-50" gives 5.
                         var num2 = (byte)(OrderParameter.Length - 4);
@@ -4592,18 +4592,18 @@ namespace RFID_Utility
                         {
                             if (b < num2)
                             {
-                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx + b + 2] = OrderP_Buff[9 + b];
-                                MyFunction.SetTabParameter[1, PlaceInedx + b + 2] = OrderP_Buff[9 + b];
+                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + b + 2] = OrderP_Buff[9 + b];
+                                MyFunction.SetTabParameter[1, PlaceIndex + b + 2] = OrderP_Buff[9 + b];
                             }
                             else
                             {
-                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx + b + 2] = 0;
-                                MyFunction.SetTabParameter[1, PlaceInedx + b + 2] = 0;
+                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + b + 2] = 0;
+                                MyFunction.SetTabParameter[1, PlaceIndex + b + 2] = 0;
                             }
                             b += 1;
                         }
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx + 1] = num2;
-                        MyFunction.SetTabParameter[1, PlaceInedx + 1] = num2;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + 1] = num2;
+                        MyFunction.SetTabParameter[1, PlaceIndex + 1] = num2;
                         return 1;
                     }
                     return -6;
@@ -4681,8 +4681,8 @@ namespace RFID_Utility
                 {
                     if (OrderParameter.Length == 3)
                     {
-                        PlaceInedx = IsTagIndex(OrderP_Buff[5], 1);
-                        if (PlaceInedx < 1)
+                        PlaceIndex = IsTagIndex(OrderP_Buff[5], 1);
+                        if (PlaceIndex < 1)
                         {
                             return -6;
                         }
@@ -4695,8 +4695,8 @@ namespace RFID_Utility
                             return -6;
                         }
                         var num = (byte)(OrderP_Buff[7] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                        MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
                         return 1;
                     }
                     return -6;
@@ -4883,8 +4883,8 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    PlaceInedx = IsTagIndex(OrderP_Buff[5], 0);
-                    if (PlaceInedx < 1)
+                    PlaceIndex = IsTagIndex(OrderP_Buff[5], 0);
+                    if (PlaceIndex < 1)
                     {
                         return -6;
                     }
