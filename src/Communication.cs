@@ -39,10 +39,10 @@ namespace RFID_Utility
             this.RunType = RunMode;
             string path = MyFunction.ProgramPlace + @"/Picture/RFID.Ico";
             this.Icon = new Icon(path);
-            this.Text = MyFunction.LanguageCollectStr[0x21];
-            this.lab_Delay.Text = MyFunction.LanguageCollectStr[0xe9];
-            this.RB_HF_type.Text = MyFunction.LanguageCollectStr[0x80];
-            this.RB_UHF_type.Text = MyFunction.LanguageCollectStr[0x7f];
+            this.Text = MyFunction.LanguageCollectStr[33];
+            this.lab_Delay.Text = MyFunction.LanguageCollectStr[233];
+            this.RB_HF_type.Text = MyFunction.LanguageCollectStr[128];
+            this.RB_UHF_type.Text = MyFunction.LanguageCollectStr[127];
             foreach (string portName in SerialPort.GetPortNames())
             {
                 if (portName.Substring(0, 3) == "COM")
@@ -70,7 +70,7 @@ namespace RFID_Utility
             }
             if (this.RunType == 1)
             {
-                this.Text = MyFunction.LanguageCollectStr[0x23];
+                this.Text = MyFunction.LanguageCollectStr[35];
                 this.RB_HF_type.Visible = false;
                 this.RB_UHF_type.Visible = false;
                 this.cmb_Interface.Visible = false;
@@ -88,11 +88,11 @@ namespace RFID_Utility
                 this.lab_Delay.Location = new Point(this.lab_Delay.Location.X, 15);
                 this.txt_Delay.Location = new Point(this.txt_Delay.Location.X, 10);
                 this.cmb_Comm.Location = new Point(this.cmb_Comm.Location.X, 10);
-                this.lab_Path.Location = new Point(this.lab_Path.Location.X, 0x2e);
-                this.btn_OpenFile.Location = new Point(this.btn_OpenFile.Location.X, 0x29);
-                this.txt_FilePath.Location = new Point(this.txt_FilePath.Location.X, 0x44);
+                this.lab_Path.Location = new Point(this.lab_Path.Location.X, 46);
+                this.btn_OpenFile.Location = new Point(this.btn_OpenFile.Location.X, 41);
+                this.txt_FilePath.Location = new Point(this.txt_FilePath.Location.X, 68);
                 this.progressBar1.Location = new Point(this.progressBar1.Location.X, 130);
-                this.btn_LinkStop.Size = new Size(0x37, this.btn_LinkStop.Size.Height);
+                this.btn_LinkStop.Size = new Size(55, this.btn_LinkStop.Size.Height);
                 this.btn_LinkStop.Location = new Point(this.btn_LinkStop.Location.X - 5, this.btn_LinkStop.Location.Y);
             }
         }
@@ -157,9 +157,9 @@ namespace RFID_Utility
         private void btn_LinkStop_Click(object sender, EventArgs e)
         {
             MyFunction.MyAutoRun_Type = 0;
-            // The button caption doubles as the link state: string 0x16 means connected or
-            // transferring, 0x15 idle in mode 0, 0x17 idle in mode 1.
-            if (this.btn_LinkStop.Text == MyFunction.LanguageCollectStr[0x16])
+            // The button caption doubles as the link state: string 22 means connected or
+            // transferring, 21 idle in mode 0, 23 idle in mode 1.
+            if (this.btn_LinkStop.Text == MyFunction.LanguageCollectStr[22])
             {
                 // The interrupt flag is raised and pending messages are pumped for 100 ms before
                 // Close, so code reading RunTestInterrupted can see it while the port is still
@@ -171,12 +171,12 @@ namespace RFID_Utility
                 {
                     if (this.RunType == 0)
                     {
-                        this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[0x15];
+                        this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[21];
                         MyFunction.bRunType = 2;
                     }
                     else
                     {
-                        this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[0x17];
+                        this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[23];
                     }
                     this.ChangedStatus(true);
                     MyFunction.LinkMachine = false;
@@ -205,7 +205,7 @@ namespace RFID_Utility
                     return;
                 }
                 RFID_Utility.Properties.Settings.Default.Sys_rDelay = Delay;
-                if ((this.RunType == 0) && (this.btn_LinkStop.Text == MyFunction.LanguageCollectStr[0x15]))
+                if ((this.RunType == 0) && (this.btn_LinkStop.Text == MyFunction.LanguageCollectStr[21]))
                 {
                     if (this.RB_HF_type.Checked)
                     {
@@ -222,7 +222,7 @@ namespace RFID_Utility
                     RFID_Utility.Properties.Settings.Default.Sys_rStopBit = this.cmb_StopBit.Text;
                     if (Communication_RFID.Open())
                     {
-                        this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[0x16];
+                        this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[22];
                         // A port that opens but fails CheckLink is closed again, leaving the
                         // reader unlinked.
                         MyFunction.LinkMachine = Communication_RFID.CheckLink();
@@ -238,13 +238,13 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        MessageBox.Show(MyFunction.LanguageCollectStr[0x147], MyFunction.LanguageCollectStr[0x21], MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(MyFunction.LanguageCollectStr[327], MyFunction.LanguageCollectStr[33], MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                     // The caption is reset on every path; on success the form has already been
                     // asked to close.
-                    this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[0x15];
+                    this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[21];
                 }
-                else if ((this.RunType == 1) && (this.btn_LinkStop.Text == MyFunction.LanguageCollectStr[0x17]))
+                else if ((this.RunType == 1) && (this.btn_LinkStop.Text == MyFunction.LanguageCollectStr[23]))
                 {
                     // The path is saved even when the file turns out to be missing.
                     RFID_Utility.Properties.Settings.Default.FirmwareFilePath = this.txt_FilePath.Text;
@@ -252,24 +252,24 @@ namespace RFID_Utility
                     {
                         byte[] FileBuffer = System.IO.File.ReadAllBytes(RFID_Utility.Properties.Settings.Default.FirmwareFilePath);
                         string FileName = MyFunction.GetFileName(RFID_Utility.Properties.Settings.Default.FirmwareFilePath);
-                        // Files under 0x400 (1024) bytes are rejected before any port activity.
-                        if (FileBuffer.Length < 0x400)
+                        // Files under 1024 bytes are rejected before any port activity.
+                        if (FileBuffer.Length < 1024)
                         {
-                            MyFunction.LineMessage.Text = MyFunction.LanguageCollectStr[0xea] + " : " + MyFunction.LanguageCollectStr[0x14e];
-                            MessageBox.Show(MyFunction.LanguageCollectStr[0x14e], MyFunction.LanguageCollectStr[0xea], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            MyFunction.LineMessage.Text = MyFunction.LanguageCollectStr[234] + " : " + MyFunction.LanguageCollectStr[334];
+                            MessageBox.Show(MyFunction.LanguageCollectStr[334], MyFunction.LanguageCollectStr[234], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             this.ChangedStatus(true);
                             return;
                         }
                         Communication_RFID.Obj_ShowInterface();
                         string[] confirmLines = new string[5];
-                        confirmLines[0] = MyFunction.LanguageCollectStr[0x14c];
+                        confirmLines[0] = MyFunction.LanguageCollectStr[332];
                         confirmLines[1] = "\r\n";
-                        confirmLines[2] = MyFunction.LanguageCollectStr[0x14d];
+                        confirmLines[2] = MyFunction.LanguageCollectStr[333];
                         confirmLines[3] = "\r\n";
-                        confirmLines[4] = MyFunction.LanguageCollectStr[0x146];
-                        if (MessageBox.Show(string.Concat(confirmLines), MyFunction.LanguageCollectStr[0x14b], MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
+                        confirmLines[4] = MyFunction.LanguageCollectStr[326];
+                        if (MessageBox.Show(string.Concat(confirmLines), MyFunction.LanguageCollectStr[331], MessageBoxButtons.OKCancel, MessageBoxIcon.Exclamation) == DialogResult.OK)
                         {
-                            this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[0x16];
+                            this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[22];
                             Communication_RFID.IsLoadOrder = 4;
                             UART_YmodemFlash ymodemFlash = new UART_YmodemFlash();
                             // The progress bar is handed over before the transfer starts.
@@ -279,8 +279,8 @@ namespace RFID_Utility
                                 // Both outcomes close the port with false, unlike the disconnect
                                 // path, which passes true.
                                 Communication_RFID.Close(false);
-                                MyFunction.LineMessage.Text = MyFunction.LanguageCollectStr[0x17] + " : " + MyFunction.LanguageCollectStr[320];
-                                MessageBox.Show(MyFunction.LanguageCollectStr[320], MyFunction.LanguageCollectStr[0x17], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                MyFunction.LineMessage.Text = MyFunction.LanguageCollectStr[23] + " : " + MyFunction.LanguageCollectStr[320];
+                                MessageBox.Show(MyFunction.LanguageCollectStr[320], MyFunction.LanguageCollectStr[23], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 this.Close();
                             }
                             else
@@ -291,10 +291,10 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        MyFunction.LineMessage.Text = MyFunction.LanguageCollectStr[0xea] + " : " + MyFunction.LanguageCollectStr[330];
-                        MessageBox.Show(MyFunction.LanguageCollectStr[330], MyFunction.LanguageCollectStr[0xea], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        MyFunction.LineMessage.Text = MyFunction.LanguageCollectStr[234] + " : " + MyFunction.LanguageCollectStr[330];
+                        MessageBox.Show(MyFunction.LanguageCollectStr[330], MyFunction.LanguageCollectStr[234], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
-                    this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[0x17];
+                    this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[23];
                 }
                 this.ChangedStatus(true);
             }
@@ -354,8 +354,8 @@ namespace RFID_Utility
                 RFID_Utility.Properties.Settings.Default.Sys_rParity = "None";
                 RFID_Utility.Properties.Settings.Default.Sys_rDataBit = "8 Bits";
                 RFID_Utility.Properties.Settings.Default.Sys_rStopBit = "1 stop bit";
-                this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[0x17];
-                this.lab_Path.Text = MyFunction.LanguageCollectStr[0xea];
+                this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[23];
+                this.lab_Path.Text = MyFunction.LanguageCollectStr[234];
                 this.txt_FilePath.Text = RFID_Utility.Properties.Settings.Default.FirmwareFilePath;
             }
             else
@@ -373,12 +373,12 @@ namespace RFID_Utility
                 this.cmb_Interface.SelectedIndex = RFID_Utility.Properties.Settings.Default.Sys_rInterface;
                 if (MyFunction.LinkMachine)
                 {
-                    this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[0x16];
+                    this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[22];
                     this.ChangedStatus(false);
                 }
                 else
                 {
-                    this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[0x15];
+                    this.btn_LinkStop.Text = MyFunction.LanguageCollectStr[21];
                     this.ChangedStatus(true);
                 }
             }
