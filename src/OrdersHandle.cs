@@ -846,15 +846,15 @@ namespace RFID_Utility
                 return text + MyFunction.SetTabParameter[SendTabIndex, 1492];
             }
 
-            var text2 = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ">  , ";
+            var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ">  , ";
             if (MyFunction.SetTabParameter[SendTabIndex, 1494] > 0)
             {
                 var percent = (byte)(7 + MyFunction.SetTabParameter[SendTabIndex, 1494]);
-                text2 = text2 + percent + " %  , ";
+                display = display + percent + " %  , ";
             }
             var slotCount = Math.Pow(2.0, MyFunction.SetTabParameter[SendTabIndex, 1492]);
-            text2 = text2 + slotCount + " Slots";
-            return text2;
+            display = display + slotCount + " Slots";
+            return display;
         }
 
         /// <summary>
@@ -876,34 +876,34 @@ namespace RFID_Utility
                 return text + MyFunction.SetTabParameter[SendTabIndex, 1338];
             }
 
-            var text2 = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1316], 16).PadLeft(2, '0').ToUpper() + ">  , ";
+            var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1316], 16).PadLeft(2, '0').ToUpper() + ">  , ";
             if (MyFunction.SetTabParameter[SendTabIndex, 1318] > 0)
             {
                 switch (MyFunction.SetTabParameter[SendTabIndex, 1318])
                 {
                     case 1:
                         {
-                            text2 += "10 %  , ";
+                            display += "10 %  , ";
                             break;
                         }
                     case 2:
                         {
-                            text2 += "14 %  , ";
+                            display += "14 %  , ";
                             break;
                         }
                     case 3:
                         {
-                            text2 += "20 %  , ";
+                            display += "20 %  , ";
                             break;
                         }
                     case 4:
                         {
-                            text2 += "30 %  , ";
+                            display += "30 %  , ";
                             break;
                         }
                     case 5:
                         {
-                            text2 += "100 %  , ";
+                            display += "100 %  , ";
                             break;
                         }
                 }
@@ -911,17 +911,17 @@ namespace RFID_Utility
 
             if (MyFunction.SetTabParameter[SendTabIndex, 1338] == 0)
             {
-                text2 += "1 of 4 Slots";
+                display += "1 of 4 Slots";
             }
             else
             {
                 if (MyFunction.SetTabParameter[SendTabIndex, 1338] == 1)
                 {
-                    text2 += "1 of 256 Slots";
+                    display += "1 of 256 Slots";
                 }
             }
 
-            return text2;
+            return display;
         }
 
         /// <summary>
@@ -958,20 +958,20 @@ namespace RFID_Utility
                 return text + MyFunction.SetTabParameter[SendTabIndex, 1615];
             }
 
-            var text2 = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1610], 16).PadLeft(2, '0').ToUpper() + ">";
-            text2 = text2 + "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1611], 16).PadLeft(2, '0').ToUpper() + ">  , ";
+            var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1610], 16).PadLeft(2, '0').ToUpper() + ">";
+            display = display + "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1611], 16).PadLeft(2, '0').ToUpper() + ">  , ";
             // The percentage is shown only for values 1 to 23, as 7 plus the value; for example, 3
             // gives "10 %".
             if (MyFunction.SetTabParameter[SendTabIndex, 1618] > 0 && MyFunction.SetTabParameter[SendTabIndex, 1618] < 24)
             {
                 var percent = (byte)(7 + MyFunction.SetTabParameter[SendTabIndex, 1618]);
-                text2 = text2 + percent + " %  , ";
+                display = display + percent + " %  , ";
             }
             var slotCount = Math.Pow(2.0, MyFunction.SetTabParameter[SendTabIndex, 1613]);
-            text2 = text2 + slotCount + " Slots  , ";
+            display = display + slotCount + " Slots  , ";
             if (MyFunction.SetTabParameter[SendTabIndex, 1615] == 0)
             {
-                text2 += "No Request";
+                display += "No Request";
             }
             else
             {
@@ -979,23 +979,23 @@ namespace RFID_Utility
                 {
                     case 1:
                         {
-                            text2 += "System Code Request";
+                            display += "System Code Request";
                             break;
                         }
                     case 2:
                         {
-                            text2 += "Communication Parameter Request";
+                            display += "Communication Parameter Request";
                             break;
                         }
                     case 3:
                         {
-                            text2 += "Other RFU";
+                            display += "Other RFU";
                             break;
                         }
                 }
             }
 
-            return text2;
+            return display;
         }
 
         /// <summary>
@@ -1033,16 +1033,16 @@ namespace RFID_Utility
                         text += "1,";
                     }
 
-                    var text2 = "";
+                    var hexDigits = "";
                     // Three bytes give six hex digits; only the first five are sent. For example,
                     // FF FF C0 gives "ffffc0", which is sent as "FFFFC". CheckMR17R adds a
                     // trailing "0" to restore the sixth digit.
                     for (short j = 0; j < 3; j += 1)
                     {
-                        text2 += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + j], 16).PadLeft(2, '0');
+                        hexDigits += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + j], 16).PadLeft(2, '0');
                     }
 
-                    text += text2.Substring(0, 5).ToUpper();
+                    text += hexDigits.Substring(0, 5).ToUpper();
                 }
 
                 return text;
@@ -1065,22 +1065,22 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        var text3 = "";
-                        var text4 = "";
+                        var bits = "";
+                        var labels = "";
                         for (short j = 0; j < 3; j += 1)
                         {
                             // Each bit, read from the most significant bit of the first byte,
                             // enables one of 18 labels. For group 155 only the first set bit is
                             // shown.
-                            text3 += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + j], 2).PadLeft(8, '0');
+                            bits += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + j], 2).PadLeft(8, '0');
                         }
 
                         byte mNULL = 0;
                         for (short j = 0; j < 18; j += 1)
                         {
-                            if (text3.Substring(j, 1) == "1")
+                            if (bits.Substring(j, 1) == "1")
                             {
-                                text4 += MyFunction.LanguageCollectStr[366 + j];
+                                labels += MyFunction.LanguageCollectStr[366 + j];
                                 if (Index == 155)
                                 {
                                     break;
@@ -1088,7 +1088,7 @@ namespace RFID_Utility
 
                                 if (j < 18)
                                 {
-                                    text4 += ",";
+                                    labels += ",";
                                 }
 
                                 mNULL += 1;
@@ -1098,10 +1098,10 @@ namespace RFID_Utility
                         // When all 18 bits are set, a single combined label replaces the list.
                         if (mNULL == 18)
                         {
-                            text4 = MyFunction.LanguageCollectStr[365];
+                            labels = MyFunction.LanguageCollectStr[365];
                         }
 
-                        return text4;
+                        return labels;
                     }
                 }
                 return "";
