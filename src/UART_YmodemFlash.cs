@@ -159,7 +159,7 @@ namespace RFID_Utility
                 Communication_RFID.CountsRead = 0;
                 // The header block is sent up to three times. It stops early on success, a port
                 // error or a user interrupt.
-                for (int CounteTry = 0; CounteTry < 3; CounteTry++)
+                for (int TryCount = 0; TryCount < 3; TryCount++)
                 {
                     // A 0x01 start byte, block number 0 and its complement 0xFF mark a 128-byte
                     // header block.
