@@ -1127,7 +1127,7 @@ namespace RFID_Utility
         public string MR18_UHF_FilterScheme(short Index, byte bValue, byte Mode)
         {
             byte len = 0;
-            var text = "";
+            var hexData = "";
 
             if (Mode == 1)
             {
@@ -1141,13 +1141,13 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text2 = "MR18W";
+                var command = "MR18W";
                 if (Index >= 1710 && Index <= 1745)
                 {
                     // The length field is sent as the stored byte count times 2, which is the
                     // number of hex characters that follow. For example, 4 bytes are sent as "08"
                     // and followed by eight hex digits.
-                    text2 = text2 + "0,"
+                    command = command + "0,"
                         + MyFunction.SetTabParameter[SendTabIndex, 1710] + "," +
                           Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1711], 16).PadLeft(2, '0').ToUpper()
                           + "," +
@@ -1159,31 +1159,31 @@ namespace RFID_Utility
                         byte b2;
                         for (b2 = 0; b2 < len; b2 += 1)
                         {
-                            text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1713 + b2], 16).PadLeft(2, '0').ToUpper();
+                            hexData += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1713 + b2], 16).PadLeft(2, '0').ToUpper();
                         }
                         // The second data block is written only when the mode is above 1. When the
                         // mode is 0 or 1, the command ends with a trailing comma.
-                        text2 = text2 + text + ",";
+                        command = command + hexData + ",";
                         if (MyFunction.SetTabParameter[SendTabIndex, 1710] > 1)
                         {
-                            text = "";
+                            hexData = "";
                             for (b2 = 0; b2 < len; b2 += 1)
                             {
-                                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1745 + b2], 16).PadLeft(2, '0').ToUpper();
+                                hexData += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1745 + b2], 16).PadLeft(2, '0').ToUpper();
                             }
-                            text2 += text;
+                            command += hexData;
                         }
                     }
                     else
                     {
                         // With no data bytes, the command ends with two commas, so the reader
                         // still sees every field.
-                        text2 += ",";
+                        command += ",";
                     }
                 }
                 else
                 {
-                    text2 = text2 + "1,"
+                    command = command + "1,"
                         + MyFunction.SetTabParameter[SendTabIndex, 1777] + "," +
                           Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1778], 16).PadLeft(2, '0').ToUpper()
                           + "," +
@@ -1195,26 +1195,26 @@ namespace RFID_Utility
                         byte b2;
                         for (b2 = 0; b2 < len; b2 += 1)
                         {
-                            text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1780 + b2], 16).PadLeft(2, '0').ToUpper();
+                            hexData += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1780 + b2], 16).PadLeft(2, '0').ToUpper();
                         }
-                        text2 = text2 + text + ",";
+                        command = command + hexData + ",";
                         if (MyFunction.SetTabParameter[SendTabIndex, 1777] > 1)
                         {
-                            text = "";
+                            hexData = "";
                             for (b2 = 0; b2 < len; b2 += 1)
                             {
-                                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1812 + b2], 16).PadLeft(2, '0').ToUpper();
+                                hexData += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1812 + b2], 16).PadLeft(2, '0').ToUpper();
                             }
-                            text2 += text;
+                            command += hexData;
                         }
                     }
                     else
                     {
-                        text2 += ",";
+                        command += ",";
                     }
                 }
 
-                return text2;
+                return command;
             }
             else
             {
@@ -1254,10 +1254,10 @@ namespace RFID_Utility
                         byte b2;
                         for (b2 = 0; b2 < len; b2 += 1)
                         {
-                            text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + b2], 16).PadLeft(2, '0').ToUpper();
+                            hexData += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + b2], 16).PadLeft(2, '0').ToUpper();
                         }
 
-                        return text;
+                        return hexData;
                     }
                     return "";
                 }
