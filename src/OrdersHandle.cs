@@ -50,7 +50,7 @@ namespace RFID_Utility
         /// The settings slot the current one-digit order reads or writes. IsTagIndex and IsM_WR_One
         /// set it before CheckM_WR1, CheckMR10R, CheckMR11R or OrderMR12WR use it.
         /// </summary>
-        private short PlaceInedx;
+        private short PlaceIndex;
 
         /// <summary>
         /// The table that command strings and display text read from. It defaults to 1, the same
@@ -267,8 +267,8 @@ namespace RFID_Utility
             if (Mode == 2)
             {
                 string text = "MR13W";
-                text += Convert.ToString(MyFunction.SetTabParameter[(int)SendTabIndex, 107], 16).PadLeft(2, '0').ToUpper() + ",";
-                return text + Convert.ToString(MyFunction.SetTabParameter[(int)SendTabIndex, 108], 16).PadLeft(2, '0').ToUpper();
+                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 107], 16).PadLeft(2, '0').ToUpper() + ",";
+                return text + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 108], 16).PadLeft(2, '0').ToUpper();
             }
 
             // Slot 107 is shown as a count. The value 1 and values above 1 get different suffix
@@ -622,11 +622,11 @@ namespace RFID_Utility
             if (Mode == 2)
             {
                 var text = "";
-                var num = CheckIndex(Index);
-                if (num != 0)
+                var baseIndex = CheckIndex(Index);
+                if (baseIndex != 0)
                 {
                     text = "MR06W";
-                    int tempIndex = num;
+                    int tempIndex = baseIndex;
                     if (Properties.Settings.Default.My_RunRFID == 2)
                     {
                         text += MyFunction.SetTabParameter[SendTabIndex, 136] + ",";
@@ -643,18 +643,18 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        for (tempIndex = num; tempIndex < num + 4; tempIndex++)
+                        for (tempIndex = baseIndex; tempIndex < baseIndex + 4; tempIndex++)
                         {
                             text = text + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
                         }
 
-                        for (tempIndex = num + 10; tempIndex < num + 14; tempIndex++)
+                        for (tempIndex = baseIndex + 10; tempIndex < baseIndex + 14; tempIndex++)
                         {
                             text = text + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
                         }
 
-                        text = text + MyFunction.SetTabParameter[SendTabIndex, num + 4] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, num + 5];
+                        text = text + MyFunction.SetTabParameter[SendTabIndex, baseIndex + 4] + ",";
+                        text += MyFunction.SetTabParameter[SendTabIndex, baseIndex + 5];
                     }
                 }
                 return text;
@@ -700,16 +700,16 @@ namespace RFID_Utility
             if (Mode == 2)
             {
                 var text = "";
-                var num = CheckIndex(Index);
-                if (num != 0)
+                var baseIndex = CheckIndex(Index);
+                if (baseIndex != 0)
                 {
                     text = "MR07W";
                     if (Properties.Settings.Default.My_RunRFID == 2)
                     {
-                        for (var j = num; j < num + 7; j++)
+                        for (var j = baseIndex; j < baseIndex + 7; j++)
                         {
                             text += MyFunction.SetTabParameter[SendTabIndex, j];
-                            if (j < num + 6)
+                            if (j < baseIndex + 6)
                             {
                                 text += ",";
                             }
@@ -717,15 +717,15 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        short num2 = 4;
+                        short fieldCount = 4;
                         if (MyFunction.CheckVersion(0) > 2)
                         {
-                            num2 = 6;
+                            fieldCount = 6;
                         }
-                        for (var j = num; j < num + num2; j++)
+                        for (var j = baseIndex; j < baseIndex + fieldCount; j++)
                         {
                             text += MyFunction.SetTabParameter[SendTabIndex, j];
-                            if (j < num + (num2 - 1))
+                            if (j < baseIndex + (fieldCount - 1))
                             {
                                 text += ",";
                             }
@@ -846,15 +846,15 @@ namespace RFID_Utility
                 return text + MyFunction.SetTabParameter[SendTabIndex, 1492];
             }
 
-            var text2 = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ">  , ";
+            var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ">  , ";
             if (MyFunction.SetTabParameter[SendTabIndex, 1494] > 0)
             {
-                var num = (byte)(7 + MyFunction.SetTabParameter[SendTabIndex, 1494]);
-                text2 = text2 + num + " %  , ";
+                var percent = (byte)(7 + MyFunction.SetTabParameter[SendTabIndex, 1494]);
+                display = display + percent + " %  , ";
             }
-            var num2 = Math.Pow(2.0, MyFunction.SetTabParameter[SendTabIndex, 1492]);
-            text2 = text2 + num2 + " Slots";
-            return text2;
+            var slotCount = Math.Pow(2.0, MyFunction.SetTabParameter[SendTabIndex, 1492]);
+            display = display + slotCount + " Slots";
+            return display;
         }
 
         /// <summary>
@@ -876,34 +876,34 @@ namespace RFID_Utility
                 return text + MyFunction.SetTabParameter[SendTabIndex, 1338];
             }
 
-            var text2 = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1316], 16).PadLeft(2, '0').ToUpper() + ">  , ";
+            var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1316], 16).PadLeft(2, '0').ToUpper() + ">  , ";
             if (MyFunction.SetTabParameter[SendTabIndex, 1318] > 0)
             {
                 switch (MyFunction.SetTabParameter[SendTabIndex, 1318])
                 {
                     case 1:
                         {
-                            text2 += "10 %  , ";
+                            display += "10 %  , ";
                             break;
                         }
                     case 2:
                         {
-                            text2 += "14 %  , ";
+                            display += "14 %  , ";
                             break;
                         }
                     case 3:
                         {
-                            text2 += "20 %  , ";
+                            display += "20 %  , ";
                             break;
                         }
                     case 4:
                         {
-                            text2 += "30 %  , ";
+                            display += "30 %  , ";
                             break;
                         }
                     case 5:
                         {
-                            text2 += "100 %  , ";
+                            display += "100 %  , ";
                             break;
                         }
                 }
@@ -911,17 +911,17 @@ namespace RFID_Utility
 
             if (MyFunction.SetTabParameter[SendTabIndex, 1338] == 0)
             {
-                text2 += "1 of 4 Slots";
+                display += "1 of 4 Slots";
             }
             else
             {
                 if (MyFunction.SetTabParameter[SendTabIndex, 1338] == 1)
                 {
-                    text2 += "1 of 256 Slots";
+                    display += "1 of 256 Slots";
                 }
             }
 
-            return text2;
+            return display;
         }
 
         /// <summary>
@@ -958,20 +958,20 @@ namespace RFID_Utility
                 return text + MyFunction.SetTabParameter[SendTabIndex, 1615];
             }
 
-            var text2 = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1610], 16).PadLeft(2, '0').ToUpper() + ">";
-            text2 = text2 + "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1611], 16).PadLeft(2, '0').ToUpper() + ">  , ";
+            var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1610], 16).PadLeft(2, '0').ToUpper() + ">";
+            display = display + "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1611], 16).PadLeft(2, '0').ToUpper() + ">  , ";
             // The percentage is shown only for values 1 to 23, as 7 plus the value; for example, 3
             // gives "10 %".
             if (MyFunction.SetTabParameter[SendTabIndex, 1618] > 0 && MyFunction.SetTabParameter[SendTabIndex, 1618] < 24)
             {
-                var num = (byte)(7 + MyFunction.SetTabParameter[SendTabIndex, 1618]);
-                text2 = text2 + num + " %  , ";
+                var percent = (byte)(7 + MyFunction.SetTabParameter[SendTabIndex, 1618]);
+                display = display + percent + " %  , ";
             }
-            var num2 = Math.Pow(2.0, MyFunction.SetTabParameter[SendTabIndex, 1613]);
-            text2 = text2 + num2 + " Slots  , ";
+            var slotCount = Math.Pow(2.0, MyFunction.SetTabParameter[SendTabIndex, 1613]);
+            display = display + slotCount + " Slots  , ";
             if (MyFunction.SetTabParameter[SendTabIndex, 1615] == 0)
             {
-                text2 += "No Request";
+                display += "No Request";
             }
             else
             {
@@ -979,23 +979,23 @@ namespace RFID_Utility
                 {
                     case 1:
                         {
-                            text2 += "System Code Request";
+                            display += "System Code Request";
                             break;
                         }
                     case 2:
                         {
-                            text2 += "Communication Parameter Request";
+                            display += "Communication Parameter Request";
                             break;
                         }
                     case 3:
                         {
-                            text2 += "Other RFU";
+                            display += "Other RFU";
                             break;
                         }
                 }
             }
 
-            return text2;
+            return display;
         }
 
         /// <summary>
@@ -1033,16 +1033,16 @@ namespace RFID_Utility
                         text += "1,";
                     }
 
-                    var text2 = "";
+                    var hexDigits = "";
                     // Three bytes give six hex digits; only the first five are sent. For example,
                     // FF FF C0 gives "ffffc0", which is sent as "FFFFC". CheckMR17R adds a
                     // trailing "0" to restore the sixth digit.
                     for (short j = 0; j < 3; j += 1)
                     {
-                        text2 += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + j], 16).PadLeft(2, '0');
+                        hexDigits += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + j], 16).PadLeft(2, '0');
                     }
 
-                    text += text2.Substring(0, 5).ToUpper();
+                    text += hexDigits.Substring(0, 5).ToUpper();
                 }
 
                 return text;
@@ -1065,22 +1065,22 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        var text3 = "";
-                        var text4 = "";
+                        var bits = "";
+                        var labels = "";
                         for (short j = 0; j < 3; j += 1)
                         {
                             // Each bit, read from the most significant bit of the first byte,
                             // enables one of 18 labels. For group 155 only the first set bit is
                             // shown.
-                            text3 += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + j], 2).PadLeft(8, '0');
+                            bits += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + j], 2).PadLeft(8, '0');
                         }
 
                         byte mNULL = 0;
                         for (short j = 0; j < 18; j += 1)
                         {
-                            if (text3.Substring(j, 1) == "1")
+                            if (bits.Substring(j, 1) == "1")
                             {
-                                text4 += MyFunction.LanguageCollectStr[366 + j];
+                                labels += MyFunction.LanguageCollectStr[366 + j];
                                 if (Index == 155)
                                 {
                                     break;
@@ -1088,7 +1088,7 @@ namespace RFID_Utility
 
                                 if (j < 18)
                                 {
-                                    text4 += ",";
+                                    labels += ",";
                                 }
 
                                 mNULL += 1;
@@ -1098,10 +1098,10 @@ namespace RFID_Utility
                         // When all 18 bits are set, a single combined label replaces the list.
                         if (mNULL == 18)
                         {
-                            text4 = MyFunction.LanguageCollectStr[365];
+                            labels = MyFunction.LanguageCollectStr[365];
                         }
 
-                        return text4;
+                        return labels;
                     }
                 }
                 return "";
@@ -1114,9 +1114,8 @@ namespace RFID_Utility
         /// </summary>
         private string CalculateFilterLen(short Index)
         {
-            var num = MyFunction.SetTabParameter[SendTabIndex, Index] * 8;
-            var result = Convert.ToString(num, 16).PadLeft(2, '0').ToUpper();
-            return result;
+            var bitCount = MyFunction.SetTabParameter[SendTabIndex, Index] * 8;
+            return Convert.ToString(bitCount, 16).PadLeft(2, '0').ToUpper();
         }
 
         /// <summary>
@@ -1127,8 +1126,8 @@ namespace RFID_Utility
         /// </summary>
         public string MR18_UHF_FilterScheme(short Index, byte bValue, byte Mode)
         {
-            byte b = 0;
-            var text = "";
+            byte len = 0;
+            var hexData = "";
 
             if (Mode == 1)
             {
@@ -1142,80 +1141,80 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text2 = "MR18W";
+                var command = "MR18W";
                 if (Index >= 1710 && Index <= 1745)
                 {
                     // The length field is sent as the stored byte count times 2, which is the
                     // number of hex characters that follow. For example, 4 bytes are sent as "08"
                     // and followed by eight hex digits.
-                    text2 = text2 + "0,"
+                    command = command + "0,"
                         + MyFunction.SetTabParameter[SendTabIndex, 1710] + "," +
                           Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1711], 16).PadLeft(2, '0').ToUpper()
                           + "," +
                           Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1712] * 2, 16).PadLeft(2, '0').ToUpper()
                           + ",";
-                    b = (byte)MyFunction.SetTabParameter[SendTabIndex, 1712];
-                    if (b != 0)
+                    len = MyFunction.SetTabParameter[SendTabIndex, 1712];
+                    if (len != 0)
                     {
                         byte b2;
-                        for (b2 = 0; b2 < b; b2 += 1)
+                        for (b2 = 0; b2 < len; b2 += 1)
                         {
-                            text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1713 + b2], 16).PadLeft(2, '0').ToUpper();
+                            hexData += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1713 + b2], 16).PadLeft(2, '0').ToUpper();
                         }
                         // The second data block is written only when the mode is above 1. When the
                         // mode is 0 or 1, the command ends with a trailing comma.
-                        text2 = text2 + text + ",";
+                        command = command + hexData + ",";
                         if (MyFunction.SetTabParameter[SendTabIndex, 1710] > 1)
                         {
-                            text = "";
-                            for (b2 = 0; b2 < b; b2 += 1)
+                            hexData = "";
+                            for (b2 = 0; b2 < len; b2 += 1)
                             {
-                                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1745 + b2], 16).PadLeft(2, '0').ToUpper();
+                                hexData += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1745 + b2], 16).PadLeft(2, '0').ToUpper();
                             }
-                            text2 += text;
+                            command += hexData;
                         }
                     }
                     else
                     {
                         // With no data bytes, the command ends with two commas, so the reader
                         // still sees every field.
-                        text2 += ",";
+                        command += ",";
                     }
                 }
                 else
                 {
-                    text2 = text2 + "1,"
+                    command = command + "1,"
                         + MyFunction.SetTabParameter[SendTabIndex, 1777] + "," +
                           Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1778], 16).PadLeft(2, '0').ToUpper()
                           + "," +
                           Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1779] * 2, 16).PadLeft(2, '0').ToUpper()
                           + ",";
-                    b = (byte)MyFunction.SetTabParameter[SendTabIndex, 1779];
-                    if (b != 0)
+                    len = MyFunction.SetTabParameter[SendTabIndex, 1779];
+                    if (len != 0)
                     {
                         byte b2;
-                        for (b2 = 0; b2 < b; b2 += 1)
+                        for (b2 = 0; b2 < len; b2 += 1)
                         {
-                            text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1780 + b2], 16).PadLeft(2, '0').ToUpper();
+                            hexData += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1780 + b2], 16).PadLeft(2, '0').ToUpper();
                         }
-                        text2 = text2 + text + ",";
+                        command = command + hexData + ",";
                         if (MyFunction.SetTabParameter[SendTabIndex, 1777] > 1)
                         {
-                            text = "";
-                            for (b2 = 0; b2 < b; b2 += 1)
+                            hexData = "";
+                            for (b2 = 0; b2 < len; b2 += 1)
                             {
-                                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1812 + b2], 16).PadLeft(2, '0').ToUpper();
+                                hexData += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1812 + b2], 16).PadLeft(2, '0').ToUpper();
                             }
-                            text2 += text;
+                            command += hexData;
                         }
                     }
                     else
                     {
-                        text2 += ",";
+                        command += ",";
                     }
                 }
 
-                return text2;
+                return command;
             }
             else
             {
@@ -1243,22 +1242,22 @@ namespace RFID_Utility
                 {
                     if (Index == 1713 || Index == 1745)
                     {
-                        b = (byte)MyFunction.SetTabParameter[SendTabIndex, 1712];
+                        len = MyFunction.SetTabParameter[SendTabIndex, 1712];
                     }
                     else
                     {
-                        b = (byte)MyFunction.SetTabParameter[SendTabIndex, 1779];
+                        len = MyFunction.SetTabParameter[SendTabIndex, 1779];
                     }
 
-                    if (b != 0)
+                    if (len != 0)
                     {
                         byte b2;
-                        for (b2 = 0; b2 < b; b2 += 1)
+                        for (b2 = 0; b2 < len; b2 += 1)
                         {
-                            text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + b2], 16).PadLeft(2, '0').ToUpper();
+                            hexData += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + b2], 16).PadLeft(2, '0').ToUpper();
                         }
 
-                        return text;
+                        return hexData;
                     }
                     return "";
                 }
@@ -1360,8 +1359,7 @@ namespace RFID_Utility
             {
                 text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, TabS + i], 16).PadLeft(2, '0').ToUpper();
             }
-            var num = Convert.ToUInt16(text, 16);
-            return num.ToString();
+            return Convert.ToUInt16(text, 16).ToString();
         }
 
         /// <summary>
@@ -1617,12 +1615,10 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = Convert.ToString(bValue, 16).ToUpper().PadLeft(2, '0');
-                return "MR26W" + text;
+                return "MR26W" + Convert.ToString(bValue, 16).ToUpper().PadLeft(2, '0');
             }
 
-            var result = bValue + MyFunction.LanguageCollectStr[228];
-            return result;
+            return bValue + MyFunction.LanguageCollectStr[228];
         }
 
         /// <summary>
@@ -1804,26 +1800,26 @@ namespace RFID_Utility
                 return "MM03R0";
             }
 
-            var b = (byte)MyFunction.SetTabParameter[SendTabIndex, Index - 1];
-            if (b > 0)
+            var len = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            if (len > 0)
             {
                 if (Mode == 2)
                 {
                     text = "MM03W";
                 }
-                for (var i = (byte)0; i < b; i += 1)
+                for (var i = (byte)0; i < len; i += 1)
                 {
                     if (Mode == 2)
                     {
                         text += MyFunction.SetTabParameter[SendTabIndex, Index + i];
-                        if (i < b - 1)
+                        if (i < len - 1)
                         {
                             text += ",";
                         }
                     }
                     else
                     {
-                        var text2 = S_MemoryF_OutMode((byte)MyFunction.SetTabParameter[SendTabIndex, Index + i], false);
+                        var text2 = S_MemoryF_OutMode(MyFunction.SetTabParameter[SendTabIndex, Index + i], false);
                         if (text2.Length > 0)
                         {
                             text = text + text2 + ",";
@@ -1889,7 +1885,7 @@ namespace RFID_Utility
             {
                 return "";
             }
-            var bValue = (byte)MyFunction.SetTabParameter[SendTabIndex, Index];
+            var bValue = MyFunction.SetTabParameter[SendTabIndex, Index];
             return bValue + " %";
         }
 
@@ -1914,10 +1910,10 @@ namespace RFID_Utility
             }
             else
             {
-                var b = (byte)MyFunction.SetTabParameter[SendTabIndex, Index - 1];
-                if (b > 0)
+                var len = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+                if (len > 0)
                 {
-                    text += MyFunction.SwapParameterShow(SendTabIndex, Index, b);
+                    text += MyFunction.SwapParameterShow(SendTabIndex, Index, len);
                 }
             }
             return text;
@@ -1936,12 +1932,12 @@ namespace RFID_Utility
 
             var text = "";
 
-            var b = (byte)MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            var len = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
             if (Mode == 2)
             {
                 text = "MB01W";
             }
-            text += MyFunction.SwapParameterShow(SendTabIndex, Index, b);
+            text += MyFunction.SwapParameterShow(SendTabIndex, Index, len);
             return text;
         }
 
@@ -1974,12 +1970,12 @@ namespace RFID_Utility
 
             var text = "";
 
-            var b = (byte)MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            var len = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
             if (Mode == 2)
             {
                 text = "MB03W";
             }
-            text += MyFunction.SwapParameterShow(SendTabIndex, Index, b);
+            text += MyFunction.SwapParameterShow(SendTabIndex, Index, len);
             return text;
         }
 
@@ -1996,12 +1992,12 @@ namespace RFID_Utility
 
             var text = "";
 
-            var b = (byte)MyFunction.SetTabParameter[SendTabIndex, Index - 1];
+            var len = MyFunction.SetTabParameter[SendTabIndex, Index - 1];
             if (Mode == 2)
             {
                 text = "MB04W";
             }
-            for (var i = (byte)0; i < b; i++)
+            for (var i = (byte)0; i < len; i++)
             {
                 text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + i], 16).PadLeft(2, '0').ToUpper();
             }
@@ -2544,8 +2540,7 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = Convert.ToString(bValue, 16).ToUpper().PadLeft(2, '0');
-                return "MG08W" + text;
+                return "MG08W" + Convert.ToString(bValue, 16).ToUpper().PadLeft(2, '0');
             }
 
             if (bValue == 1)
@@ -2553,8 +2548,7 @@ namespace RFID_Utility
                 return bValue + MyFunction.LanguageCollectStr[224];
             }
 
-            var result = bValue + MyFunction.LanguageCollectStr[227];
-            return result;
+            return bValue + MyFunction.LanguageCollectStr[227];
         }
 
         /// <summary>
@@ -3254,29 +3248,29 @@ namespace RFID_Utility
                 MyFunction.MyAutoRun_Type = 3;
                 return true;
             }
-            var num = int.Parse(VERS.Substring(0, 1));
-            var num2 = int.Parse(VERS.Substring(2, 2));
-            if (num > 2)
+            var major = int.Parse(VERS.Substring(0, 1));
+            var minor = int.Parse(VERS.Substring(2, 2));
+            if (major > 2)
             {
                 if (Properties.Settings.Default.My_RunRFID == 1)
                 {
                     MyFunction.MyAutoRun_Type = 2;
-                    if (num2 > 0)
+                    if (minor > 0)
                     {
                         MyFunction.MyAutoRun_Type = 3;
                     }
                 }
                 return true;
             }
-            if (num == 2 && num2 > 2)
+            if (major == 2 && minor > 2)
             {
                 return true;
             }
             if (Properties.Settings.Default.My_RunRFID == 2)
             {
-                if (num == 1 && num2 > 4)
+                if (major == 1 && minor > 4)
                 {
-                    if (num2 > 6)
+                    if (minor > 6)
                     {
                         MyFunction.MyAutoRun_Type = 2;
                     }
@@ -3457,7 +3451,7 @@ namespace RFID_Utility
         }
 
         /// <summary>
-        /// Lists the settings whose reply is a single digit and sets PlaceInedx to the slot that
+        /// Lists the settings whose reply is a single digit and sets PlaceIndex to the slot that
         /// digit is stored in. MR17 is handled here only when My_RunRFID is not 2; for reader type
         /// 2 it goes to the MR17-specific checker. MR25 and MR27 also raise MyAutoRun_Type to at
         /// least 1.
@@ -3466,15 +3460,15 @@ namespace RFID_Utility
         {
             if (CheckOrderStr == "MR02")
             {
-                PlaceInedx = 101;
+                PlaceIndex = 101;
             }
             else if (CheckOrderStr == "MR08")
             {
-                PlaceInedx = 170;
+                PlaceIndex = 170;
             }
             else if (CheckOrderStr == "MR09")
             {
-                PlaceInedx = 190;
+                PlaceIndex = 190;
             }
             else if (CheckOrderStr == "MR17")
             {
@@ -3483,11 +3477,11 @@ namespace RFID_Utility
                     return false;
                 }
 
-                PlaceInedx = 150;
+                PlaceIndex = 150;
             }
             else if (CheckOrderStr == "MR25")
             {
-                PlaceInedx = 1954;
+                PlaceIndex = 1954;
                 if (MyFunction.MyAutoRun_Type < 1)
                 {
                     MyFunction.MyAutoRun_Type = 1;
@@ -3495,7 +3489,7 @@ namespace RFID_Utility
             }
             else if (CheckOrderStr == "MR27")
             {
-                PlaceInedx = 116;
+                PlaceIndex = 116;
                 if (MyFunction.MyAutoRun_Type < 1)
                 {
                     MyFunction.MyAutoRun_Type = 1;
@@ -3503,15 +3497,15 @@ namespace RFID_Utility
             }
             else if (CheckOrderStr == "MR28")
             {
-                PlaceInedx = 102;
+                PlaceIndex = 102;
             }
             else if (CheckOrderStr == "MB02")
             {
-                PlaceInedx = 0;
+                PlaceIndex = 0;
             }
             else if (CheckOrderStr == "MG07")
             {
-                PlaceInedx = 78;
+                PlaceIndex = 78;
             }
             else
             {
@@ -3520,7 +3514,7 @@ namespace RFID_Utility
                     return false;
                 }
 
-                PlaceInedx = 1956;
+                PlaceIndex = 1956;
             }
 
             return true;
@@ -3552,7 +3546,7 @@ namespace RFID_Utility
                     {
                         if (OrderParameter.Length != 1)
                         {
-                            if (PlaceInedx == 0)
+                            if (PlaceIndex == 0)
                             {
                                 OrderParameter = "1";
                             }
@@ -3564,7 +3558,7 @@ namespace RFID_Utility
                         }
                         if (!CheckOnOff(OrderParameter))
                         {
-                            if (PlaceInedx == 0)
+                            if (PlaceIndex == 0)
                             {
                                 OrderParameter = "1";
                             }
@@ -3589,7 +3583,7 @@ namespace RFID_Utility
                             }
                             // Slot 102 (MR28) accepts the digits 0-4; every other single-digit
                             // setting accepts only 0 or 1.
-                            if (PlaceInedx == 102)
+                            if (PlaceIndex == 102)
                             {
                                 if (OrderP_Buff[5] < 48 || OrderP_Buff[5] > 52)
                                 {
@@ -3607,8 +3601,8 @@ namespace RFID_Utility
                             // The ASCII digit is turned into its number; for example, '1' (49)
                             // gives 1.
                             i = OrderP_Buff[5] - 48;
-                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = (byte)(i);
-                            MyFunction.SetTabParameter[1, PlaceInedx] = (byte)(i);
+                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = (byte)(i);
+                            MyFunction.SetTabParameter[1, PlaceIndex] = (byte)(i);
                         }
                         else
                         {
@@ -3849,25 +3843,25 @@ namespace RFID_Utility
                 {
                     if (i == 0)
                     {
-                        PlaceInedx = 110;
+                        PlaceIndex = 110;
                     }
                     else
                     {
                         if (i == 2)
                         {
-                            PlaceInedx = 111;
+                            PlaceIndex = 111;
                         }
                         else
                         {
                             if (i == 4)
                             {
-                                PlaceInedx = 112;
+                                PlaceIndex = 112;
                             }
                             else
                             {
                                 if (i == 6)
                                 {
-                                    PlaceInedx = 113;
+                                    PlaceIndex = 113;
                                 }
                             }
                         }
@@ -3875,8 +3869,8 @@ namespace RFID_Utility
                     if (i % 2 == 0)
                     {
                         var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                        MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
                     }
                 }
                 return 1;
@@ -3927,67 +3921,67 @@ namespace RFID_Utility
                     {
                         if (i == 0)
                         {
-                            PlaceInedx = 136;
+                            PlaceIndex = 136;
                         }
                         else
                         {
                             if (i == 2)
                             {
-                                PlaceInedx = 130;
+                                PlaceIndex = 130;
                             }
                             else
                             {
                                 if (i == 4)
                                 {
-                                    PlaceInedx = 131;
+                                    PlaceIndex = 131;
                                 }
                                 else
                                 {
                                     if (i == 6)
                                     {
-                                        PlaceInedx = 140;
+                                        PlaceIndex = 140;
                                     }
                                     else
                                     {
                                         if (i == 8)
                                         {
-                                            PlaceInedx = 141;
+                                            PlaceIndex = 141;
                                         }
                                         else
                                         {
                                             if (i == 10)
                                             {
-                                                PlaceInedx = 132;
+                                                PlaceIndex = 132;
                                             }
                                             else
                                             {
                                                 if (i == 12)
                                                 {
-                                                    PlaceInedx = 133;
+                                                    PlaceIndex = 133;
                                                 }
                                                 else
                                                 {
                                                     if (i == 14)
                                                     {
-                                                        PlaceInedx = 134;
+                                                        PlaceIndex = 134;
                                                     }
                                                     else
                                                     {
                                                         if (i == 16)
                                                         {
-                                                            PlaceInedx = 135;
+                                                            PlaceIndex = 135;
                                                         }
                                                         else
                                                         {
                                                             if (i == 18)
                                                             {
-                                                                PlaceInedx = 137;
+                                                                PlaceIndex = 137;
                                                             }
                                                             else
                                                             {
                                                                 if (i == 20)
                                                                 {
-                                                                    PlaceInedx = 138;
+                                                                    PlaceIndex = 138;
                                                                 }
                                                             }
                                                         }
@@ -4002,8 +3996,8 @@ namespace RFID_Utility
                         if (i % 2 == 0)
                         {
                             var num = (byte)(OrderP_Buff[5 + i] - 48);
-                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                            MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                            MyFunction.SetTabParameter[1, PlaceIndex] = num;
                         }
                     }
                     return 1;
@@ -4033,61 +4027,61 @@ namespace RFID_Utility
                 {
                     if (i == 0)
                     {
-                        PlaceInedx = 130;
+                        PlaceIndex = 130;
                     }
                     else
                     {
                         if (i == 2)
                         {
-                            PlaceInedx = 131;
+                            PlaceIndex = 131;
                         }
                         else
                         {
                             if (i == 4)
                             {
-                                PlaceInedx = 132;
+                                PlaceIndex = 132;
                             }
                             else
                             {
                                 if (i == 6)
                                 {
-                                    PlaceInedx = 133;
+                                    PlaceIndex = 133;
                                 }
                                 else
                                 {
                                     if (i == 8)
                                     {
-                                        PlaceInedx = 140;
+                                        PlaceIndex = 140;
                                     }
                                     else
                                     {
                                         if (i == 10)
                                         {
-                                            PlaceInedx = 141;
+                                            PlaceIndex = 141;
                                         }
                                         else
                                         {
                                             if (i == 12)
                                             {
-                                                PlaceInedx = 142;
+                                                PlaceIndex = 142;
                                             }
                                             else
                                             {
                                                 if (i == 14)
                                                 {
-                                                    PlaceInedx = 143;
+                                                    PlaceIndex = 143;
                                                 }
                                                 else
                                                 {
                                                     if (i == 16)
                                                     {
-                                                        PlaceInedx = 134;
+                                                        PlaceIndex = 134;
                                                     }
                                                     else
                                                     {
                                                         if (i == 18)
                                                         {
-                                                            PlaceInedx = 135;
+                                                            PlaceIndex = 135;
                                                         }
                                                     }
                                                 }
@@ -4102,8 +4096,8 @@ namespace RFID_Utility
                     if (i % 2 == 0)
                     {
                         var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                        MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
                     }
                 }
                 return 1;
@@ -4172,55 +4166,55 @@ namespace RFID_Utility
                 {
                     if (i == 0)
                     {
-                        PlaceInedx = 160;
+                        PlaceIndex = 160;
                     }
                     else
                     {
                         if (i == 2)
                         {
-                            PlaceInedx = 161;
+                            PlaceIndex = 161;
                         }
                         else
                         {
                             if (i == 4)
                             {
-                                PlaceInedx = 162;
+                                PlaceIndex = 162;
                             }
                             else
                             {
                                 if (i == 6)
                                 {
-                                    PlaceInedx = 163;
+                                    PlaceIndex = 163;
                                 }
                                 else
                                 {
                                     if (i == 8 && b == 9)
                                     {
-                                        PlaceInedx = 164;
+                                        PlaceIndex = 164;
                                     }
                                     else
                                     {
                                         if (i == 10 && b == 9)
                                         {
-                                            PlaceInedx = 165;
+                                            PlaceIndex = 165;
                                         }
                                         else
                                         {
                                             if (i == 8)
                                             {
-                                                PlaceInedx = 164;
+                                                PlaceIndex = 164;
                                             }
                                             else
                                             {
                                                 if (i == 10)
                                                 {
-                                                    PlaceInedx = 165;
+                                                    PlaceIndex = 165;
                                                 }
                                                 else
                                                 {
                                                     if (i == 12)
                                                     {
-                                                        PlaceInedx = 166;
+                                                        PlaceIndex = 166;
                                                     }
                                                 }
                                             }
@@ -4234,8 +4228,8 @@ namespace RFID_Utility
                     if (i % 2 == 0)
                     {
                         var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                        MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
                     }
                 }
                 return 1;
@@ -4570,8 +4564,8 @@ namespace RFID_Utility
                 {
                     if (OrderParameter.Length <= 14)
                     {
-                        PlaceInedx = IsTagIndex(OrderP_Buff[5], 0);
-                        if (PlaceInedx < 1)
+                        PlaceIndex = IsTagIndex(OrderP_Buff[5], 0);
+                        if (PlaceIndex < 1)
                         {
                             return -6;
                         }
@@ -4583,13 +4577,13 @@ namespace RFID_Utility
                         {
                             return -6;
                         }
-                        // The flag is stored at PlaceInedx, one above the tag-type flag. The name
-                        // length goes to PlaceInedx + 1 and the name bytes from PlaceInedx + 2.
+                        // The flag is stored at PlaceIndex, one above the tag-type flag. The name
+                        // length goes to PlaceIndex + 1 and the name bytes from PlaceIndex + 2.
                         // Unused name bytes are set to 0, so a shorter name leaves no old
                         // characters behind.
                         var num = (byte)(OrderP_Buff[7] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                        MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
                         // The name length is the parameter length minus the 4 leading characters;
                         // for example, "0,1,MS-50" gives 5.
                         var num2 = (byte)(OrderParameter.Length - 4);
@@ -4598,18 +4592,18 @@ namespace RFID_Utility
                         {
                             if (b < num2)
                             {
-                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx + b + 2] = OrderP_Buff[9 + b];
-                                MyFunction.SetTabParameter[1, PlaceInedx + b + 2] = OrderP_Buff[9 + b];
+                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + b + 2] = OrderP_Buff[9 + b];
+                                MyFunction.SetTabParameter[1, PlaceIndex + b + 2] = OrderP_Buff[9 + b];
                             }
                             else
                             {
-                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx + b + 2] = 0;
-                                MyFunction.SetTabParameter[1, PlaceInedx + b + 2] = 0;
+                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + b + 2] = 0;
+                                MyFunction.SetTabParameter[1, PlaceIndex + b + 2] = 0;
                             }
                             b += 1;
                         }
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx + 1] = num2;
-                        MyFunction.SetTabParameter[1, PlaceInedx + 1] = num2;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + 1] = num2;
+                        MyFunction.SetTabParameter[1, PlaceIndex + 1] = num2;
                         return 1;
                     }
                     return -6;
@@ -4687,8 +4681,8 @@ namespace RFID_Utility
                 {
                     if (OrderParameter.Length == 3)
                     {
-                        PlaceInedx = IsTagIndex(OrderP_Buff[5], 1);
-                        if (PlaceInedx < 1)
+                        PlaceIndex = IsTagIndex(OrderP_Buff[5], 1);
+                        if (PlaceIndex < 1)
                         {
                             return -6;
                         }
@@ -4701,8 +4695,8 @@ namespace RFID_Utility
                             return -6;
                         }
                         var num = (byte)(OrderP_Buff[7] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceInedx] = num;
-                        MyFunction.SetTabParameter[1, PlaceInedx] = num;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
                         return 1;
                     }
                     return -6;
@@ -4889,8 +4883,8 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    PlaceInedx = IsTagIndex(OrderP_Buff[5], 0);
-                    if (PlaceInedx < 1)
+                    PlaceIndex = IsTagIndex(OrderP_Buff[5], 0);
+                    if (PlaceIndex < 1)
                     {
                         return -6;
                     }
@@ -5441,7 +5435,7 @@ namespace RFID_Utility
             }
             else
             {
-                byte b = 0;
+                byte len = 0;
                 if (OrderParameter.Length < 9)
                 {
                     return -6;
@@ -5462,71 +5456,68 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                b = Convert.ToByte(OrderParameter.Substring(7, 2), 16);
+                len = Convert.ToByte(OrderParameter.Substring(7, 2), 16);
                 if (OrderP_Buff[6] != 44 || OrderP_Buff[8] != 44 || OrderP_Buff[11] != 44 || OrderP_Buff[14] != 44)
                 {
                     return -6;
                 }
-                if (b > 0)
+                if (len > 0)
                 {
-                    if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(10, b), true))
+                    if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(10, len), true))
                     {
                         return -6;
                     }
-                    if (OrderP_Buff[7] == 50 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(11 + b, b), true))
+                    if (OrderP_Buff[7] == 50 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(11 + len, len), true))
                     {
                         return -6;
                     }
                 }
-                short num;
+                short schemeBase;
                 if (OrderP_Buff[5] == 48)
                 {
-                    num = 1710;
+                    schemeBase = 1710;
                 }
                 else
                 {
-                    num = 1777;
+                    schemeBase = 1777;
                 }
                 byte b2 = (byte)(OrderP_Buff[7] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num] = b2;
-                MyFunction.SetTabParameter[1, num] = b2;
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
-                MyFunction.SetTabParameter[1, num + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
-                b /= 2;
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + 2] = b;
-                MyFunction.SetTabParameter[1, num + 2] = b;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase] = b2;
+                MyFunction.SetTabParameter[1, schemeBase] = b2;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
+                MyFunction.SetTabParameter[1, schemeBase + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
+                len /= 2;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 2] = len;
+                MyFunction.SetTabParameter[1, schemeBase + 2] = len;
                 byte b3 = 0;
-                // This clears 64 slots from num + 3, which covers both 32-byte data blocks.
+                // This clears 64 slots from schemeBase + 3, which covers both 32-byte data blocks.
                 while (b3 < 64)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + 3 + b3] = 0;
-                    MyFunction.SetTabParameter[1, num + 3 + b3] = 0;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + b3] = 0;
+                    MyFunction.SetTabParameter[1, schemeBase + 3 + b3] = 0;
                     b3 += 1;
                 }
-                var text = "";
                 b3 = 0;
                 var b4 = 10;
-                while (b3 < b)
+                while (b3 < len)
                 {
-                    text = OrderParameter.Substring(b4, 2);
                     b2 = Convert.ToByte(OrderParameter.Substring(b4, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + 3 + b3] = b2;
-                    MyFunction.SetTabParameter[1, num + 3 + b3] = b2;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + b3] = b2;
+                    MyFunction.SetTabParameter[1, schemeBase + 3 + b3] = b2;
                     b3 += 1;
                     b4 += 2;
                 }
-                // Mode 2 has a second data block, 35 slots after num (from num + 35). It starts in
+                // Mode 2 has a second data block, 35 slots after schemeBase (from schemeBase + 35). It starts in
                 // the reply after the first block and one comma.
                 if (OrderP_Buff[7] == 50)
                 {
                     b3 = 0;
-                    b4 = (byte)(11 + b * 2);
-                    while (b3 < b)
+                    b4 = (byte)(11 + len * 2);
+                    while (b3 < len)
                     {
-                        text = OrderParameter.Substring(b4, 2);
                         b2 = Convert.ToByte(OrderParameter.Substring(b4, 2), 16);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + 35 + b3] = b2;
-                        MyFunction.SetTabParameter[1, num + 35 + b3] = b2;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 35 + b3] = b2;
+                        MyFunction.SetTabParameter[1, schemeBase + 35 + b3] = b2;
                         b3 += 1;
                         b4 += 2;
                     }
@@ -5794,8 +5785,7 @@ namespace RFID_Utility
                             text += OrderParameter.Substring(b2, 1);
                         }
                         var text2 = Convert.ToString(int.Parse(text), 16).PadLeft(4, '0').ToUpper();
-                        var num = b;
-                        array[num] = Convert.ToByte(text2.Substring(0, 2), 16);
+                        array[b] = Convert.ToByte(text2.Substring(0, 2), 16);
                         array[b + 1] = Convert.ToByte(text2.Substring(2, 2), 16);
                         text = "";
                         b = (byte)(b + 2);
