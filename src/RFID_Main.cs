@@ -819,9 +819,9 @@ namespace RFID_Utility
             CheckDrawTV = true;
             if (RunForm)
             {
-                Communication PythonCom = new Communication(00);
+                Communication CommForm = new Communication(00);
                 MyFunction.bRunType = 0;
-                PythonCom.ShowDialog();
+                CommForm.ShowDialog();
 
                 // Only the startup call (RunTN false) loads the reader's settings after
                 // connecting, or resets the table when no reader is linked.
@@ -953,9 +953,9 @@ namespace RFID_Utility
             else
             {
                 CheckDrawTV = true;
-                Communication PythonCom = new Communication(01);
+                Communication CommForm = new Communication(01);
                 MyFunction.bRunType = 0;
-                PythonCom.ShowDialog();
+                CommForm.ShowDialog();
                 this.TreeNodeCreate(false);
                 this.ShowInterface();
                 CheckDrawTV = false;
