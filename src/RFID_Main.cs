@@ -147,49 +147,49 @@ namespace RFID_Utility
             // An empty path does nothing; an index past a level's node count throws.
             if (Nodes_Place.Length < 1)
                 return;
-            treeView1.Nodes[(int)Nodes_Place[0]].Expand();
+            treeView1.Nodes[Nodes_Place[0]].Expand();
             // Tells the next MouseUp to select the restored node instead of the one under the
             // cursor.
             RunShowNode = true;
             if (Nodes_Place.Length < 2)
             {
-                treeView1.Nodes[(int)Nodes_Place[0]].Checked = true;
-                treeView1.Nodes[(int)Nodes_Place[0]].EnsureVisible();
-                MyNodePlace = treeView1.Nodes[(int)Nodes_Place[0]].Bounds.Location;
+                treeView1.Nodes[Nodes_Place[0]].Checked = true;
+                treeView1.Nodes[Nodes_Place[0]].EnsureVisible();
+                MyNodePlace = treeView1.Nodes[Nodes_Place[0]].Bounds.Location;
             }
             else
             {
-                treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Expand();
+                treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Expand();
                 if (Nodes_Place.Length < 3)
                 {
-                    treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Checked = true;
-                    treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].EnsureVisible();
-                    MyNodePlace = treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Bounds.Location;
+                    treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Checked = true;
+                    treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].EnsureVisible();
+                    MyNodePlace = treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Bounds.Location;
                 }
                 else
                 {
-                    treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Expand();
+                    treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Expand();
                     if (Nodes_Place.Length < 4)
                     {
-                        treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Checked = true;
-                        treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].EnsureVisible();
-                        MyNodePlace = treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Bounds.Location;
+                        treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Checked = true;
+                        treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].EnsureVisible();
+                        MyNodePlace = treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Bounds.Location;
                     }
                     else
                     {
-                        treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Expand();
+                        treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Expand();
                         if (Nodes_Place.Length < 5)
                         {
-                            treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Checked = true;
-                            treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].EnsureVisible();
-                            MyNodePlace = treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Bounds.Location;
+                            treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Checked = true;
+                            treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].EnsureVisible();
+                            MyNodePlace = treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Bounds.Location;
                         }
                         else
                         {
-                            treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Nodes[(int)Nodes_Place[4]].Expand();
-                            treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Nodes[(int)Nodes_Place[4]].Checked = true;
-                            treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Nodes[(int)Nodes_Place[4]].EnsureVisible();
-                            MyNodePlace = treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Nodes[(int)Nodes_Place[4]].Bounds.Location;
+                            treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Nodes[Nodes_Place[4]].Expand();
+                            treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Nodes[Nodes_Place[4]].Checked = true;
+                            treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Nodes[Nodes_Place[4]].EnsureVisible();
+                            MyNodePlace = treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Nodes[Nodes_Place[4]].Bounds.Location;
                         }
                     }
                 }
@@ -499,7 +499,7 @@ namespace RFID_Utility
                 }
                 finally { 
                     if (focusPen != null) 
-                        ((IDisposable)focusPen).Dispose(); 
+                        focusPen.Dispose(); 
                 }
             }
             CheckDrawTV = false;
@@ -734,7 +734,7 @@ namespace RFID_Utility
         private void treeView1_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter acts as a double-click.
-            if (e.KeyChar == (char)13 )
+            if (e.KeyChar == 13 )
             {
                 treeView1_DoubleClick(sender, e);
             }
