@@ -614,10 +614,9 @@ namespace RFID_Utility
                 {
                     if (MyFunction.LinkMachine)
                     {
-                        EventArgs e = new EventArgs(); object o = new object();
                         // When linked, the timing value is read from the reader before its editor
                         // opens.
-                        cTSMI_Read_Click(o, e);
+                        cTSMI_Read_Click(new object(), new EventArgs());
                     }
                     WinMyForm = new WinTimerMachine();  // 設定時序
                 }                    
@@ -692,8 +691,7 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        EventArgs e = new EventArgs(); object o = new object();
-                        cTSMI_Send_Click(o, e);
+                        cTSMI_Send_Click(new object(), new EventArgs());
                     }
                 }
             }
@@ -746,8 +744,7 @@ namespace RFID_Utility
         {
             tsmi_English.Checked = false;
             tsmi_Definition.Checked = false;
-            byte WinKind_I = RFID_Utility.Properties.Settings.Default.Language;
-            if (WinKind_I == 1)
+            if (RFID_Utility.Properties.Settings.Default.Language == 1)
                 tsmi_Definition.Checked = true;
             else
                 tsmi_English.Checked = true;
@@ -1067,8 +1064,7 @@ namespace RFID_Utility
             // only run if something else changes it.
             MyFunction.bRunType = 3;    // 設定重置
             string titleStr = MyFunction.LanguageCollectStr[18];
-            string msg = "";
-            msg = MyFunction.LanguageCollectStr[38] + "?\r\n" + MyFunction.LanguageCollectStr[326];
+            string msg = MyFunction.LanguageCollectStr[38] + "?\r\n" + MyFunction.LanguageCollectStr[326];
             if (MessageBox.Show(msg, titleStr, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
             {
                 MyFunction.bRunType = 0;    // 設定重置
@@ -1876,10 +1872,9 @@ namespace RFID_Utility
             if (TSCB_M_ShowType.Text == "Hex") ShowData = new byte[MyFunction.M_MemoryCount * 3 + MyFunction.M_MemoryCount / 8];
             else ShowData = new byte[MyFunction.M_MemoryCount];
 
-            foreach (byte mMemoryCount in MyFunction.M_MachineData)
+            foreach (byte nField in MyFunction.M_MachineData)
             {
 
-                byte nField = mMemoryCount;
                 if (TSCB_M_ShowType.Text == "Hex")
                 {
                     string FieldStr = MyFunction.gSwapASCII(nField, 02);
@@ -1980,15 +1975,14 @@ namespace RFID_Utility
                 // The lines are joined with CRLF, since the rich text box's own Text uses LF only.
                 // Lines builds a new array on each read, so it is read once, and the lines are
                 // gathered in a StringBuilder (a text box slows with every line it is given).
-                System.Text.StringBuilder lblSave = new System.Text.StringBuilder();
+                System.Text.StringBuilder SaveText = new System.Text.StringBuilder();
                 string[] ShowLines = RTB_M_ShowData.Lines;
                 for (int rLoop = 0; rLoop < ShowLines.Length; rLoop++)
                 {
-                    string nField = ShowLines[rLoop];
-                    lblSave.Append(nField + "\r\n");
+                    SaveText.Append(ShowLines[rLoop] + "\r\n");
                 }
                 // Written in the system default ANSI code page.
-                System.IO.File.WriteAllText(RFID_Utility.Properties.Settings.Default.My_MemoryPath, lblSave.ToString(), System.Text.Encoding.Default);
+                System.IO.File.WriteAllText(RFID_Utility.Properties.Settings.Default.My_MemoryPath, SaveText.ToString(), System.Text.Encoding.Default);
                 MessageBox.Show(MyFunction.LanguageCollectStr[322], TSB_M_Save.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
