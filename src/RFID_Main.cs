@@ -546,17 +546,17 @@ namespace RFID_Utility
             if (MyFunction.blProgramRun || CheckDrawTV)
                 return;
 
-            TreeView TreenView_N = (TreeView)sender;
+            TreeView TreeView_N = (TreeView)sender;
             // When unlinked, picking a node with image 3 rebuilds the tree and restores the
             // previous selection.
-            if (!MyFunction.LinkMachine && TreenView_N.SelectedNode.ImageIndex == 3)
+            if (!MyFunction.LinkMachine && TreeView_N.SelectedNode.ImageIndex == 3)
             {
                 this.TreeNodeCreate(true);
             }
             else
             {
-                MyFunction.TreeItemName = TreenView_N.SelectedNode.Text;
-                MyFunction.TreeItemTagArray = (MyFunction.SetTagArray)TreenView_N.SelectedNode.Tag;
+                MyFunction.TreeItemName = TreeView_N.SelectedNode.Text;
+                MyFunction.TreeItemTagArray = (MyFunction.SetTagArray)TreeView_N.SelectedNode.Tag;
 
                 txt_Prompt.Text = "";
                 txt_Prompt.SelectedText = MyFunction.LanguageCollectStr[MyFunction.TreeItemTagArray.PointS] + "\r\n";
@@ -685,9 +685,9 @@ namespace RFID_Utility
                     {
                         OrdersHandle MyOrder = new OrdersHandle();
                         MyOrder.SendTabIndex = 1;
-                        string ListBoxItmeStr = MyOrder.ShowSetTabStr(MyFunction.TreeItemTagArray.TabIndex, 2);
+                        string OrderStr = MyOrder.ShowSetTabStr(MyFunction.TreeItemTagArray.TabIndex, 2);
                         My_SetListView MyListView = new My_SetListView();
-                        MyListView.Create_ListNode(LV_Order, ListBoxItmeStr, 1);
+                        MyListView.Create_ListNode(LV_Order, OrderStr, 1);
                     }
                     else
                     {
@@ -708,14 +708,14 @@ namespace RFID_Utility
             if (MyFunction.blProgramRun  || CheckDrawTV)
                 return;
 
-            TreeView TreenView_N = (TreeView)sender;
-            if (TreenView_N.SelectedNode != null)
+            TreeView TreeView_N = (TreeView)sender;
+            if (TreeView_N.SelectedNode != null)
             {
-                MyFunction.SetTagArray TN_Tag = (MyFunction.SetTagArray)TreenView_N.SelectedNode.Tag;
+                MyFunction.SetTagArray TN_Tag = (MyFunction.SetTagArray)TreeView_N.SelectedNode.Tag;
                 // A double-click acts only when the clicked node is the one AfterSelect stored, so
                 // a stale selection cannot open the wrong editor.
                 if (MyFunction.TreeItemTagArray.TabIndex != TN_Tag.TabIndex) return;
-                if (MyFunction.TreeItemName != TreenView_N.SelectedNode.Text) return;
+                if (MyFunction.TreeItemName != TreeView_N.SelectedNode.Text) return;
                 if (RFID_Utility.Properties.Settings.Default.My_RunRFID == 1)
                 {
                     if (MyFunction.TreeItemTagArray.TabIndex == 103)
@@ -1113,18 +1113,18 @@ namespace RFID_Utility
         /// <summary>
         /// 設定按鈕狀態
         /// </summary>
-        private void SetButtonStatus(bool RumMode, byte RunType)
+        private void SetButtonStatus(bool State, byte RunType)
         {
-            this.menuStrip1.Enabled = RumMode;
-            this.toolStrip1.Enabled = RumMode;
+            this.menuStrip1.Enabled = State;
+            this.toolStrip1.Enabled = State;
             if (RunType == 1)
             {
-                this.TS_TestSet.Enabled = RumMode;
-                this.TSB_ClearBTN.Enabled = RumMode;
+                this.TS_TestSet.Enabled = State;
+                this.TSB_ClearBTN.Enabled = State;
             }
             else
             {
-                this.treeView1.Enabled = RumMode;
+                this.treeView1.Enabled = State;
             }
         }
 
