@@ -15,8 +15,7 @@ namespace RFID_Utility
         /// </summary>
         private string ShowTitleSet(string S_Order, byte Rtype)
         {
-            OrdersHandle OrderHandler = default(OrdersHandle);
-            OrderHandler = new OrdersHandle();
+            OrdersHandle OrderHandler = new OrdersHandle();
             // Assigned before any ShowSetTabStr call below, so every value shown comes from this
             // same handler set up with Rtype.
             OrderHandler.SendTabIndex = Rtype;
