@@ -26,8 +26,7 @@ namespace RFID_Utility
  {
  // nIndex counts ")" plus the enclosed characters, so 2 means one character inside.
  if (nIndex < 2) return "";
- string StrReturn = StrShow.Substring(i + 1, nIndex - 1);
- return StrReturn;
+ return StrShow.Substring(i + 1, nIndex - 1);
  }
  else if (nIndex > 0)
  nIndex++;
@@ -114,11 +113,11 @@ namespace RFID_Utility
  ObjTSMI.Font = Properties.Settings.Default.Sys_MyFont;
  if (Shortcut)
  {
- string lpp = GetShortcut(MyFunction.LanguageCollectStr[StrIndex]);
- if (lpp.Length > 0)
+ string ShortcutStr = GetShortcut(MyFunction.LanguageCollectStr[StrIndex]);
+ if (ShortcutStr.Length > 0)
  {
  // The parsed key is always combined with Shift+Alt.
- ObjTSMI.ShortcutKeys = Keys.Shift | Keys.Alt | GetKeyShortcut(lpp);
+ ObjTSMI.ShortcutKeys = Keys.Shift | Keys.Alt | GetKeyShortcut(ShortcutStr);
  ObjTSMI.Text = DelShortcut(MyFunction.LanguageCollectStr[StrIndex]);
  }
  else
@@ -153,8 +152,7 @@ namespace RFID_Utility
  public void Create_ImageObj(ImageList ObjIL, string BmpName)
  {
  string StrPicture = MyFunction.ProgramPlace + "/Picture/" + BmpName;
- Bitmap BMP = new Bitmap(StrPicture, true);
- ObjIL.Images.Add(BMP);
+ ObjIL.Images.Add(new Bitmap(StrPicture, true));
  }
  }
 }
