@@ -102,16 +102,16 @@ namespace RFID_Utility
             short Obj_IndexA, short Obj_IndexB)
         {
             string S_Tab = "";
-            int TabCode, TBinx;
+            int TabCode, BlockCount;
             // The scan length depends on the table: list 470 holds 40 entries, list 1311 holds 28,
             // and every other table is read as 16.
             if (TagTabI.TabIndex == 470)
-                TBinx = 40;
+                BlockCount = 40;
             else if (TagTabI.TabIndex == 1311)
-                TBinx = 28;
+                BlockCount = 28;
             else
-                TBinx = 16;
-            for (int c = 0; c < TBinx; c++)
+                BlockCount = 16;
+            for (int c = 0; c < BlockCount; c++)
             {
                 // Lists 240 and 470 store one flag every 13 slots, so with list 240 block 2 is
                 // read from slot 240 + 24 + 2 + 1 = 267. The other tables are contiguous, so block
@@ -125,7 +125,7 @@ namespace RFID_Utility
                     S_Tab += Convert.ToString(c, 16).PadLeft(2, '0').ToUpper();
                     // No comma follows the last possible block, but a trailing comma stays when
                     // the last set flag comes before it.
-                    if (c < TBinx - 1) S_Tab += ",";
+                    if (c < BlockCount - 1) S_Tab += ",";
                 }
             }
             // If no flag is set, the label ends in " : " with nothing after it.
@@ -143,7 +143,7 @@ namespace RFID_Utility
             short Obj_IndexA, short Obj_IndexB)
         {
             string S_Tab = "";
-            string S_Cob = "";
+            string S_Names = "";
             byte c;
             // PadLeft keeps each byte at 8 characters, so bit c always lands at string position c.
             // For example, the value 5 becomes "00000101".
@@ -153,19 +153,19 @@ namespace RFID_Utility
             {
                 if (S_Tab.Substring(c, 1) == "1")
                 {
-                    S_Cob += MyFunction.LanguageCollectStr[TagTabI.PointS + c];
+                    S_Names += MyFunction.LanguageCollectStr[TagTabI.PointS + c];
                     // For slot 155 only the first set bit is shown, and it gets no comma.
                     if (TagTabI.TabIndex == 155) break;
                     // This check is always true inside the 17-step loop, so a comma follows every
                     // name, including the last.
-                    if (c < 17) S_Cob += ",";
+                    if (c < 17) S_Names += ",";
                     cnt++;
                 }
             }
             // When all 17 bits are set, the list is replaced by the string just before PointS, a
             // single summary entry.
-            if (cnt == 17) S_Cob = MyFunction.LanguageCollectStr[TagTabI.PointS - 1];
-            TreeObj.Nodes[Obj_IndexA].Nodes.Add(L_TabStr + " : " + S_Cob);
+            if (cnt == 17) S_Names = MyFunction.LanguageCollectStr[TagTabI.PointS - 1];
+            TreeObj.Nodes[Obj_IndexA].Nodes.Add(L_TabStr + " : " + S_Names);
             TreeObj.Nodes[Obj_IndexA].Nodes[Obj_IndexB].ImageIndex = Image_I;
             TreeObj.Nodes[Obj_IndexA].Nodes[Obj_IndexB].SelectedImageIndex = Image_I;
             TreeObj.Nodes[Obj_IndexA].Nodes[Obj_IndexB].ContextMenuStrip = ObjCMS;
@@ -613,9 +613,9 @@ namespace RFID_Utility
         /// </summary>
         string ShowTitleItem(short[] Index, byte Len)
         {
-            string SAB = "";
-            for (byte cb = 0; cb < Len; cb++) SAB = SAB + MyFunction.LanguageCollectStr[Index[cb]];
-            return (SAB);
+            string TitleStr = "";
+            for (byte cb = 0; cb < Len; cb++) TitleStr = TitleStr + MyFunction.LanguageCollectStr[Index[cb]];
+            return (TitleStr);
         }
         void Create_TN_OutputFormat_UHF(TreeView ObjTree, ContextMenuStrip ObjCMS)
         {
