@@ -147,49 +147,49 @@ namespace RFID_Utility
             // An empty path does nothing; an index past a level's node count throws.
             if (Nodes_Place.Length < 1)
                 return;
-            treeView1.Nodes[(int)Nodes_Place[0]].Expand();
+            treeView1.Nodes[Nodes_Place[0]].Expand();
             // Tells the next MouseUp to select the restored node instead of the one under the
             // cursor.
             RunShowNode = true;
             if (Nodes_Place.Length < 2)
             {
-                treeView1.Nodes[(int)Nodes_Place[0]].Checked = true;
-                treeView1.Nodes[(int)Nodes_Place[0]].EnsureVisible();
-                MyNodePlace = treeView1.Nodes[(int)Nodes_Place[0]].Bounds.Location;
+                treeView1.Nodes[Nodes_Place[0]].Checked = true;
+                treeView1.Nodes[Nodes_Place[0]].EnsureVisible();
+                MyNodePlace = treeView1.Nodes[Nodes_Place[0]].Bounds.Location;
             }
             else
             {
-                treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Expand();
+                treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Expand();
                 if (Nodes_Place.Length < 3)
                 {
-                    treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Checked = true;
-                    treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].EnsureVisible();
-                    MyNodePlace = treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Bounds.Location;
+                    treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Checked = true;
+                    treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].EnsureVisible();
+                    MyNodePlace = treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Bounds.Location;
                 }
                 else
                 {
-                    treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Expand();
+                    treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Expand();
                     if (Nodes_Place.Length < 4)
                     {
-                        treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Checked = true;
-                        treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].EnsureVisible();
-                        MyNodePlace = treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Bounds.Location;
+                        treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Checked = true;
+                        treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].EnsureVisible();
+                        MyNodePlace = treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Bounds.Location;
                     }
                     else
                     {
-                        treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Expand();
+                        treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Expand();
                         if (Nodes_Place.Length < 5)
                         {
-                            treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Checked = true;
-                            treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].EnsureVisible();
-                            MyNodePlace = treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Bounds.Location;
+                            treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Checked = true;
+                            treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].EnsureVisible();
+                            MyNodePlace = treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Bounds.Location;
                         }
                         else
                         {
-                            treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Nodes[(int)Nodes_Place[4]].Expand();
-                            treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Nodes[(int)Nodes_Place[4]].Checked = true;
-                            treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Nodes[(int)Nodes_Place[4]].EnsureVisible();
-                            MyNodePlace = treeView1.Nodes[(int)Nodes_Place[0]].Nodes[(int)Nodes_Place[1]].Nodes[(int)Nodes_Place[2]].Nodes[(int)Nodes_Place[3]].Nodes[(int)Nodes_Place[4]].Bounds.Location;
+                            treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Nodes[Nodes_Place[4]].Expand();
+                            treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Nodes[Nodes_Place[4]].Checked = true;
+                            treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Nodes[Nodes_Place[4]].EnsureVisible();
+                            MyNodePlace = treeView1.Nodes[Nodes_Place[0]].Nodes[Nodes_Place[1]].Nodes[Nodes_Place[2]].Nodes[Nodes_Place[3]].Nodes[Nodes_Place[4]].Bounds.Location;
                         }
                     }
                 }
@@ -499,7 +499,7 @@ namespace RFID_Utility
                 }
                 finally { 
                     if (focusPen != null) 
-                        ((IDisposable)focusPen).Dispose(); 
+                        focusPen.Dispose(); 
                 }
             }
             CheckDrawTV = false;
@@ -546,17 +546,17 @@ namespace RFID_Utility
             if (MyFunction.blProgramRun || CheckDrawTV)
                 return;
 
-            TreeView TreenView_N = (TreeView)sender;
+            TreeView TreeView_N = (TreeView)sender;
             // When unlinked, picking a node with image 3 rebuilds the tree and restores the
             // previous selection.
-            if (!MyFunction.LinkMachine && TreenView_N.SelectedNode.ImageIndex == 3)
+            if (!MyFunction.LinkMachine && TreeView_N.SelectedNode.ImageIndex == 3)
             {
                 this.TreeNodeCreate(true);
             }
             else
             {
-                MyFunction.TreeItemName = TreenView_N.SelectedNode.Text;
-                MyFunction.TreeItemTagArray = (MyFunction.SetTagArray)TreenView_N.SelectedNode.Tag;
+                MyFunction.TreeItemName = TreeView_N.SelectedNode.Text;
+                MyFunction.TreeItemTagArray = (MyFunction.SetTagArray)TreeView_N.SelectedNode.Tag;
 
                 txt_Prompt.Text = "";
                 txt_Prompt.SelectedText = MyFunction.LanguageCollectStr[MyFunction.TreeItemTagArray.PointS] + "\r\n";
@@ -614,10 +614,9 @@ namespace RFID_Utility
                 {
                     if (MyFunction.LinkMachine)
                     {
-                        EventArgs e = new EventArgs(); object o = new object();
                         // When linked, the timing value is read from the reader before its editor
                         // opens.
-                        cTSMI_Read_Click(o, e);
+                        cTSMI_Read_Click(new object(), new EventArgs());
                     }
                     WinMyForm = new WinTimerMachine();  // 設定時序
                 }                    
@@ -686,14 +685,13 @@ namespace RFID_Utility
                     {
                         OrdersHandle MyOrder = new OrdersHandle();
                         MyOrder.SendTabIndex = 1;
-                        string ListBoxItmeStr = MyOrder.ShowSetTabStr(MyFunction.TreeItemTagArray.TabIndex, 2);
+                        string OrderStr = MyOrder.ShowSetTabStr(MyFunction.TreeItemTagArray.TabIndex, 2);
                         My_SetListView MyListView = new My_SetListView();
-                        MyListView.Create_ListNode(LV_Order, ListBoxItmeStr, 1);
+                        MyListView.Create_ListNode(LV_Order, OrderStr, 1);
                     }
                     else
                     {
-                        EventArgs e = new EventArgs(); object o = new object();
-                        cTSMI_Send_Click(o, e);
+                        cTSMI_Send_Click(new object(), new EventArgs());
                     }
                 }
             }
@@ -710,14 +708,14 @@ namespace RFID_Utility
             if (MyFunction.blProgramRun  || CheckDrawTV)
                 return;
 
-            TreeView TreenView_N = (TreeView)sender;
-            if (TreenView_N.SelectedNode != null)
+            TreeView TreeView_N = (TreeView)sender;
+            if (TreeView_N.SelectedNode != null)
             {
-                MyFunction.SetTagArray TN_Tag = (MyFunction.SetTagArray)TreenView_N.SelectedNode.Tag;
+                MyFunction.SetTagArray TN_Tag = (MyFunction.SetTagArray)TreeView_N.SelectedNode.Tag;
                 // A double-click acts only when the clicked node is the one AfterSelect stored, so
                 // a stale selection cannot open the wrong editor.
                 if (MyFunction.TreeItemTagArray.TabIndex != TN_Tag.TabIndex) return;
-                if (MyFunction.TreeItemName != TreenView_N.SelectedNode.Text) return;
+                if (MyFunction.TreeItemName != TreeView_N.SelectedNode.Text) return;
                 if (RFID_Utility.Properties.Settings.Default.My_RunRFID == 1)
                 {
                     if (MyFunction.TreeItemTagArray.TabIndex == 103)
@@ -734,7 +732,7 @@ namespace RFID_Utility
         private void treeView1_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter acts as a double-click.
-            if (e.KeyChar == (char)13 )
+            if (e.KeyChar == 13 )
             {
                 treeView1_DoubleClick(sender, e);
             }
@@ -746,8 +744,7 @@ namespace RFID_Utility
         {
             tsmi_English.Checked = false;
             tsmi_Definition.Checked = false;
-            byte WinKind_I = RFID_Utility.Properties.Settings.Default.Language;
-            if (WinKind_I == 1)
+            if (RFID_Utility.Properties.Settings.Default.Language == 1)
                 tsmi_Definition.Checked = true;
             else
                 tsmi_English.Checked = true;
@@ -819,9 +816,9 @@ namespace RFID_Utility
             CheckDrawTV = true;
             if (RunForm)
             {
-                Communication PythonCom = new Communication(00);
+                Communication CommForm = new Communication(00);
                 MyFunction.bRunType = 0;
-                PythonCom.ShowDialog();
+                CommForm.ShowDialog();
 
                 // Only the startup call (RunTN false) loads the reader's settings after
                 // connecting, or resets the table when no reader is linked.
@@ -953,9 +950,9 @@ namespace RFID_Utility
             else
             {
                 CheckDrawTV = true;
-                Communication PythonCom = new Communication(01);
+                Communication CommForm = new Communication(01);
                 MyFunction.bRunType = 0;
-                PythonCom.ShowDialog();
+                CommForm.ShowDialog();
                 this.TreeNodeCreate(false);
                 this.ShowInterface();
                 CheckDrawTV = false;
@@ -1067,8 +1064,7 @@ namespace RFID_Utility
             // only run if something else changes it.
             MyFunction.bRunType = 3;    // 設定重置
             string titleStr = MyFunction.LanguageCollectStr[18];
-            string msg = "";
-            msg = MyFunction.LanguageCollectStr[38] + "?\r\n" + MyFunction.LanguageCollectStr[326];
+            string msg = MyFunction.LanguageCollectStr[38] + "?\r\n" + MyFunction.LanguageCollectStr[326];
             if (MessageBox.Show(msg, titleStr, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) != DialogResult.OK)
             {
                 MyFunction.bRunType = 0;    // 設定重置
@@ -1117,18 +1113,18 @@ namespace RFID_Utility
         /// <summary>
         /// 設定按鈕狀態
         /// </summary>
-        private void SetButtonStatus(bool RumMode, byte RunType)
+        private void SetButtonStatus(bool State, byte RunType)
         {
-            this.menuStrip1.Enabled = RumMode;
-            this.toolStrip1.Enabled = RumMode;
+            this.menuStrip1.Enabled = State;
+            this.toolStrip1.Enabled = State;
             if (RunType == 1)
             {
-                this.TS_TestSet.Enabled = RumMode;
-                this.TSB_ClearBTN.Enabled = RumMode;
+                this.TS_TestSet.Enabled = State;
+                this.TSB_ClearBTN.Enabled = State;
             }
             else
             {
-                this.treeView1.Enabled = RumMode;
+                this.treeView1.Enabled = State;
             }
         }
 
@@ -1876,10 +1872,9 @@ namespace RFID_Utility
             if (TSCB_M_ShowType.Text == "Hex") ShowData = new byte[MyFunction.M_MemoryCount * 3 + MyFunction.M_MemoryCount / 8];
             else ShowData = new byte[MyFunction.M_MemoryCount];
 
-            foreach (byte mMemoryCount in MyFunction.M_MachineData)
+            foreach (byte nField in MyFunction.M_MachineData)
             {
 
-                byte nField = mMemoryCount;
                 if (TSCB_M_ShowType.Text == "Hex")
                 {
                     string FieldStr = MyFunction.gSwapASCII(nField, 02);
@@ -1980,15 +1975,14 @@ namespace RFID_Utility
                 // The lines are joined with CRLF, since the rich text box's own Text uses LF only.
                 // Lines builds a new array on each read, so it is read once, and the lines are
                 // gathered in a StringBuilder (a text box slows with every line it is given).
-                System.Text.StringBuilder lblSave = new System.Text.StringBuilder();
+                System.Text.StringBuilder SaveText = new System.Text.StringBuilder();
                 string[] ShowLines = RTB_M_ShowData.Lines;
                 for (int rLoop = 0; rLoop < ShowLines.Length; rLoop++)
                 {
-                    string nField = ShowLines[rLoop];
-                    lblSave.Append(nField + "\r\n");
+                    SaveText.Append(ShowLines[rLoop] + "\r\n");
                 }
                 // Written in the system default ANSI code page.
-                System.IO.File.WriteAllText(RFID_Utility.Properties.Settings.Default.My_MemoryPath, lblSave.ToString(), System.Text.Encoding.Default);
+                System.IO.File.WriteAllText(RFID_Utility.Properties.Settings.Default.My_MemoryPath, SaveText.ToString(), System.Text.Encoding.Default);
                 MessageBox.Show(MyFunction.LanguageCollectStr[322], TSB_M_Save.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
