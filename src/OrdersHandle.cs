@@ -5767,53 +5767,53 @@ namespace RFID_Utility
             }
             else
             {
-                var flag = false;
-                var array = new byte[4];
+                var bothPointers = false;
+                var pointerBytes = new byte[4];
                 if (OrderParameter.Length < 3 || OrderParameter.Length > 9)
                 {
                     return -6;
                 }
-                var text = "";
-                byte b = 0;
-                byte b2 = 0;
-                while (b2 < OrderParameter.Length)
+                var digits = "";
+                byte byteIndex = 0;
+                byte pos = 0;
+                while (pos < OrderParameter.Length)
                 {
-                    if (OrderParameter.Substring(b2, 1) == "," || b2 == OrderParameter.Length - 1)
+                    if (OrderParameter.Substring(pos, 1) == "," || pos == OrderParameter.Length - 1)
                     {
-                        if (OrderParameter.Substring(b2, 1) != ",")
+                        if (OrderParameter.Substring(pos, 1) != ",")
                         {
-                            text += OrderParameter.Substring(b2, 1);
+                            digits += OrderParameter.Substring(pos, 1);
                         }
-                        var text2 = Convert.ToString(int.Parse(text), 16).PadLeft(4, '0').ToUpper();
-                        array[b] = Convert.ToByte(text2.Substring(0, 2), 16);
-                        array[b + 1] = Convert.ToByte(text2.Substring(2, 2), 16);
-                        text = "";
-                        b = (byte)(b + 2);
+                        var hexDigits = Convert.ToString(int.Parse(digits), 16).PadLeft(4, '0').ToUpper();
+                        pointerBytes[byteIndex] = Convert.ToByte(hexDigits.Substring(0, 2), 16);
+                        pointerBytes[byteIndex + 1] = Convert.ToByte(hexDigits.Substring(2, 2), 16);
+                        digits = "";
+                        byteIndex = (byte)(byteIndex + 2);
                     }
                     else
                     {
-                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(b2, 1), false))
+                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(pos, 1), false))
                         {
                             return -6;
                         }
-                        text += OrderParameter.Substring(b2, 1);
+                        digits += OrderParameter.Substring(pos, 1);
                     }
-                    b2 += 1;
+                    pos += 1;
                 }
-                if (b > 2)
+                if (byteIndex > 2)
                 {
-                    flag = true;
+                    bothPointers = true;
                 }
-                if (!flag)
+                if (!bothPointers)
                 {
                     return -6;
                 }
-                b2 = 0;
-                while (b2 < 4)
+                pos = 0;
+                while (pos < 4)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1006 + b2] = array[b2];
-                    MyFunction.SetTabParameter[1, 1006 + b2] = array[b2];
-                    b2 += 1;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1006 + pos] = pointerBytes[pos];
+                    MyFunction.SetTabParameter[1, 1006 + pos] = pointerBytes[pos];
+                    pos += 1;
                 }
                 return 1;
             }
@@ -5839,17 +5839,17 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    byte b = 0;
-                    byte b2 = 0;
-                    byte b3 = 0;
-                    while (b3 < OrderParameter.Length)
+                    byte fieldLen = 0;
+                    byte commaCount = 0;
+                    byte pos = 0;
+                    while (pos < OrderParameter.Length)
                     {
-                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(b3, 1), false))
+                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(pos, 1), false))
                         {
-                            if (OrderParameter.Substring(b3, 1) == "," && b > 0 && b2 == 0)
+                            if (OrderParameter.Substring(pos, 1) == "," && fieldLen > 0 && commaCount == 0)
                             {
-                                b = 0;
-                                b2 = 1;
+                                fieldLen = 0;
+                                commaCount = 1;
                             }
                             else
                             {
@@ -5859,16 +5859,16 @@ namespace RFID_Utility
                         }
                         else
                         {
-                            b = (byte)(b + 1);
-                            if (b > 4)
+                            fieldLen = (byte)(fieldLen + 1);
+                            if (fieldLen > 4)
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
                             }
                         }
-                        b3 += 1;
+                        pos += 1;
                     }
-                    if (b2 != 1)
+                    if (commaCount != 1)
                     {
                         OrderParameter = DefaultS;
                         return -6;
