@@ -6164,13 +6164,13 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = Convert.ToByte(OrderParameter, 10);
-                if (num < 1 || num > 100)
+                var capacity = Convert.ToByte(OrderParameter, 10);
+                if (capacity < 1 || capacity > 100)
                 {
                     return -6;
                 }
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 70] = num;
-                MyFunction.SetTabParameter[1, 70] = num;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 70] = capacity;
+                MyFunction.SetTabParameter[1, 70] = capacity;
                 return 1;
             }
             return 0;
@@ -6196,42 +6196,42 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var flag = false;
-                var b = 0;
-                for (b = 0; b < OrderP_Buff.Length - 5; b++)
+                var firstEnded = false;
+                var pos = 0;
+                for (pos = 0; pos < OrderP_Buff.Length - 5; pos++)
                 {
-                    if (OrderP_Buff[5 + b] != 0 && OrderP_Buff[5 + b] != 44 && !flag)
+                    if (OrderP_Buff[5 + pos] != 0 && OrderP_Buff[5 + pos] != 44 && !firstEnded)
                     {
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1862 + b] = OrderP_Buff[5 + b];
-                        MyFunction.SetTabParameter[1, 1862 + b] = OrderP_Buff[5 + b];
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1862 + pos] = OrderP_Buff[5 + pos];
+                        MyFunction.SetTabParameter[1, 1862 + pos] = OrderP_Buff[5 + pos];
                         continue;
                     }
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1862 + b] = 0;
-                    MyFunction.SetTabParameter[1, 1862 + b] = 0;
-                    flag = true;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1862 + pos] = 0;
+                    MyFunction.SetTabParameter[1, 1862 + pos] = 0;
+                    firstEnded = true;
                     break;
                 }
-                if (OrderP_Buff.Length <= 5 + b)
+                if (OrderP_Buff.Length <= 5 + pos)
                 {
                     return -6;
                 }
-                if (!flag || OrderP_Buff[5 + b] != 44)
+                if (!firstEnded || OrderP_Buff[5 + pos] != 44)
                 {
                     return -6;
                 }
-                b = (byte)(b + 1);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1874] = (byte)(OrderParameter.Length - b);
-                MyFunction.SetTabParameter[1, 1874] = (byte)(OrderParameter.Length - b);
-                var b2 = 0;
-                while (b < OrderParameter.Length)
+                pos = (byte)(pos + 1);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1874] = (byte)(OrderParameter.Length - pos);
+                MyFunction.SetTabParameter[1, 1874] = (byte)(OrderParameter.Length - pos);
+                var byteIndex = 0;
+                while (pos < OrderParameter.Length)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1875 + b2] = OrderP_Buff[5 + b];
-                    MyFunction.SetTabParameter[1, 1875 + b2] = OrderP_Buff[5 + b];
-                    b2 += 1;
-                    b = (byte)(b + 1);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1875 + byteIndex] = OrderP_Buff[5 + pos];
+                    MyFunction.SetTabParameter[1, 1875 + byteIndex] = OrderP_Buff[5 + pos];
+                    byteIndex += 1;
+                    pos = (byte)(pos + 1);
                 }
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1875 + b2] = 0;
-                MyFunction.SetTabParameter[1, 1875 + b2] = 0;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1875 + byteIndex] = 0;
+                MyFunction.SetTabParameter[1, 1875 + byteIndex] = 0;
                 return 1;
             }
             return 0;
@@ -6400,33 +6400,33 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    byte b = 0;
-                    while (b < OrderParameter.Length - 1)
+                    byte i = 0;
+                    while (i < OrderParameter.Length - 1)
                     {
-                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(b, 2), true))
+                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(i, 2), true))
                         {
                             return -6;
                         }
-                        b += 2;
+                        i += 2;
                     }
                     MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 89] = (byte)(OrderParameter.Length / 2);
                     MyFunction.SetTabParameter[1, 89] = (byte)(OrderParameter.Length / 2);
-                    b = 0;
+                    i = 0;
                     byte index = 0;
-                    while (b < 10)
+                    while (i < 10)
                     {
-                        if (b < OrderParameter.Length / 2)
+                        if (i < OrderParameter.Length / 2)
                         {
-                            var num = Convert.ToByte(OrderParameter.Substring(index, 2), 16);
-                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + b] = num;
-                            MyFunction.SetTabParameter[1, 90 + b] = num;
+                            var value = Convert.ToByte(OrderParameter.Substring(index, 2), 16);
+                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + i] = value;
+                            MyFunction.SetTabParameter[1, 90 + i] = value;
                         }
                         else
                         {
-                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + b] = 0;
-                            MyFunction.SetTabParameter[1, 90 + b] = 0;
+                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + i] = 0;
+                            MyFunction.SetTabParameter[1, 90 + i] = 0;
                         }
-                        b += 1;
+                        i += 1;
                         index += 2;
                     }
                 }
@@ -6434,13 +6434,13 @@ namespace RFID_Utility
                 {
                     MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 89] = 0;
                     MyFunction.SetTabParameter[1, 89] = 0;
-                    byte b = 0;
+                    byte i = 0;
                     byte index = 0;
-                    while (b < 10)
+                    while (i < 10)
                     {
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + b] = 0;
-                        MyFunction.SetTabParameter[1, 90 + b] = 0;
-                        b += 1;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + i] = 0;
+                        MyFunction.SetTabParameter[1, 90 + i] = 0;
+                        i += 1;
                         index += 2;
                     }
                 }
@@ -6632,7 +6632,7 @@ namespace RFID_Utility
             }
             else
             {
-                byte b;
+                byte separator;
                 if (MyFunction.MyAutoRun_Type < 3)
                 {
                     if (OrderParameter.Length != 1)
@@ -6643,7 +6643,7 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    b = OrderP_Buff[5];
+                    separator = OrderP_Buff[5];
                 }
                 else
                 {
@@ -6655,10 +6655,10 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    b = Convert.ToByte(OrderParameter, 16);
+                    separator = Convert.ToByte(OrderParameter, 16);
                 }
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 52] = b;
-                MyFunction.SetTabParameter[1, 52] = b;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 52] = separator;
+                MyFunction.SetTabParameter[1, 52] = separator;
                 return 1;
             }
             return 0;
