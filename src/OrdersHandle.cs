@@ -5351,27 +5351,27 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                short num;
+                short groupBase;
                 if (OrderP_Buff[5] == 48)
                 {
-                    num = 150;
+                    groupBase = 150;
                 }
                 else
                 {
-                    num = 155;
+                    groupBase = 155;
                 }
                 // The "0" turns the five digits into three full bytes; for example, "FFFFC"
                 // becomes FF FF C0. This reverses the truncation done when the write was built.
                 OrderParameter += "0";
-                byte b = 0;
-                byte b2 = 2;
-                while (b < 3)
+                byte byteIndex = 0;
+                byte pos = 2;
+                while (byteIndex < 3)
                 {
-                    var num2 = Convert.ToByte(OrderParameter.Substring(b2, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + b] = num2;
-                    MyFunction.SetTabParameter[1, num + b] = num2;
-                    b += 1;
-                    b2 += 2;
+                    var value = Convert.ToByte(OrderParameter.Substring(pos, 2), 16);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, groupBase + byteIndex] = value;
+                    MyFunction.SetTabParameter[1, groupBase + byteIndex] = value;
+                    byteIndex += 1;
+                    pos += 2;
                 }
                 return 1;
             }
@@ -5481,45 +5481,45 @@ namespace RFID_Utility
                 {
                     schemeBase = 1777;
                 }
-                byte b2 = (byte)(OrderP_Buff[7] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase] = b2;
-                MyFunction.SetTabParameter[1, schemeBase] = b2;
+                byte value = (byte)(OrderP_Buff[7] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase] = value;
+                MyFunction.SetTabParameter[1, schemeBase] = value;
                 MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
                 MyFunction.SetTabParameter[1, schemeBase + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
                 len /= 2;
                 MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 2] = len;
                 MyFunction.SetTabParameter[1, schemeBase + 2] = len;
-                byte b3 = 0;
+                byte byteIndex = 0;
                 // This clears 64 slots from schemeBase + 3, which covers both 32-byte data blocks.
-                while (b3 < 64)
+                while (byteIndex < 64)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + b3] = 0;
-                    MyFunction.SetTabParameter[1, schemeBase + 3 + b3] = 0;
-                    b3 += 1;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + byteIndex] = 0;
+                    MyFunction.SetTabParameter[1, schemeBase + 3 + byteIndex] = 0;
+                    byteIndex += 1;
                 }
-                b3 = 0;
-                var b4 = 10;
-                while (b3 < len)
+                byteIndex = 0;
+                var pos = 10;
+                while (byteIndex < len)
                 {
-                    b2 = Convert.ToByte(OrderParameter.Substring(b4, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + b3] = b2;
-                    MyFunction.SetTabParameter[1, schemeBase + 3 + b3] = b2;
-                    b3 += 1;
-                    b4 += 2;
+                    value = Convert.ToByte(OrderParameter.Substring(pos, 2), 16);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + byteIndex] = value;
+                    MyFunction.SetTabParameter[1, schemeBase + 3 + byteIndex] = value;
+                    byteIndex += 1;
+                    pos += 2;
                 }
                 // Mode 2 has a second data block, 35 slots after schemeBase (from schemeBase + 35). It starts in
                 // the reply after the first block and one comma.
                 if (OrderP_Buff[7] == 50)
                 {
-                    b3 = 0;
-                    b4 = (byte)(11 + len * 2);
-                    while (b3 < len)
+                    byteIndex = 0;
+                    pos = (byte)(11 + len * 2);
+                    while (byteIndex < len)
                     {
-                        b2 = Convert.ToByte(OrderParameter.Substring(b4, 2), 16);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 35 + b3] = b2;
-                        MyFunction.SetTabParameter[1, schemeBase + 35 + b3] = b2;
-                        b3 += 1;
-                        b4 += 2;
+                        value = Convert.ToByte(OrderParameter.Substring(pos, 2), 16);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 35 + byteIndex] = value;
+                        MyFunction.SetTabParameter[1, schemeBase + 35 + byteIndex] = value;
+                        byteIndex += 1;
+                        pos += 2;
                     }
                 }
                 return 1;
@@ -5693,18 +5693,18 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 210] = num;
-                MyFunction.SetTabParameter[1, 210] = num;
-                byte b = 0;
-                byte b2 = 2;
-                while (b < 4)
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 210] = value;
+                MyFunction.SetTabParameter[1, 210] = value;
+                byte byteIndex = 0;
+                byte pos = 2;
+                while (byteIndex < 4)
                 {
-                    num = Convert.ToByte(OrderParameter.Substring(b2, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 211 + b] = num;
-                    MyFunction.SetTabParameter[1, 211 + b] = num;
-                    b += 1;
-                    b2 += 2;
+                    value = Convert.ToByte(OrderParameter.Substring(pos, 2), 16);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 211 + byteIndex] = value;
+                    MyFunction.SetTabParameter[1, 211 + byteIndex] = value;
+                    byteIndex += 1;
+                    pos += 2;
                 }
                 return 1;
             }
@@ -6006,7 +6006,7 @@ namespace RFID_Utility
             else
             {
                 byte b = 1;
-                byte num = 0;
+                byte byteCount = 0;
                 if (OrderParameter.Length < 4 || OrderParameter.Length > 35)
                 {
                     return -6;
@@ -6020,23 +6020,23 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                num = Convert.ToByte(OrderParameter.Substring(0, b), 10);
+                byteCount = Convert.ToByte(OrderParameter.Substring(0, b), 10);
                 b = (byte)(b + 1);
-                if (num > 0 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(b, num), true))
+                if (byteCount > 0 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(b, byteCount), true))
                 {
                     return -6;
                 }
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, Index] = num;
-                MyFunction.SetTabParameter[1, Index] = num;
-                byte b2 = 0;
-                var b3 = b;
-                while (b2 < num)
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, Index] = byteCount;
+                MyFunction.SetTabParameter[1, Index] = byteCount;
+                byte byteIndex = 0;
+                var pos = b;
+                while (byteIndex < byteCount)
                 {
-                    b = Convert.ToByte(OrderParameter.Substring(b3, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, Index + 1 + b2] = b;
-                    MyFunction.SetTabParameter[1, Index + 1 + b2] = b;
-                    b2 += 1;
-                    b3 += 2;
+                    b = Convert.ToByte(OrderParameter.Substring(pos, 2), 16);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, Index + 1 + byteIndex] = b;
+                    MyFunction.SetTabParameter[1, Index + 1 + byteIndex] = b;
+                    byteIndex += 1;
+                    pos += 2;
                 }
                 if (MyFunction.MyAutoRun_Type < 1)
                 {
@@ -6063,7 +6063,7 @@ namespace RFID_Utility
                         return -6;
                     }
                     byte b = 1;
-                    var num = 0;
+                    var byteCount = 0;
                     var array = OrderParameter.ToCharArray();
                     if (array[1] != ',')
                     {
@@ -6074,9 +6074,9 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    num = Convert.ToInt32(OrderParameter.Substring(0, b), 10);
+                    byteCount = Convert.ToInt32(OrderParameter.Substring(0, b), 10);
                     b = (byte)(b + 1);
-                    if (num > 0 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(b, num), true))
+                    if (byteCount > 0 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(b, byteCount), true))
                     {
                         OrderParameter = DefaultS;
                         return -6;
