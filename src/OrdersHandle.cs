@@ -6896,26 +6896,26 @@ namespace RFID_Utility
                 {
                     if (i % 2 == 0)
                     {
-                        byte b = 47;
+                        byte maxChar = 47;
                         if (i == 0)
                         {
-                            b = 71;
+                            maxChar = 71;
                         }
                         else
                         {
                             if (i == 2)
                             {
-                                b = 49;
+                                maxChar = 49;
                             }
                             else
                             {
                                 if (i == 4)
                                 {
-                                    b = 50;
+                                    maxChar = 50;
                                 }
                             }
                         }
-                        if (OrderP_Buff[5 + i] < 48 || OrderP_Buff[5 + i] > b)
+                        if (OrderP_Buff[5 + i] < 48 || OrderP_Buff[5 + i] > maxChar)
                         {
                             return -6;
                         }
@@ -6928,18 +6928,18 @@ namespace RFID_Utility
                         }
                     }
                 }
-                byte b2 = 0;
-                byte b3 = 0;
-                while (b2 < OrderParameter.Length)
+                byte pos = 0;
+                byte fieldIndex = 0;
+                while (pos < OrderParameter.Length)
                 {
-                    if (b2 % 2 == 0)
+                    if (pos % 2 == 0)
                     {
-                        var num = (byte)(OrderP_Buff[5 + b2] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 61 + b3] = num;
-                        MyFunction.SetTabParameter[1, 61 + b3] = num;
-                        b3 += 1;
+                        var value = (byte)(OrderP_Buff[5 + pos] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 61 + fieldIndex] = value;
+                        MyFunction.SetTabParameter[1, 61 + fieldIndex] = value;
+                        fieldIndex += 1;
                     }
-                    b2 += 1;
+                    pos += 1;
                 }
                 return 1;
             }
@@ -6962,30 +6962,30 @@ namespace RFID_Utility
                         return -6;
                     }
                     var array = OrderParameter.ToCharArray();
-                    for (byte b = 0; b < array.Length; b++)
+                    for (byte pos = 0; pos < array.Length; pos++)
                     {
-                        if (b % 2 == 0)
+                        if (pos % 2 == 0)
                         {
-                            byte b2 = 47;
-                            if (b == 0)
+                            byte maxChar = 47;
+                            if (pos == 0)
                             {
-                                b2 = 71;
+                                maxChar = 71;
                             }
                             else
                             {
-                                if (b == 2)
+                                if (pos == 2)
                                 {
-                                    b2 = 49;
+                                    maxChar = 49;
                                 }
                                 else
                                 {
-                                    if (b == 4)
+                                    if (pos == 4)
                                     {
-                                        b2 = 50;
+                                        maxChar = 50;
                                     }
                                 }
                             }
-                            if (array[b] < '0' || array[b] > b2)
+                            if (array[pos] < '0' || array[pos] > maxChar)
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -6993,7 +6993,7 @@ namespace RFID_Utility
                         }
                         else
                         {
-                            if (array[b] != ',')
+                            if (array[pos] != ',')
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -7162,19 +7162,19 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                byte b = 0;
-                for (b = 0; b < OrderParameter.Length - 1; b += 2)
+                byte pos = 0;
+                for (pos = 0; pos < OrderParameter.Length - 1; pos += 2)
                 {
-                    if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(b, 2), true))
+                    if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(pos, 2), true))
                     {
                         return -6;
                     }
-                    if (b < OrderParameter.Length - 2 && OrderParameter.Substring(b + 2, 1) == ",")
+                    if (pos < OrderParameter.Length - 2 && OrderParameter.Substring(pos + 2, 1) == ",")
                     {
-                        b += 1;
+                        pos += 1;
                     }
                 }
-                if (b < OrderParameter.Length)
+                if (pos < OrderParameter.Length)
                 {
                     return -6;
                 }
@@ -7210,20 +7210,20 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    byte b = 0;
-                    for (b = 0; b < OrderParameter.Length - 1; b += 2)
+                    byte pos = 0;
+                    for (pos = 0; pos < OrderParameter.Length - 1; pos += 2)
                     {
-                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(b, 2), true))
+                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(pos, 2), true))
                         {
                             OrderParameter = DefaultS;
                             return -6;
                         }
-                        if (b < OrderParameter.Length - 2 && OrderParameter.Substring(b + 2, 1) == ",")
+                        if (pos < OrderParameter.Length - 2 && OrderParameter.Substring(pos + 2, 1) == ",")
                         {
-                            b += 1;
+                            pos += 1;
                         }
                     }
-                    if (b < OrderParameter.Length)
+                    if (pos < OrderParameter.Length)
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -7393,11 +7393,11 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                short num;
+                short duration;
                 if (MyFunction.CheckHexadecimal(OrderParameter.Substring(2, 2), true))
                 {
-                    num = Convert.ToInt16(OrderParameter.Substring(2, 2), 16);
-                    if (num < 5 || num > 50)
+                    duration = Convert.ToInt16(OrderParameter.Substring(2, 2), 16);
+                    if (duration < 5 || duration > 50)
                     {
                         return -6;
                     }
@@ -7406,12 +7406,12 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num2 = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 75] = num2;
-                MyFunction.SetTabParameter[1, 75] = num2;
-                num2 = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 76] = num2;
-                MyFunction.SetTabParameter[1, 76] = num2;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 75] = value;
+                MyFunction.SetTabParameter[1, 75] = value;
+                value = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 76] = value;
+                MyFunction.SetTabParameter[1, 76] = value;
                 return 1;
             }
             return 0;
@@ -7445,8 +7445,8 @@ namespace RFID_Utility
                     }
                     if (MyFunction.CheckHexadecimal(OrderParameter.Substring(2, 2), true))
                     {
-                        var num = Convert.ToInt16(OrderParameter.Substring(2, 2), 16);
-                        if (num < 5 || num > 50)
+                        var duration = Convert.ToInt16(OrderParameter.Substring(2, 2), 16);
+                        if (duration < 5 || duration > 50)
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -7486,8 +7486,8 @@ namespace RFID_Utility
                 }
                 if (MyFunction.CheckHexadecimal(OrderParameter, true))
                 {
-                    var num = Convert.ToInt16(OrderParameter, 16);
-                    if (num < 1 || num > 60)
+                    var waitTime = Convert.ToInt16(OrderParameter, 16);
+                    if (waitTime < 1 || waitTime > 60)
                     {
                         return -6;
                     }
@@ -7496,9 +7496,9 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num2 = Convert.ToByte(OrderParameter, 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 80] = num2;
-                MyFunction.SetTabParameter[1, 80] = num2;
+                var value = Convert.ToByte(OrderParameter, 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 80] = value;
+                MyFunction.SetTabParameter[1, 80] = value;
                 return 1;
             }
             return 0;
@@ -7521,8 +7521,8 @@ namespace RFID_Utility
                     }
                     if (MyFunction.CheckHexadecimal(OrderParameter, true))
                     {
-                        var num = Convert.ToInt16(OrderParameter, 16);
-                        if (num < 1 || num > 60)
+                        var waitTime = Convert.ToInt16(OrderParameter, 16);
+                        if (waitTime < 1 || waitTime > 60)
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -7568,15 +7568,15 @@ namespace RFID_Utility
                         return -6;
                     }
                 }
-                byte b = 0;
-                byte b2 = 0;
-                while (b < OrderParameter.Length)
+                byte pos = 0;
+                byte fieldIndex = 0;
+                while (pos < OrderParameter.Length)
                 {
-                    var num = Convert.ToByte(OrderParameter.Substring(b, 2), 10);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 82 + b2] = num;
-                    MyFunction.SetTabParameter[1, 82 + b2] = num;
-                    b += 2;
-                    b2 += 1;
+                    var value = Convert.ToByte(OrderParameter.Substring(pos, 2), 10);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 82 + fieldIndex] = value;
+                    MyFunction.SetTabParameter[1, 82 + fieldIndex] = value;
+                    pos += 2;
+                    fieldIndex += 1;
                 }
                 return 1;
             }
@@ -7590,10 +7590,10 @@ namespace RFID_Utility
         private short CheckMG09W(byte Mode)
         {
             var now = DateTime.Now;
-            var text = now.Year.ToString().Substring(2, 2) + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + now.Hour.ToString().PadLeft(2, '0') + now.Minute.ToString().PadLeft(2, '0') + now.Second.ToString().PadLeft(2, '0');
+            var clockText = now.Year.ToString().Substring(2, 2) + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + now.Hour.ToString().PadLeft(2, '0') + now.Minute.ToString().PadLeft(2, '0') + now.Second.ToString().PadLeft(2, '0');
             if (Mode == 0)
             {
-                OrderParameter = text;
+                OrderParameter = clockText;
             }
             else
             {
@@ -7601,7 +7601,7 @@ namespace RFID_Utility
                 {
                     if (OrderParameter.Length != 12)
                     {
-                        OrderParameter = text;
+                        OrderParameter = clockText;
                         return -6;
                     }
                     var array = OrderParameter.ToCharArray();
@@ -7610,7 +7610,7 @@ namespace RFID_Utility
                     {
                         if (array[i] < '0' || array[i] > '9')
                         {
-                            OrderParameter = text;
+                            OrderParameter = clockText;
                             return -6;
                         }
                     }
@@ -7699,11 +7699,11 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                byte b = 0;
+                byte count = 0;
                 if (MyFunction.CheckHexadecimal(OrderParameter.Substring(0, 2), true))
                 {
-                    b = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
-                    if (b < 1 || b > 20)
+                    count = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
+                    if (count < 1 || count > 20)
                     {
                         return -6;
                     }
@@ -7719,22 +7719,22 @@ namespace RFID_Utility
                         return -6;
                     }
                 }
-                var num = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 29] = num;
-                MyFunction.SetTabParameter[1, 29] = num;
-                byte b2 = 0;
+                var value = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 29] = value;
+                MyFunction.SetTabParameter[1, 29] = value;
+                byte byteIndex = 0;
                 byte index = 3;
                 while (index < OrderParameter.Length)
                 {
-                    num = Convert.ToByte(OrderParameter.Substring(index, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 30 + b2] = num;
-                    MyFunction.SetTabParameter[1, 30 + b2] = num;
+                    value = Convert.ToByte(OrderParameter.Substring(index, 2), 16);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 30 + byteIndex] = value;
+                    MyFunction.SetTabParameter[1, 30 + byteIndex] = value;
                     index += 2;
-                    b2 += 1;
+                    byteIndex += 1;
                 }
-                if (b2 < 20)
+                if (byteIndex < 20)
                 {
-                    for (var i = b2; i < 20; i++)
+                    for (var i = byteIndex; i < 20; i++)
                     {
                         MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 30 + i] = 0;
                         MyFunction.SetTabParameter[1, 30 + i] = 0;
@@ -7760,11 +7760,11 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    byte b = 0;
+                    byte count = 0;
                     if (MyFunction.CheckHexadecimal(OrderParameter.Substring(0, 2), true))
                     {
-                        b = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
-                        if (b < 1 || b > 20)
+                        count = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
+                        if (count < 1 || count > 20)
                         {
                             OrderParameter = DefaultS;
                             return -6;
