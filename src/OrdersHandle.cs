@@ -3868,9 +3868,9 @@ namespace RFID_Utility
                     }
                     if (i % 2 == 0)
                     {
-                        var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                        var onOff = (byte)(OrderP_Buff[5 + i] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = onOff;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = onOff;
                     }
                 }
                 return 1;
@@ -3995,9 +3995,9 @@ namespace RFID_Utility
                         }
                         if (i % 2 == 0)
                         {
-                            var num = (byte)(OrderP_Buff[5 + i] - 48);
-                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                            MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                            var onOff = (byte)(OrderP_Buff[5 + i] - 48);
+                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = onOff;
+                            MyFunction.SetTabParameter[1, PlaceIndex] = onOff;
                         }
                     }
                     return 1;
@@ -4095,9 +4095,9 @@ namespace RFID_Utility
 
                     if (i % 2 == 0)
                     {
-                        var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                        var onOff = (byte)(OrderP_Buff[5 + i] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = onOff;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = onOff;
                     }
                 }
                 return 1;
@@ -4119,27 +4119,27 @@ namespace RFID_Utility
                 // The expected reply length follows the write. It is 7 characters for 4 flags, 11
                 // for 6 flags (CheckVersion(0) above 2), or 13 for 7 flags (My_RunRFID == 2). In
                 // the 11-character form, the fifth field is a mode from 0 to 3 instead of a flag.
-                byte b = 7;
+                byte replyLen = 7;
                 if (Properties.Settings.Default.My_RunRFID == 2)
                 {
-                    b = 13;
+                    replyLen = 13;
                 }
                 else
                 {
                     if (MyFunction.CheckVersion(0) > 2)
                     {
-                        b = 11;
+                        replyLen = 11;
                     }
                 }
-                if (OrderParameter.Length != b)
+                if (OrderParameter.Length != replyLen)
                 {
                     return -6;
                 }
-                for (var i = 0; i < b; i++)
+                for (var i = 0; i < replyLen; i++)
                 {
                     if (i % 2 == 0)
                     {
-                        if (b == 11 && i == 8)
+                        if (replyLen == 11 && i == 8)
                         {
                             if (OrderP_Buff[5 + i] < 48 || OrderP_Buff[5 + i] > 51)
                             {
@@ -4162,7 +4162,7 @@ namespace RFID_Utility
                         }
                     }
                 }
-                for (var i = 0; i < b; i++)
+                for (var i = 0; i < replyLen; i++)
                 {
                     if (i == 0)
                     {
@@ -4188,13 +4188,13 @@ namespace RFID_Utility
                                 }
                                 else
                                 {
-                                    if (i == 8 && b == 9)
+                                    if (i == 8 && replyLen == 9)
                                     {
                                         PlaceIndex = 164;
                                     }
                                     else
                                     {
-                                        if (i == 10 && b == 9)
+                                        if (i == 10 && replyLen == 9)
                                         {
                                             PlaceIndex = 165;
                                         }
@@ -4227,9 +4227,9 @@ namespace RFID_Utility
 
                     if (i % 2 == 0)
                     {
-                        var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                        var value = (byte)(OrderP_Buff[5 + i] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = value;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = value;
                     }
                 }
                 return 1;
@@ -4581,29 +4581,29 @@ namespace RFID_Utility
                         // length goes to PlaceIndex + 1 and the name bytes from PlaceIndex + 2.
                         // Unused name bytes are set to 0, so a shorter name leaves no old
                         // characters behind.
-                        var num = (byte)(OrderP_Buff[7] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                        var onOff = (byte)(OrderP_Buff[7] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = onOff;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = onOff;
                         // The name length is the parameter length minus the 4 leading characters;
                         // for example, "0,1,MS-50" gives 5.
-                        var num2 = (byte)(OrderParameter.Length - 4);
-                        byte b = 0;
-                        while (b < 10)
+                        var nameLen = (byte)(OrderParameter.Length - 4);
+                        byte i = 0;
+                        while (i < 10)
                         {
-                            if (b < num2)
+                            if (i < nameLen)
                             {
-                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + b + 2] = OrderP_Buff[9 + b];
-                                MyFunction.SetTabParameter[1, PlaceIndex + b + 2] = OrderP_Buff[9 + b];
+                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + i + 2] = OrderP_Buff[9 + i];
+                                MyFunction.SetTabParameter[1, PlaceIndex + i + 2] = OrderP_Buff[9 + i];
                             }
                             else
                             {
-                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + b + 2] = 0;
-                                MyFunction.SetTabParameter[1, PlaceIndex + b + 2] = 0;
+                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + i + 2] = 0;
+                                MyFunction.SetTabParameter[1, PlaceIndex + i + 2] = 0;
                             }
-                            b += 1;
+                            i += 1;
                         }
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + 1] = num2;
-                        MyFunction.SetTabParameter[1, PlaceIndex + 1] = num2;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + 1] = nameLen;
+                        MyFunction.SetTabParameter[1, PlaceIndex + 1] = nameLen;
                         return 1;
                     }
                     return -6;
@@ -4694,9 +4694,9 @@ namespace RFID_Utility
                         {
                             return -6;
                         }
-                        var num = (byte)(OrderP_Buff[7] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                        var onOff = (byte)(OrderP_Buff[7] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = onOff;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = onOff;
                         return 1;
                     }
                     return -6;
@@ -4754,9 +4754,9 @@ namespace RFID_Utility
         private short CheckMR12WR(bool WriteD, string DefaultStr)
         {
             var array = OrderParameter.ToCharArray();
-            for (byte b = 0; b < array.Length; b++)
+            for (byte pos = 0; pos < array.Length; pos++)
             {
-                if (b == 0)
+                if (pos == 0)
                 {
                     if (array[0] < '0' || array[0] > '@')
                     {
@@ -4769,9 +4769,9 @@ namespace RFID_Utility
                 }
                 else
                 {
-                    if (b == 1 || b == 4 || b == 6)
+                    if (pos == 1 || pos == 4 || pos == 6)
                     {
-                        if (array[b] != ',')
+                        if (array[pos] != ',')
                         {
                             if (WriteD)
                             {
@@ -4782,7 +4782,7 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        if (b == 2)
+                        if (pos == 2)
                         {
                             if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(2, 2), true))
                             {
@@ -4798,11 +4798,11 @@ namespace RFID_Utility
                             }
                             // This skips the second hex digit, which CheckHexadecimal has already
                             // checked.
-                            b += 1;
+                            pos += 1;
                         }
                         else
                         {
-                            if (b == 5)
+                            if (pos == 5)
                             {
                                 if (array[5] < '0' || array[5] > '4')
                                 {
@@ -4815,16 +4815,16 @@ namespace RFID_Utility
                             }
                             else
                             {
-                                if (b <= 6)
+                                if (pos <= 6)
                                 {
                                     continue;
                                 }
-                                if (array[b] > '/' && array[b] < ':')
+                                if (array[pos] > '/' && array[pos] < ':')
                                 {
                                 }
                                 else
                                 {
-                                    if (array[b] > '@' && array[b] < 'G')
+                                    if (array[pos] > '@' && array[pos] < 'G')
                                     {
                                         continue;
                                     }
@@ -6746,22 +6746,22 @@ namespace RFID_Utility
                         }
                     }
                 }
-                byte b = 0;
+                byte count = 0;
                 for (var i = 0; i < OrderParameter.Length; i++)
                 {
                     if (i % 2 == 0)
                     {
-                        var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 55 + b] = num;
-                        MyFunction.SetTabParameter[1, 55 + b] = num;
-                        b += 1;
+                        var value = (byte)(OrderP_Buff[5 + i] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 55 + count] = value;
+                        MyFunction.SetTabParameter[1, 55 + count] = value;
+                        count += 1;
                     }
                 }
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 54] = b;
-                MyFunction.SetTabParameter[1, 54] = b;
-                if (b < 3)
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 54] = count;
+                MyFunction.SetTabParameter[1, 54] = count;
+                if (count < 3)
                 {
-                    for (var i = b; i < 3; i++)
+                    for (var i = count; i < 3; i++)
                     {
                         MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 55 + i] = 0;
                         MyFunction.SetTabParameter[1, 55 + i] = 0;
@@ -7915,12 +7915,12 @@ namespace RFID_Utility
             // range GVER_NFC shows.
             if (OrderS.Length >= 8 && OrderS.Substring(0, 3) == "VER")
             {
-                byte b = 0;
-                while (b < OrderS.Length)
+                byte i = 0;
+                while (i < OrderS.Length)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 120 + b] = OrderP_Buff[b];
-                    MyFunction.SetTabParameter[1, 120 + b] = OrderP_Buff[b];
-                    b += 1;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 120 + i] = OrderP_Buff[i];
+                    MyFunction.SetTabParameter[1, 120 + i] = OrderP_Buff[i];
+                    i += 1;
                 }
                 return 0;
             }
