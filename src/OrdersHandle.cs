@@ -4553,8 +4553,8 @@ namespace RFID_Utility
                         OrderParameter = "0";
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '@')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '@')
                     {
                         OrderParameter = "0";
                         return -6;
@@ -4627,18 +4627,18 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if ((array[0] > '/' && array[0] < 'A') == false)
+                    var chars = OrderParameter.ToCharArray();
+                    if ((chars[0] > '/' && chars[0] < 'A') == false)
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[3] != ',')
+                    if (chars[1] != ',' || chars[3] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] != '0' && array[2] != '1')
+                    if (chars[2] != '0' && chars[2] != '1')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -4670,8 +4670,8 @@ namespace RFID_Utility
                         OrderParameter = "0";
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '@')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '@')
                     {
                         OrderParameter = "0";
                         return -6;
@@ -4720,18 +4720,18 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '@')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '@')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',')
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] != '0' && array[2] != '1')
+                    if (chars[2] != '0' && chars[2] != '1')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -4753,12 +4753,12 @@ namespace RFID_Utility
         /// </summary>
         private short CheckMR12WR(bool WriteD, string DefaultStr)
         {
-            var array = OrderParameter.ToCharArray();
-            for (byte pos = 0; pos < array.Length; pos++)
+            var chars = OrderParameter.ToCharArray();
+            for (byte pos = 0; pos < chars.Length; pos++)
             {
                 if (pos == 0)
                 {
-                    if (array[0] < '0' || array[0] > '@')
+                    if (chars[0] < '0' || chars[0] > '@')
                     {
                         if (WriteD)
                         {
@@ -4771,7 +4771,7 @@ namespace RFID_Utility
                 {
                     if (pos == 1 || pos == 4 || pos == 6)
                     {
-                        if (array[pos] != ',')
+                        if (chars[pos] != ',')
                         {
                             if (WriteD)
                             {
@@ -4804,7 +4804,7 @@ namespace RFID_Utility
                         {
                             if (pos == 5)
                             {
-                                if (array[5] < '0' || array[5] > '4')
+                                if (chars[5] < '0' || chars[5] > '4')
                                 {
                                     if (WriteD)
                                     {
@@ -4819,12 +4819,12 @@ namespace RFID_Utility
                                 {
                                     continue;
                                 }
-                                if (array[pos] > '/' && array[pos] < ':')
+                                if (chars[pos] > '/' && chars[pos] < ':')
                                 {
                                 }
                                 else
                                 {
-                                    if (array[pos] > '@' && array[pos] < 'G')
+                                    if (chars[pos] > '@' && chars[pos] < 'G')
                                     {
                                         continue;
                                     }
@@ -5050,13 +5050,13 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
+                    var chars = OrderParameter.ToCharArray();
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[4] != ',' || array[6] != ',')
+                    if (chars[1] != ',' || chars[4] != ',' || chars[6] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5066,12 +5066,12 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[5] < '0' || array[5] > '7')
+                    if (chars[5] < '0' || chars[5] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[7] < '0' || array[7] > '7')
+                    if (chars[7] < '0' || chars[7] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5155,13 +5155,13 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
+                    var chars = OrderParameter.ToCharArray();
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[4] != ',' || array[6] != ',')
+                    if (chars[1] != ',' || chars[4] != ',' || chars[6] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5171,12 +5171,12 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[5] < '0' || array[5] > '7')
+                    if (chars[5] < '0' || chars[5] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[7] < '0' || array[7] > '7')
+                    if (chars[7] < '0' || chars[7] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5275,13 +5275,13 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
+                    var chars = OrderParameter.ToCharArray();
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[6] != ',' || array[8] != ',' || array[10] != ',')
+                    if (chars[1] != ',' || chars[6] != ',' || chars[8] != ',' || chars[10] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5296,17 +5296,17 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[7] < '0' || array[7] > '7')
+                    if (chars[7] < '0' || chars[7] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[9] < '0' || array[9] > '7')
+                    if (chars[9] < '0' || chars[9] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[11] < '0' || array[11] > '7')
+                    if (chars[11] < '0' || chars[11] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5393,13 +5393,13 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
+                    var chars = OrderParameter.ToCharArray();
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',')
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5544,19 +5544,19 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
+                    var chars = OrderParameter.ToCharArray();
                     var len = Convert.ToByte(OrderParameter.Substring(7, 2), 16);
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[3] != ',' || array[6] != ',' || array[9] != ',' || array.Length < 11 + len || array[10 + len] != ',')
+                    if (chars[1] != ',' || chars[3] != ',' || chars[6] != ',' || chars[9] != ',' || chars.Length < 11 + len || chars[10 + len] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] < '0' || array[2] > '2')
+                    if (chars[2] < '0' || chars[2] > '2')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5566,7 +5566,7 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] == '2' && (array.Length < 11 + 2 * len || !MyFunction.CheckHexadecimal(OrderParameter.Substring(11 + len, len), true)))
+                    if (chars[2] == '2' && (chars.Length < 11 + 2 * len || !MyFunction.CheckHexadecimal(OrderParameter.Substring(11 + len, len), true)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5637,18 +5637,18 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[1] != ',')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[0] < '1' || array[0] > '5')
+                    if (chars[0] < '1' || chars[0] > '5')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] < '0' || array[2] > '2')
+                    if (chars[2] < '0' || chars[2] > '2')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5726,8 +5726,8 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[1] != ',')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5961,21 +5961,21 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[1] != ',')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[0] < '0' || array[0] > '3')
+                    if (chars[0] < '0' || chars[0] > '3')
                     {
-                        if (!(MyFunction.MyAutoRun_Type > 2 && array[0] < '5'))
+                        if (!(MyFunction.MyAutoRun_Type > 2 && chars[0] < '5'))
                         {
                             OrderParameter = DefaultS;
                             return -6;
                         }
                     }
-                    if (array[2] < '0' || array[2] > '2')
+                    if (chars[2] < '0' || chars[2] > '2')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -6064,12 +6064,12 @@ namespace RFID_Utility
                     }
                     byte b = 1;
                     var byteCount = 0;
-                    var array = OrderParameter.ToCharArray();
-                    if (array[1] != ',')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[1] != ',')
                     {
                         b = 2;
                     }
-                    if (array[b] != ',')
+                    if (chars[b] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -6361,10 +6361,10 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    for (var i = 0; i < array.Length; i++)
+                    var chars = OrderParameter.ToCharArray();
+                    for (var i = 0; i < chars.Length; i++)
                     {
-                        if (array[i] < '0' || array[i] > '9')
+                        if (chars[i] < '0' || chars[i] > '9')
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -6591,18 +6591,18 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '?')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '?')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',')
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] != '0' && array[2] != '1')
+                    if (chars[2] != '0' && chars[2] != '1')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -6681,8 +6681,8 @@ namespace RFID_Utility
                             OrderParameter = DefaultS;
                             return -6;
                         }
-                        var array = OrderParameter.ToCharArray();
-                        if (array[0] < ' ' || array[0] > '\u007f')
+                        var chars = OrderParameter.ToCharArray();
+                        if (chars[0] < ' ' || chars[0] > '\u007f')
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -6787,12 +6787,12 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    for (var i = 0; i < array.Length; i++)
+                    var chars = OrderParameter.ToCharArray();
+                    for (var i = 0; i < chars.Length; i++)
                     {
                         if (i % 2 == 0)
                         {
-                            if (array[i] < '0' || array[i] > '3')
+                            if (chars[i] < '0' || chars[i] > '3')
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -6800,7 +6800,7 @@ namespace RFID_Utility
                         }
                         else
                         {
-                            if (array[i] != ',')
+                            if (chars[i] != ',')
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -6858,8 +6858,8 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '7')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -6961,8 +6961,8 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    for (byte pos = 0; pos < array.Length; pos++)
+                    var chars = OrderParameter.ToCharArray();
+                    for (byte pos = 0; pos < chars.Length; pos++)
                     {
                         if (pos % 2 == 0)
                         {
@@ -6985,7 +6985,7 @@ namespace RFID_Utility
                                     }
                                 }
                             }
-                            if (array[pos] < '0' || array[pos] > maxChar)
+                            if (chars[pos] < '0' || chars[pos] > maxChar)
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -6993,7 +6993,7 @@ namespace RFID_Utility
                         }
                         else
                         {
-                            if (array[pos] != ',')
+                            if (chars[pos] != ',')
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -7094,18 +7094,18 @@ namespace RFID_Utility
                             OrderParameter = DefaultS;
                             return -6;
                         }
-                        var array = OrderParameter.ToCharArray();
-                        if (array[0] < '0' || array[0] > ':')
+                        var chars = OrderParameter.ToCharArray();
+                        if (chars[0] < '0' || chars[0] > ':')
                         {
                             OrderParameter = DefaultS;
                             return -6;
                         }
-                        if (array[1] != ',')
+                        if (chars[1] != ',')
                         {
                             OrderParameter = DefaultS;
                             return -6;
                         }
-                        if (array[2] < '0' || array[2] > '5')
+                        if (chars[2] < '0' || chars[2] > '5')
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -7315,12 +7315,12 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    for (var i = 0; i < array.Length; i++)
+                    var chars = OrderParameter.ToCharArray();
+                    for (var i = 0; i < chars.Length; i++)
                     {
                         if (i == 0)
                         {
-                            if (array[i] < '0' || array[i] > '1')
+                            if (chars[i] < '0' || chars[i] > '1')
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -7330,7 +7330,7 @@ namespace RFID_Utility
                         {
                             if (i == 1 || i == 4)
                             {
-                                if (array[i] != ',')
+                                if (chars[i] != ',')
                                 {
                                     OrderParameter = DefaultS;
                                     return -6;
@@ -7340,7 +7340,7 @@ namespace RFID_Utility
                             {
                                 if (i == 2 || i == 5)
                                 {
-                                    if (array[i] < '0' || array[i] > '6')
+                                    if (chars[i] < '0' || chars[i] > '6')
                                     {
                                         OrderParameter = DefaultS;
                                         return -6;
@@ -7348,7 +7348,7 @@ namespace RFID_Utility
                                 }
                                 else
                                 {
-                                    if (array[i] < '0' || array[i] > '9')
+                                    if (chars[i] < '0' || chars[i] > '9')
                                     {
                                         OrderParameter = DefaultS;
                                         return -6;
@@ -7432,13 +7432,13 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '3')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '3')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',')
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -7604,11 +7604,11 @@ namespace RFID_Utility
                         OrderParameter = clockText;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    var b = (byte)(array.Length);
+                    var chars = OrderParameter.ToCharArray();
+                    var b = (byte)(chars.Length);
                     for (var i = 0; i < b; i++)
                     {
-                        if (array[i] < '0' || array[i] > '9')
+                        if (chars[i] < '0' || chars[i] > '9')
                         {
                             OrderParameter = clockText;
                             return -6;
@@ -7665,8 +7665,8 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '2')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '2')
                     {
                         OrderParameter = DefaultS;
                         return -6;
