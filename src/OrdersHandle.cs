@@ -5237,24 +5237,24 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1638] = num;
-                MyFunction.SetTabParameter[1, 1638] = num;
-                num = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1610] = num;
-                MyFunction.SetTabParameter[1, 1610] = num;
-                num = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1611] = num;
-                MyFunction.SetTabParameter[1, 1611] = num;
-                num = (byte)(OrderP_Buff[12] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1618] = num;
-                MyFunction.SetTabParameter[1, 1618] = num;
-                num = (byte)(OrderP_Buff[14] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1613] = num;
-                MyFunction.SetTabParameter[1, 1613] = num;
-                num = (byte)(OrderP_Buff[16] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1615] = num;
-                MyFunction.SetTabParameter[1, 1615] = num;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1638] = value;
+                MyFunction.SetTabParameter[1, 1638] = value;
+                value = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1610] = value;
+                MyFunction.SetTabParameter[1, 1610] = value;
+                value = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1611] = value;
+                MyFunction.SetTabParameter[1, 1611] = value;
+                value = (byte)(OrderP_Buff[12] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1618] = value;
+                MyFunction.SetTabParameter[1, 1618] = value;
+                value = (byte)(OrderP_Buff[14] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1613] = value;
+                MyFunction.SetTabParameter[1, 1613] = value;
+                value = (byte)(OrderP_Buff[16] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1615] = value;
+                MyFunction.SetTabParameter[1, 1615] = value;
                 return 1;
             }
             return 0;
