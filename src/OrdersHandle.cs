@@ -6435,13 +6435,11 @@ namespace RFID_Utility
                     MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 89] = 0;
                     MyFunction.SetTabParameter[1, 89] = 0;
                     byte i = 0;
-                    byte index = 0;
                     while (i < 10)
                     {
                         MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + i] = 0;
                         MyFunction.SetTabParameter[1, 90 + i] = 0;
                         i += 1;
-                        index += 2;
                     }
                 }
                 return 1;
@@ -7605,8 +7603,7 @@ namespace RFID_Utility
                         return -6;
                     }
                     var chars = OrderParameter.ToCharArray();
-                    var b = (byte)(chars.Length);
-                    for (var i = 0; i < b; i++)
+                    for (var i = 0; i < chars.Length; i++)
                     {
                         if (chars[i] < '0' || chars[i] > '9')
                         {
