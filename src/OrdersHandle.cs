@@ -266,9 +266,9 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                string text = "MR13W";
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 107], 16).PadLeft(2, '0').ToUpper() + ",";
-                return text + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 108], 16).PadLeft(2, '0').ToUpper();
+                string command = "MR13W";
+                command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 107], 16).PadLeft(2, '0').ToUpper() + ",";
+                return command + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 108], 16).PadLeft(2, '0').ToUpper();
             }
 
             // Slot 107 is shown as a count. The value 1 and values above 1 get different suffix
@@ -554,14 +554,14 @@ namespace RFID_Utility
                 return "MR12R0";
             }
 
-            var text = "";
+            var command = "";
 
             if (Mode == 2)
             {
-                text = "MR12W";
+                command = "MR12W";
             }
 
-            return text;
+            return command;
         }
 
         /// <summary>
@@ -621,43 +621,43 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "";
+                var command = "";
                 var baseIndex = CheckIndex(Index);
                 if (baseIndex != 0)
                 {
-                    text = "MR06W";
+                    command = "MR06W";
                     int tempIndex = baseIndex;
                     if (Properties.Settings.Default.My_RunRFID == 2)
                     {
-                        text += MyFunction.SetTabParameter[SendTabIndex, 136] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 130] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 131] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 140] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 141] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 132] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 133] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 134] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 135] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 137] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 138];
+                        command += MyFunction.SetTabParameter[SendTabIndex, 136] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 130] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 131] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 140] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 141] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 132] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 133] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 134] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 135] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 137] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 138];
                     }
                     else
                     {
                         for (tempIndex = baseIndex; tempIndex < baseIndex + 4; tempIndex++)
                         {
-                            text = text + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
+                            command = command + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
                         }
 
                         for (tempIndex = baseIndex + 10; tempIndex < baseIndex + 14; tempIndex++)
                         {
-                            text = text + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
+                            command = command + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
                         }
 
-                        text = text + MyFunction.SetTabParameter[SendTabIndex, baseIndex + 4] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, baseIndex + 5];
+                        command = command + MyFunction.SetTabParameter[SendTabIndex, baseIndex + 4] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, baseIndex + 5];
                     }
                 }
-                return text;
+                return command;
             }
 
             // When My_RunRFID == 2, slot 136 is not an on/off flag and has two labels of its own.
@@ -699,19 +699,19 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "";
+                var command = "";
                 var baseIndex = CheckIndex(Index);
                 if (baseIndex != 0)
                 {
-                    text = "MR07W";
+                    command = "MR07W";
                     if (Properties.Settings.Default.My_RunRFID == 2)
                     {
                         for (var j = baseIndex; j < baseIndex + 7; j++)
                         {
-                            text += MyFunction.SetTabParameter[SendTabIndex, j];
+                            command += MyFunction.SetTabParameter[SendTabIndex, j];
                             if (j < baseIndex + 6)
                             {
-                                text += ",";
+                                command += ",";
                             }
                         }
                     }
@@ -724,15 +724,15 @@ namespace RFID_Utility
                         }
                         for (var j = baseIndex; j < baseIndex + fieldCount; j++)
                         {
-                            text += MyFunction.SetTabParameter[SendTabIndex, j];
+                            command += MyFunction.SetTabParameter[SendTabIndex, j];
                             if (j < baseIndex + (fieldCount - 1))
                             {
-                                text += ",";
+                                command += ",";
                             }
                         }
                     }
                 }
-                return text;
+                return command;
             }
 
             // Slot 164 (My_RunRFID == 1) and slot 166 (My_RunRFID == 2) hold a mode instead of an
@@ -840,10 +840,10 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "MR14W" + MyFunction.SetTabParameter[SendTabIndex, 1518] + ",";
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ",";
-                text += MyFunction.SetTabParameter[SendTabIndex, 1494] + ",";
-                return text + MyFunction.SetTabParameter[SendTabIndex, 1492];
+                var command = "MR14W" + MyFunction.SetTabParameter[SendTabIndex, 1518] + ",";
+                command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ",";
+                command += MyFunction.SetTabParameter[SendTabIndex, 1494] + ",";
+                return command + MyFunction.SetTabParameter[SendTabIndex, 1492];
             }
 
             var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ">  , ";
@@ -870,10 +870,10 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "MR15W" + MyFunction.SetTabParameter[SendTabIndex, 1308] + ",";
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1316], 16).PadLeft(2, '0').ToUpper() + ",";
-                text += MyFunction.SetTabParameter[SendTabIndex, 1318] + ",";
-                return text + MyFunction.SetTabParameter[SendTabIndex, 1338];
+                var command = "MR15W" + MyFunction.SetTabParameter[SendTabIndex, 1308] + ",";
+                command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1316], 16).PadLeft(2, '0').ToUpper() + ",";
+                command += MyFunction.SetTabParameter[SendTabIndex, 1318] + ",";
+                return command + MyFunction.SetTabParameter[SendTabIndex, 1338];
             }
 
             var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1316], 16).PadLeft(2, '0').ToUpper() + ">  , ";
@@ -950,12 +950,12 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "MR16W" + MyFunction.SetTabParameter[SendTabIndex, 1638] + ",";
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1610], 16).PadLeft(2, '0').ToUpper();
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1611], 16).PadLeft(2, '0').ToUpper() + ",";
-                text += SwapOneValue(MyFunction.SetTabParameter[SendTabIndex, 1618]) + ",";
-                text += MyFunction.SetTabParameter[SendTabIndex, 1613] + ",";
-                return text + MyFunction.SetTabParameter[SendTabIndex, 1615];
+                var command = "MR16W" + MyFunction.SetTabParameter[SendTabIndex, 1638] + ",";
+                command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1610], 16).PadLeft(2, '0').ToUpper();
+                command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1611], 16).PadLeft(2, '0').ToUpper() + ",";
+                command += SwapOneValue(MyFunction.SetTabParameter[SendTabIndex, 1618]) + ",";
+                command += MyFunction.SetTabParameter[SendTabIndex, 1613] + ",";
+                return command + MyFunction.SetTabParameter[SendTabIndex, 1615];
             }
 
             var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1610], 16).PadLeft(2, '0').ToUpper() + ">";
@@ -1017,20 +1017,20 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "MR17W";
+                var command = "MR17W";
                 if (MyFunction.IsRun_RFID_Type == 1)
                 {
-                    text += bValue.ToString();
+                    command += bValue.ToString();
                 }
                 else
                 {
                     if (Index == 150)
                     {
-                        text += "0,";
+                        command += "0,";
                     }
                     else
                     {
-                        text += "1,";
+                        command += "1,";
                     }
 
                     var hexDigits = "";
@@ -1042,10 +1042,10 @@ namespace RFID_Utility
                         hexDigits += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + j], 16).PadLeft(2, '0');
                     }
 
-                    text += hexDigits.Substring(0, 5).ToUpper();
+                    command += hexDigits.Substring(0, 5).ToUpper();
                 }
 
-                return text;
+                return command;
             }
             else
             {
@@ -1321,7 +1321,7 @@ namespace RFID_Utility
                 return "MR20R0";
             }
 
-            var text = "";
+            var command = "";
             if (Mode == 0)
             {
                 if (Index == 211)
@@ -1338,14 +1338,14 @@ namespace RFID_Utility
             }
             if (Mode == 2)
             {
-                text = "MR20W";
-                text = text + MyFunction.SetTabParameter[SendTabIndex, 210] + ",";
+                command = "MR20W";
+                command = command + MyFunction.SetTabParameter[SendTabIndex, 210] + ",";
                 for (var i = (byte)1; i < 5; i += 1)
                 {
-                    text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 210 + i], 16).PadLeft(2, '0').ToUpper();
+                    command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 210 + i], 16).PadLeft(2, '0').ToUpper();
                 }
             }
-            return text;
+            return command;
         }
 
         /// <summary>
@@ -1354,12 +1354,12 @@ namespace RFID_Utility
         /// </summary>
         public string Swap_Len(short TabS)
         {
-            var text = "";
+            var hexDigits = "";
             for (var i = (byte)0; i < 2; i += 1)
             {
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, TabS + i], 16).PadLeft(2, '0').ToUpper();
+                hexDigits += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, TabS + i], 16).PadLeft(2, '0').ToUpper();
             }
-            return Convert.ToUInt16(text, 16).ToString();
+            return Convert.ToUInt16(hexDigits, 16).ToString();
         }
 
         /// <summary>
@@ -1373,7 +1373,7 @@ namespace RFID_Utility
                 return "MR21R0";
             }
 
-            var text = "";
+            var command = "";
 
             if (Mode == 0)
             {
@@ -1382,10 +1382,10 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                text = "MR21W";
-                text = text + Swap_Len(1006) + "," + Swap_Len(1008);
+                command = "MR21W";
+                command = command + Swap_Len(1006) + "," + Swap_Len(1008);
             }
-            return text;
+            return command;
         }
 
         public string MR22_UHF_SessionsTarget(short Index, byte bValue, byte Mode)
@@ -2287,9 +2287,9 @@ namespace RFID_Utility
                 // and shown from fixed tables.
                 if (MyFunction.MyAutoRun_Type > 2)
                 {
-                    var text = "MG03W";
-                    text = text + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 64], 16).PadLeft(2, '0').ToUpper() + ",";
-                    return text + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 65], 16).PadLeft(2, '0').ToUpper();
+                    var command = "MG03W";
+                    command = command + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 64], 16).PadLeft(2, '0').ToUpper() + ",";
+                    return command + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 65], 16).PadLeft(2, '0').ToUpper();
                 }
 
                 return "MG03W" + SwapOneValue(MyFunction.SetTabParameter[SendTabIndex, 64]) + "," +
