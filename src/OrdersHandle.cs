@@ -1819,10 +1819,10 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        var text2 = S_MemoryF_OutMode(MyFunction.SetTabParameter[SendTabIndex, Index + i], false);
-                        if (text2.Length > 0)
+                        var fieldName = S_MemoryF_OutMode(MyFunction.SetTabParameter[SendTabIndex, Index + i], false);
+                        if (fieldName.Length > 0)
                         {
-                            text = text + text2 + ",";
+                            text = text + fieldName + ",";
                         }
                     }
                 }
