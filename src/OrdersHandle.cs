@@ -266,9 +266,9 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                string text = "MR13W";
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 107], 16).PadLeft(2, '0').ToUpper() + ",";
-                return text + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 108], 16).PadLeft(2, '0').ToUpper();
+                string command = "MR13W";
+                command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 107], 16).PadLeft(2, '0').ToUpper() + ",";
+                return command + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 108], 16).PadLeft(2, '0').ToUpper();
             }
 
             // Slot 107 is shown as a count. The value 1 and values above 1 get different suffix
@@ -554,14 +554,14 @@ namespace RFID_Utility
                 return "MR12R0";
             }
 
-            var text = "";
+            var command = "";
 
             if (Mode == 2)
             {
-                text = "MR12W";
+                command = "MR12W";
             }
 
-            return text;
+            return command;
         }
 
         /// <summary>
@@ -621,43 +621,43 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "";
+                var command = "";
                 var baseIndex = CheckIndex(Index);
                 if (baseIndex != 0)
                 {
-                    text = "MR06W";
+                    command = "MR06W";
                     int tempIndex = baseIndex;
                     if (Properties.Settings.Default.My_RunRFID == 2)
                     {
-                        text += MyFunction.SetTabParameter[SendTabIndex, 136] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 130] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 131] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 140] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 141] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 132] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 133] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 134] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 135] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 137] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, 138];
+                        command += MyFunction.SetTabParameter[SendTabIndex, 136] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 130] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 131] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 140] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 141] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 132] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 133] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 134] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 135] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 137] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, 138];
                     }
                     else
                     {
                         for (tempIndex = baseIndex; tempIndex < baseIndex + 4; tempIndex++)
                         {
-                            text = text + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
+                            command = command + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
                         }
 
                         for (tempIndex = baseIndex + 10; tempIndex < baseIndex + 14; tempIndex++)
                         {
-                            text = text + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
+                            command = command + MyFunction.SetTabParameter[SendTabIndex, tempIndex] + ",";
                         }
 
-                        text = text + MyFunction.SetTabParameter[SendTabIndex, baseIndex + 4] + ",";
-                        text += MyFunction.SetTabParameter[SendTabIndex, baseIndex + 5];
+                        command = command + MyFunction.SetTabParameter[SendTabIndex, baseIndex + 4] + ",";
+                        command += MyFunction.SetTabParameter[SendTabIndex, baseIndex + 5];
                     }
                 }
-                return text;
+                return command;
             }
 
             // When My_RunRFID == 2, slot 136 is not an on/off flag and has two labels of its own.
@@ -699,19 +699,19 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "";
+                var command = "";
                 var baseIndex = CheckIndex(Index);
                 if (baseIndex != 0)
                 {
-                    text = "MR07W";
+                    command = "MR07W";
                     if (Properties.Settings.Default.My_RunRFID == 2)
                     {
                         for (var j = baseIndex; j < baseIndex + 7; j++)
                         {
-                            text += MyFunction.SetTabParameter[SendTabIndex, j];
+                            command += MyFunction.SetTabParameter[SendTabIndex, j];
                             if (j < baseIndex + 6)
                             {
-                                text += ",";
+                                command += ",";
                             }
                         }
                     }
@@ -724,15 +724,15 @@ namespace RFID_Utility
                         }
                         for (var j = baseIndex; j < baseIndex + fieldCount; j++)
                         {
-                            text += MyFunction.SetTabParameter[SendTabIndex, j];
+                            command += MyFunction.SetTabParameter[SendTabIndex, j];
                             if (j < baseIndex + (fieldCount - 1))
                             {
-                                text += ",";
+                                command += ",";
                             }
                         }
                     }
                 }
-                return text;
+                return command;
             }
 
             // Slot 164 (My_RunRFID == 1) and slot 166 (My_RunRFID == 2) hold a mode instead of an
@@ -840,10 +840,10 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "MR14W" + MyFunction.SetTabParameter[SendTabIndex, 1518] + ",";
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ",";
-                text += MyFunction.SetTabParameter[SendTabIndex, 1494] + ",";
-                return text + MyFunction.SetTabParameter[SendTabIndex, 1492];
+                var command = "MR14W" + MyFunction.SetTabParameter[SendTabIndex, 1518] + ",";
+                command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ",";
+                command += MyFunction.SetTabParameter[SendTabIndex, 1494] + ",";
+                return command + MyFunction.SetTabParameter[SendTabIndex, 1492];
             }
 
             var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1490], 16).PadLeft(2, '0').ToUpper() + ">  , ";
@@ -870,10 +870,10 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "MR15W" + MyFunction.SetTabParameter[SendTabIndex, 1308] + ",";
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1316], 16).PadLeft(2, '0').ToUpper() + ",";
-                text += MyFunction.SetTabParameter[SendTabIndex, 1318] + ",";
-                return text + MyFunction.SetTabParameter[SendTabIndex, 1338];
+                var command = "MR15W" + MyFunction.SetTabParameter[SendTabIndex, 1308] + ",";
+                command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1316], 16).PadLeft(2, '0').ToUpper() + ",";
+                command += MyFunction.SetTabParameter[SendTabIndex, 1318] + ",";
+                return command + MyFunction.SetTabParameter[SendTabIndex, 1338];
             }
 
             var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1316], 16).PadLeft(2, '0').ToUpper() + ">  , ";
@@ -950,12 +950,12 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "MR16W" + MyFunction.SetTabParameter[SendTabIndex, 1638] + ",";
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1610], 16).PadLeft(2, '0').ToUpper();
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1611], 16).PadLeft(2, '0').ToUpper() + ",";
-                text += SwapOneValue(MyFunction.SetTabParameter[SendTabIndex, 1618]) + ",";
-                text += MyFunction.SetTabParameter[SendTabIndex, 1613] + ",";
-                return text + MyFunction.SetTabParameter[SendTabIndex, 1615];
+                var command = "MR16W" + MyFunction.SetTabParameter[SendTabIndex, 1638] + ",";
+                command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1610], 16).PadLeft(2, '0').ToUpper();
+                command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1611], 16).PadLeft(2, '0').ToUpper() + ",";
+                command += SwapOneValue(MyFunction.SetTabParameter[SendTabIndex, 1618]) + ",";
+                command += MyFunction.SetTabParameter[SendTabIndex, 1613] + ",";
+                return command + MyFunction.SetTabParameter[SendTabIndex, 1615];
             }
 
             var display = "<" + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 1610], 16).PadLeft(2, '0').ToUpper() + ">";
@@ -1017,20 +1017,20 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                var text = "MR17W";
+                var command = "MR17W";
                 if (MyFunction.IsRun_RFID_Type == 1)
                 {
-                    text += bValue.ToString();
+                    command += bValue.ToString();
                 }
                 else
                 {
                     if (Index == 150)
                     {
-                        text += "0,";
+                        command += "0,";
                     }
                     else
                     {
-                        text += "1,";
+                        command += "1,";
                     }
 
                     var hexDigits = "";
@@ -1042,10 +1042,10 @@ namespace RFID_Utility
                         hexDigits += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, Index + j], 16).PadLeft(2, '0');
                     }
 
-                    text += hexDigits.Substring(0, 5).ToUpper();
+                    command += hexDigits.Substring(0, 5).ToUpper();
                 }
 
-                return text;
+                return command;
             }
             else
             {
@@ -1321,7 +1321,7 @@ namespace RFID_Utility
                 return "MR20R0";
             }
 
-            var text = "";
+            var command = "";
             if (Mode == 0)
             {
                 if (Index == 211)
@@ -1338,14 +1338,14 @@ namespace RFID_Utility
             }
             if (Mode == 2)
             {
-                text = "MR20W";
-                text = text + MyFunction.SetTabParameter[SendTabIndex, 210] + ",";
+                command = "MR20W";
+                command = command + MyFunction.SetTabParameter[SendTabIndex, 210] + ",";
                 for (var i = (byte)1; i < 5; i += 1)
                 {
-                    text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 210 + i], 16).PadLeft(2, '0').ToUpper();
+                    command += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 210 + i], 16).PadLeft(2, '0').ToUpper();
                 }
             }
-            return text;
+            return command;
         }
 
         /// <summary>
@@ -1354,12 +1354,12 @@ namespace RFID_Utility
         /// </summary>
         public string Swap_Len(short TabS)
         {
-            var text = "";
+            var hexDigits = "";
             for (var i = (byte)0; i < 2; i += 1)
             {
-                text += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, TabS + i], 16).PadLeft(2, '0').ToUpper();
+                hexDigits += Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, TabS + i], 16).PadLeft(2, '0').ToUpper();
             }
-            return Convert.ToUInt16(text, 16).ToString();
+            return Convert.ToUInt16(hexDigits, 16).ToString();
         }
 
         /// <summary>
@@ -1373,7 +1373,7 @@ namespace RFID_Utility
                 return "MR21R0";
             }
 
-            var text = "";
+            var command = "";
 
             if (Mode == 0)
             {
@@ -1382,10 +1382,10 @@ namespace RFID_Utility
 
             if (Mode == 2)
             {
-                text = "MR21W";
-                text = text + Swap_Len(1006) + "," + Swap_Len(1008);
+                command = "MR21W";
+                command = command + Swap_Len(1006) + "," + Swap_Len(1008);
             }
-            return text;
+            return command;
         }
 
         public string MR22_UHF_SessionsTarget(short Index, byte bValue, byte Mode)
@@ -1819,10 +1819,10 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        var text2 = S_MemoryF_OutMode(MyFunction.SetTabParameter[SendTabIndex, Index + i], false);
-                        if (text2.Length > 0)
+                        var fieldName = S_MemoryF_OutMode(MyFunction.SetTabParameter[SendTabIndex, Index + i], false);
+                        if (fieldName.Length > 0)
                         {
-                            text = text + text2 + ",";
+                            text = text + fieldName + ",";
                         }
                     }
                 }
@@ -2287,9 +2287,9 @@ namespace RFID_Utility
                 // and shown from fixed tables.
                 if (MyFunction.MyAutoRun_Type > 2)
                 {
-                    var text = "MG03W";
-                    text = text + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 64], 16).PadLeft(2, '0').ToUpper() + ",";
-                    return text + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 65], 16).PadLeft(2, '0').ToUpper();
+                    var command = "MG03W";
+                    command = command + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 64], 16).PadLeft(2, '0').ToUpper() + ",";
+                    return command + Convert.ToString(MyFunction.SetTabParameter[SendTabIndex, 65], 16).PadLeft(2, '0').ToUpper();
                 }
 
                 return "MG03W" + SwapOneValue(MyFunction.SetTabParameter[SendTabIndex, 64]) + "," +
@@ -3868,9 +3868,9 @@ namespace RFID_Utility
                     }
                     if (i % 2 == 0)
                     {
-                        var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                        var onOff = (byte)(OrderP_Buff[5 + i] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = onOff;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = onOff;
                     }
                 }
                 return 1;
@@ -3995,9 +3995,9 @@ namespace RFID_Utility
                         }
                         if (i % 2 == 0)
                         {
-                            var num = (byte)(OrderP_Buff[5 + i] - 48);
-                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                            MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                            var onOff = (byte)(OrderP_Buff[5 + i] - 48);
+                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = onOff;
+                            MyFunction.SetTabParameter[1, PlaceIndex] = onOff;
                         }
                     }
                     return 1;
@@ -4095,9 +4095,9 @@ namespace RFID_Utility
 
                     if (i % 2 == 0)
                     {
-                        var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                        var onOff = (byte)(OrderP_Buff[5 + i] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = onOff;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = onOff;
                     }
                 }
                 return 1;
@@ -4119,27 +4119,27 @@ namespace RFID_Utility
                 // The expected reply length follows the write. It is 7 characters for 4 flags, 11
                 // for 6 flags (CheckVersion(0) above 2), or 13 for 7 flags (My_RunRFID == 2). In
                 // the 11-character form, the fifth field is a mode from 0 to 3 instead of a flag.
-                byte b = 7;
+                byte replyLen = 7;
                 if (Properties.Settings.Default.My_RunRFID == 2)
                 {
-                    b = 13;
+                    replyLen = 13;
                 }
                 else
                 {
                     if (MyFunction.CheckVersion(0) > 2)
                     {
-                        b = 11;
+                        replyLen = 11;
                     }
                 }
-                if (OrderParameter.Length != b)
+                if (OrderParameter.Length != replyLen)
                 {
                     return -6;
                 }
-                for (var i = 0; i < b; i++)
+                for (var i = 0; i < replyLen; i++)
                 {
                     if (i % 2 == 0)
                     {
-                        if (b == 11 && i == 8)
+                        if (replyLen == 11 && i == 8)
                         {
                             if (OrderP_Buff[5 + i] < 48 || OrderP_Buff[5 + i] > 51)
                             {
@@ -4162,7 +4162,7 @@ namespace RFID_Utility
                         }
                     }
                 }
-                for (var i = 0; i < b; i++)
+                for (var i = 0; i < replyLen; i++)
                 {
                     if (i == 0)
                     {
@@ -4188,13 +4188,13 @@ namespace RFID_Utility
                                 }
                                 else
                                 {
-                                    if (i == 8 && b == 9)
+                                    if (i == 8 && replyLen == 9)
                                     {
                                         PlaceIndex = 164;
                                     }
                                     else
                                     {
-                                        if (i == 10 && b == 9)
+                                        if (i == 10 && replyLen == 9)
                                         {
                                             PlaceIndex = 165;
                                         }
@@ -4227,9 +4227,9 @@ namespace RFID_Utility
 
                     if (i % 2 == 0)
                     {
-                        var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                        var value = (byte)(OrderP_Buff[5 + i] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = value;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = value;
                     }
                 }
                 return 1;
@@ -4553,8 +4553,8 @@ namespace RFID_Utility
                         OrderParameter = "0";
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '@')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '@')
                     {
                         OrderParameter = "0";
                         return -6;
@@ -4581,29 +4581,29 @@ namespace RFID_Utility
                         // length goes to PlaceIndex + 1 and the name bytes from PlaceIndex + 2.
                         // Unused name bytes are set to 0, so a shorter name leaves no old
                         // characters behind.
-                        var num = (byte)(OrderP_Buff[7] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                        var onOff = (byte)(OrderP_Buff[7] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = onOff;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = onOff;
                         // The name length is the parameter length minus the 4 leading characters;
                         // for example, "0,1,MS-50" gives 5.
-                        var num2 = (byte)(OrderParameter.Length - 4);
-                        byte b = 0;
-                        while (b < 10)
+                        var nameLen = (byte)(OrderParameter.Length - 4);
+                        byte i = 0;
+                        while (i < 10)
                         {
-                            if (b < num2)
+                            if (i < nameLen)
                             {
-                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + b + 2] = OrderP_Buff[9 + b];
-                                MyFunction.SetTabParameter[1, PlaceIndex + b + 2] = OrderP_Buff[9 + b];
+                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + i + 2] = OrderP_Buff[9 + i];
+                                MyFunction.SetTabParameter[1, PlaceIndex + i + 2] = OrderP_Buff[9 + i];
                             }
                             else
                             {
-                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + b + 2] = 0;
-                                MyFunction.SetTabParameter[1, PlaceIndex + b + 2] = 0;
+                                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + i + 2] = 0;
+                                MyFunction.SetTabParameter[1, PlaceIndex + i + 2] = 0;
                             }
-                            b += 1;
+                            i += 1;
                         }
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + 1] = num2;
-                        MyFunction.SetTabParameter[1, PlaceIndex + 1] = num2;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex + 1] = nameLen;
+                        MyFunction.SetTabParameter[1, PlaceIndex + 1] = nameLen;
                         return 1;
                     }
                     return -6;
@@ -4627,18 +4627,18 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if ((array[0] > '/' && array[0] < 'A') == false)
+                    var chars = OrderParameter.ToCharArray();
+                    if ((chars[0] > '/' && chars[0] < 'A') == false)
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[3] != ',')
+                    if (chars[1] != ',' || chars[3] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] != '0' && array[2] != '1')
+                    if (chars[2] != '0' && chars[2] != '1')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -4670,8 +4670,8 @@ namespace RFID_Utility
                         OrderParameter = "0";
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '@')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '@')
                     {
                         OrderParameter = "0";
                         return -6;
@@ -4694,9 +4694,9 @@ namespace RFID_Utility
                         {
                             return -6;
                         }
-                        var num = (byte)(OrderP_Buff[7] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = num;
-                        MyFunction.SetTabParameter[1, PlaceIndex] = num;
+                        var onOff = (byte)(OrderP_Buff[7] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, PlaceIndex] = onOff;
+                        MyFunction.SetTabParameter[1, PlaceIndex] = onOff;
                         return 1;
                     }
                     return -6;
@@ -4720,18 +4720,18 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '@')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '@')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',')
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] != '0' && array[2] != '1')
+                    if (chars[2] != '0' && chars[2] != '1')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -4753,12 +4753,12 @@ namespace RFID_Utility
         /// </summary>
         private short CheckMR12WR(bool WriteD, string DefaultStr)
         {
-            var array = OrderParameter.ToCharArray();
-            for (byte b = 0; b < array.Length; b++)
+            var chars = OrderParameter.ToCharArray();
+            for (byte pos = 0; pos < chars.Length; pos++)
             {
-                if (b == 0)
+                if (pos == 0)
                 {
-                    if (array[0] < '0' || array[0] > '@')
+                    if (chars[0] < '0' || chars[0] > '@')
                     {
                         if (WriteD)
                         {
@@ -4769,9 +4769,9 @@ namespace RFID_Utility
                 }
                 else
                 {
-                    if (b == 1 || b == 4 || b == 6)
+                    if (pos == 1 || pos == 4 || pos == 6)
                     {
-                        if (array[b] != ',')
+                        if (chars[pos] != ',')
                         {
                             if (WriteD)
                             {
@@ -4782,7 +4782,7 @@ namespace RFID_Utility
                     }
                     else
                     {
-                        if (b == 2)
+                        if (pos == 2)
                         {
                             if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(2, 2), true))
                             {
@@ -4798,13 +4798,13 @@ namespace RFID_Utility
                             }
                             // This skips the second hex digit, which CheckHexadecimal has already
                             // checked.
-                            b += 1;
+                            pos += 1;
                         }
                         else
                         {
-                            if (b == 5)
+                            if (pos == 5)
                             {
-                                if (array[5] < '0' || array[5] > '4')
+                                if (chars[5] < '0' || chars[5] > '4')
                                 {
                                     if (WriteD)
                                     {
@@ -4815,16 +4815,16 @@ namespace RFID_Utility
                             }
                             else
                             {
-                                if (b <= 6)
+                                if (pos <= 6)
                                 {
                                     continue;
                                 }
-                                if (array[b] > '/' && array[b] < ':')
+                                if (chars[pos] > '/' && chars[pos] < ':')
                                 {
                                 }
                                 else
                                 {
-                                    if (array[b] > '@' && array[b] < 'G')
+                                    if (chars[pos] > '@' && chars[pos] < 'G')
                                     {
                                         continue;
                                     }
@@ -5050,13 +5050,13 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
+                    var chars = OrderParameter.ToCharArray();
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[4] != ',' || array[6] != ',')
+                    if (chars[1] != ',' || chars[4] != ',' || chars[6] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5066,12 +5066,12 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[5] < '0' || array[5] > '7')
+                    if (chars[5] < '0' || chars[5] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[7] < '0' || array[7] > '7')
+                    if (chars[7] < '0' || chars[7] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5155,13 +5155,13 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
+                    var chars = OrderParameter.ToCharArray();
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[4] != ',' || array[6] != ',')
+                    if (chars[1] != ',' || chars[4] != ',' || chars[6] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5171,12 +5171,12 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[5] < '0' || array[5] > '7')
+                    if (chars[5] < '0' || chars[5] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[7] < '0' || array[7] > '7')
+                    if (chars[7] < '0' || chars[7] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5237,24 +5237,24 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1638] = num;
-                MyFunction.SetTabParameter[1, 1638] = num;
-                num = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1610] = num;
-                MyFunction.SetTabParameter[1, 1610] = num;
-                num = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1611] = num;
-                MyFunction.SetTabParameter[1, 1611] = num;
-                num = (byte)(OrderP_Buff[12] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1618] = num;
-                MyFunction.SetTabParameter[1, 1618] = num;
-                num = (byte)(OrderP_Buff[14] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1613] = num;
-                MyFunction.SetTabParameter[1, 1613] = num;
-                num = (byte)(OrderP_Buff[16] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1615] = num;
-                MyFunction.SetTabParameter[1, 1615] = num;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1638] = value;
+                MyFunction.SetTabParameter[1, 1638] = value;
+                value = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1610] = value;
+                MyFunction.SetTabParameter[1, 1610] = value;
+                value = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1611] = value;
+                MyFunction.SetTabParameter[1, 1611] = value;
+                value = (byte)(OrderP_Buff[12] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1618] = value;
+                MyFunction.SetTabParameter[1, 1618] = value;
+                value = (byte)(OrderP_Buff[14] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1613] = value;
+                MyFunction.SetTabParameter[1, 1613] = value;
+                value = (byte)(OrderP_Buff[16] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1615] = value;
+                MyFunction.SetTabParameter[1, 1615] = value;
                 return 1;
             }
             return 0;
@@ -5275,13 +5275,13 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
+                    var chars = OrderParameter.ToCharArray();
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[6] != ',' || array[8] != ',' || array[10] != ',')
+                    if (chars[1] != ',' || chars[6] != ',' || chars[8] != ',' || chars[10] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5296,17 +5296,17 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[7] < '0' || array[7] > '7')
+                    if (chars[7] < '0' || chars[7] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[9] < '0' || array[9] > '7')
+                    if (chars[9] < '0' || chars[9] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[11] < '0' || array[11] > '7')
+                    if (chars[11] < '0' || chars[11] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5351,27 +5351,27 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                short num;
+                short groupBase;
                 if (OrderP_Buff[5] == 48)
                 {
-                    num = 150;
+                    groupBase = 150;
                 }
                 else
                 {
-                    num = 155;
+                    groupBase = 155;
                 }
                 // The "0" turns the five digits into three full bytes; for example, "FFFFC"
                 // becomes FF FF C0. This reverses the truncation done when the write was built.
                 OrderParameter += "0";
-                byte b = 0;
-                byte b2 = 2;
-                while (b < 3)
+                byte byteIndex = 0;
+                byte pos = 2;
+                while (byteIndex < 3)
                 {
-                    var num2 = Convert.ToByte(OrderParameter.Substring(b2, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, num + b] = num2;
-                    MyFunction.SetTabParameter[1, num + b] = num2;
-                    b += 1;
-                    b2 += 2;
+                    var value = Convert.ToByte(OrderParameter.Substring(pos, 2), 16);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, groupBase + byteIndex] = value;
+                    MyFunction.SetTabParameter[1, groupBase + byteIndex] = value;
+                    byteIndex += 1;
+                    pos += 2;
                 }
                 return 1;
             }
@@ -5393,13 +5393,13 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
+                    var chars = OrderParameter.ToCharArray();
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',')
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5481,45 +5481,45 @@ namespace RFID_Utility
                 {
                     schemeBase = 1777;
                 }
-                byte b2 = (byte)(OrderP_Buff[7] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase] = b2;
-                MyFunction.SetTabParameter[1, schemeBase] = b2;
+                byte value = (byte)(OrderP_Buff[7] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase] = value;
+                MyFunction.SetTabParameter[1, schemeBase] = value;
                 MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
                 MyFunction.SetTabParameter[1, schemeBase + 1] = Convert.ToByte(OrderParameter.Substring(4, 2), 16);
                 len /= 2;
                 MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 2] = len;
                 MyFunction.SetTabParameter[1, schemeBase + 2] = len;
-                byte b3 = 0;
+                byte byteIndex = 0;
                 // This clears 64 slots from schemeBase + 3, which covers both 32-byte data blocks.
-                while (b3 < 64)
+                while (byteIndex < 64)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + b3] = 0;
-                    MyFunction.SetTabParameter[1, schemeBase + 3 + b3] = 0;
-                    b3 += 1;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + byteIndex] = 0;
+                    MyFunction.SetTabParameter[1, schemeBase + 3 + byteIndex] = 0;
+                    byteIndex += 1;
                 }
-                b3 = 0;
-                var b4 = 10;
-                while (b3 < len)
+                byteIndex = 0;
+                var pos = 10;
+                while (byteIndex < len)
                 {
-                    b2 = Convert.ToByte(OrderParameter.Substring(b4, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + b3] = b2;
-                    MyFunction.SetTabParameter[1, schemeBase + 3 + b3] = b2;
-                    b3 += 1;
-                    b4 += 2;
+                    value = Convert.ToByte(OrderParameter.Substring(pos, 2), 16);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 3 + byteIndex] = value;
+                    MyFunction.SetTabParameter[1, schemeBase + 3 + byteIndex] = value;
+                    byteIndex += 1;
+                    pos += 2;
                 }
                 // Mode 2 has a second data block, 35 slots after schemeBase (from schemeBase + 35). It starts in
                 // the reply after the first block and one comma.
                 if (OrderP_Buff[7] == 50)
                 {
-                    b3 = 0;
-                    b4 = (byte)(11 + len * 2);
-                    while (b3 < len)
+                    byteIndex = 0;
+                    pos = (byte)(11 + len * 2);
+                    while (byteIndex < len)
                     {
-                        b2 = Convert.ToByte(OrderParameter.Substring(b4, 2), 16);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 35 + b3] = b2;
-                        MyFunction.SetTabParameter[1, schemeBase + 35 + b3] = b2;
-                        b3 += 1;
-                        b4 += 2;
+                        value = Convert.ToByte(OrderParameter.Substring(pos, 2), 16);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, schemeBase + 35 + byteIndex] = value;
+                        MyFunction.SetTabParameter[1, schemeBase + 35 + byteIndex] = value;
+                        byteIndex += 1;
+                        pos += 2;
                     }
                 }
                 return 1;
@@ -5544,19 +5544,19 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
+                    var chars = OrderParameter.ToCharArray();
                     var len = Convert.ToByte(OrderParameter.Substring(7, 2), 16);
                     if (!CheckOnOff(OrderParameter.Substring(0, 1)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',' || array[3] != ',' || array[6] != ',' || array[9] != ',' || array.Length < 11 + len || array[10 + len] != ',')
+                    if (chars[1] != ',' || chars[3] != ',' || chars[6] != ',' || chars[9] != ',' || chars.Length < 11 + len || chars[10 + len] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] < '0' || array[2] > '2')
+                    if (chars[2] < '0' || chars[2] > '2')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5566,7 +5566,7 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] == '2' && (array.Length < 11 + 2 * len || !MyFunction.CheckHexadecimal(OrderParameter.Substring(11 + len, len), true)))
+                    if (chars[2] == '2' && (chars.Length < 11 + 2 * len || !MyFunction.CheckHexadecimal(OrderParameter.Substring(11 + len, len), true)))
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5637,18 +5637,18 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[1] != ',')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[0] < '1' || array[0] > '5')
+                    if (chars[0] < '1' || chars[0] > '5')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] < '0' || array[2] > '2')
+                    if (chars[2] < '0' || chars[2] > '2')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5693,18 +5693,18 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 210] = num;
-                MyFunction.SetTabParameter[1, 210] = num;
-                byte b = 0;
-                byte b2 = 2;
-                while (b < 4)
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 210] = value;
+                MyFunction.SetTabParameter[1, 210] = value;
+                byte byteIndex = 0;
+                byte pos = 2;
+                while (byteIndex < 4)
                 {
-                    num = Convert.ToByte(OrderParameter.Substring(b2, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 211 + b] = num;
-                    MyFunction.SetTabParameter[1, 211 + b] = num;
-                    b += 1;
-                    b2 += 2;
+                    value = Convert.ToByte(OrderParameter.Substring(pos, 2), 16);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 211 + byteIndex] = value;
+                    MyFunction.SetTabParameter[1, 211 + byteIndex] = value;
+                    byteIndex += 1;
+                    pos += 2;
                 }
                 return 1;
             }
@@ -5726,8 +5726,8 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[1] != ',')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5767,53 +5767,53 @@ namespace RFID_Utility
             }
             else
             {
-                var flag = false;
-                var array = new byte[4];
+                var bothPointers = false;
+                var pointerBytes = new byte[4];
                 if (OrderParameter.Length < 3 || OrderParameter.Length > 9)
                 {
                     return -6;
                 }
-                var text = "";
-                byte b = 0;
-                byte b2 = 0;
-                while (b2 < OrderParameter.Length)
+                var digits = "";
+                byte byteIndex = 0;
+                byte pos = 0;
+                while (pos < OrderParameter.Length)
                 {
-                    if (OrderParameter.Substring(b2, 1) == "," || b2 == OrderParameter.Length - 1)
+                    if (OrderParameter.Substring(pos, 1) == "," || pos == OrderParameter.Length - 1)
                     {
-                        if (OrderParameter.Substring(b2, 1) != ",")
+                        if (OrderParameter.Substring(pos, 1) != ",")
                         {
-                            text += OrderParameter.Substring(b2, 1);
+                            digits += OrderParameter.Substring(pos, 1);
                         }
-                        var text2 = Convert.ToString(int.Parse(text), 16).PadLeft(4, '0').ToUpper();
-                        array[b] = Convert.ToByte(text2.Substring(0, 2), 16);
-                        array[b + 1] = Convert.ToByte(text2.Substring(2, 2), 16);
-                        text = "";
-                        b = (byte)(b + 2);
+                        var hexDigits = Convert.ToString(int.Parse(digits), 16).PadLeft(4, '0').ToUpper();
+                        pointerBytes[byteIndex] = Convert.ToByte(hexDigits.Substring(0, 2), 16);
+                        pointerBytes[byteIndex + 1] = Convert.ToByte(hexDigits.Substring(2, 2), 16);
+                        digits = "";
+                        byteIndex = (byte)(byteIndex + 2);
                     }
                     else
                     {
-                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(b2, 1), false))
+                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(pos, 1), false))
                         {
                             return -6;
                         }
-                        text += OrderParameter.Substring(b2, 1);
+                        digits += OrderParameter.Substring(pos, 1);
                     }
-                    b2 += 1;
+                    pos += 1;
                 }
-                if (b > 2)
+                if (byteIndex > 2)
                 {
-                    flag = true;
+                    bothPointers = true;
                 }
-                if (!flag)
+                if (!bothPointers)
                 {
                     return -6;
                 }
-                b2 = 0;
-                while (b2 < 4)
+                pos = 0;
+                while (pos < 4)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1006 + b2] = array[b2];
-                    MyFunction.SetTabParameter[1, 1006 + b2] = array[b2];
-                    b2 += 1;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1006 + pos] = pointerBytes[pos];
+                    MyFunction.SetTabParameter[1, 1006 + pos] = pointerBytes[pos];
+                    pos += 1;
                 }
                 return 1;
             }
@@ -5839,17 +5839,17 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    byte b = 0;
-                    byte b2 = 0;
-                    byte b3 = 0;
-                    while (b3 < OrderParameter.Length)
+                    byte fieldLen = 0;
+                    byte commaCount = 0;
+                    byte pos = 0;
+                    while (pos < OrderParameter.Length)
                     {
-                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(b3, 1), false))
+                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(pos, 1), false))
                         {
-                            if (OrderParameter.Substring(b3, 1) == "," && b > 0 && b2 == 0)
+                            if (OrderParameter.Substring(pos, 1) == "," && fieldLen > 0 && commaCount == 0)
                             {
-                                b = 0;
-                                b2 = 1;
+                                fieldLen = 0;
+                                commaCount = 1;
                             }
                             else
                             {
@@ -5859,16 +5859,16 @@ namespace RFID_Utility
                         }
                         else
                         {
-                            b = (byte)(b + 1);
-                            if (b > 4)
+                            fieldLen = (byte)(fieldLen + 1);
+                            if (fieldLen > 4)
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
                             }
                         }
-                        b3 += 1;
+                        pos += 1;
                     }
-                    if (b2 != 1)
+                    if (commaCount != 1)
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -5961,21 +5961,21 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[1] != ',')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[0] < '0' || array[0] > '3')
+                    if (chars[0] < '0' || chars[0] > '3')
                     {
-                        if (!(MyFunction.MyAutoRun_Type > 2 && array[0] < '5'))
+                        if (!(MyFunction.MyAutoRun_Type > 2 && chars[0] < '5'))
                         {
                             OrderParameter = DefaultS;
                             return -6;
                         }
                     }
-                    if (array[2] < '0' || array[2] > '2')
+                    if (chars[2] < '0' || chars[2] > '2')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -6006,7 +6006,7 @@ namespace RFID_Utility
             else
             {
                 byte b = 1;
-                byte num = 0;
+                byte byteCount = 0;
                 if (OrderParameter.Length < 4 || OrderParameter.Length > 35)
                 {
                     return -6;
@@ -6020,23 +6020,23 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                num = Convert.ToByte(OrderParameter.Substring(0, b), 10);
+                byteCount = Convert.ToByte(OrderParameter.Substring(0, b), 10);
                 b = (byte)(b + 1);
-                if (num > 0 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(b, num), true))
+                if (byteCount > 0 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(b, byteCount), true))
                 {
                     return -6;
                 }
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, Index] = num;
-                MyFunction.SetTabParameter[1, Index] = num;
-                byte b2 = 0;
-                var b3 = b;
-                while (b2 < num)
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, Index] = byteCount;
+                MyFunction.SetTabParameter[1, Index] = byteCount;
+                byte byteIndex = 0;
+                var pos = b;
+                while (byteIndex < byteCount)
                 {
-                    b = Convert.ToByte(OrderParameter.Substring(b3, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, Index + 1 + b2] = b;
-                    MyFunction.SetTabParameter[1, Index + 1 + b2] = b;
-                    b2 += 1;
-                    b3 += 2;
+                    b = Convert.ToByte(OrderParameter.Substring(pos, 2), 16);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, Index + 1 + byteIndex] = b;
+                    MyFunction.SetTabParameter[1, Index + 1 + byteIndex] = b;
+                    byteIndex += 1;
+                    pos += 2;
                 }
                 if (MyFunction.MyAutoRun_Type < 1)
                 {
@@ -6063,20 +6063,20 @@ namespace RFID_Utility
                         return -6;
                     }
                     byte b = 1;
-                    var num = 0;
-                    var array = OrderParameter.ToCharArray();
-                    if (array[1] != ',')
+                    var byteCount = 0;
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[1] != ',')
                     {
                         b = 2;
                     }
-                    if (array[b] != ',')
+                    if (chars[b] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    num = Convert.ToInt32(OrderParameter.Substring(0, b), 10);
+                    byteCount = Convert.ToInt32(OrderParameter.Substring(0, b), 10);
                     b = (byte)(b + 1);
-                    if (num > 0 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(b, num), true))
+                    if (byteCount > 0 && !MyFunction.CheckHexadecimal(OrderParameter.Substring(b, byteCount), true))
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -6164,13 +6164,13 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = Convert.ToByte(OrderParameter, 10);
-                if (num < 1 || num > 100)
+                var capacity = Convert.ToByte(OrderParameter, 10);
+                if (capacity < 1 || capacity > 100)
                 {
                     return -6;
                 }
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 70] = num;
-                MyFunction.SetTabParameter[1, 70] = num;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 70] = capacity;
+                MyFunction.SetTabParameter[1, 70] = capacity;
                 return 1;
             }
             return 0;
@@ -6196,42 +6196,42 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var flag = false;
-                var b = 0;
-                for (b = 0; b < OrderP_Buff.Length - 5; b++)
+                var firstEnded = false;
+                var pos = 0;
+                for (pos = 0; pos < OrderP_Buff.Length - 5; pos++)
                 {
-                    if (OrderP_Buff[5 + b] != 0 && OrderP_Buff[5 + b] != 44 && !flag)
+                    if (OrderP_Buff[5 + pos] != 0 && OrderP_Buff[5 + pos] != 44 && !firstEnded)
                     {
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1862 + b] = OrderP_Buff[5 + b];
-                        MyFunction.SetTabParameter[1, 1862 + b] = OrderP_Buff[5 + b];
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1862 + pos] = OrderP_Buff[5 + pos];
+                        MyFunction.SetTabParameter[1, 1862 + pos] = OrderP_Buff[5 + pos];
                         continue;
                     }
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1862 + b] = 0;
-                    MyFunction.SetTabParameter[1, 1862 + b] = 0;
-                    flag = true;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1862 + pos] = 0;
+                    MyFunction.SetTabParameter[1, 1862 + pos] = 0;
+                    firstEnded = true;
                     break;
                 }
-                if (OrderP_Buff.Length <= 5 + b)
+                if (OrderP_Buff.Length <= 5 + pos)
                 {
                     return -6;
                 }
-                if (!flag || OrderP_Buff[5 + b] != 44)
+                if (!firstEnded || OrderP_Buff[5 + pos] != 44)
                 {
                     return -6;
                 }
-                b = (byte)(b + 1);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1874] = (byte)(OrderParameter.Length - b);
-                MyFunction.SetTabParameter[1, 1874] = (byte)(OrderParameter.Length - b);
-                var b2 = 0;
-                while (b < OrderParameter.Length)
+                pos = (byte)(pos + 1);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1874] = (byte)(OrderParameter.Length - pos);
+                MyFunction.SetTabParameter[1, 1874] = (byte)(OrderParameter.Length - pos);
+                var byteIndex = 0;
+                while (pos < OrderParameter.Length)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1875 + b2] = OrderP_Buff[5 + b];
-                    MyFunction.SetTabParameter[1, 1875 + b2] = OrderP_Buff[5 + b];
-                    b2 += 1;
-                    b = (byte)(b + 1);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1875 + byteIndex] = OrderP_Buff[5 + pos];
+                    MyFunction.SetTabParameter[1, 1875 + byteIndex] = OrderP_Buff[5 + pos];
+                    byteIndex += 1;
+                    pos = (byte)(pos + 1);
                 }
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1875 + b2] = 0;
-                MyFunction.SetTabParameter[1, 1875 + b2] = 0;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1875 + byteIndex] = 0;
+                MyFunction.SetTabParameter[1, 1875 + byteIndex] = 0;
                 return 1;
             }
             return 0;
@@ -6361,10 +6361,10 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    for (var i = 0; i < array.Length; i++)
+                    var chars = OrderParameter.ToCharArray();
+                    for (var i = 0; i < chars.Length; i++)
                     {
-                        if (array[i] < '0' || array[i] > '9')
+                        if (chars[i] < '0' || chars[i] > '9')
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -6400,33 +6400,33 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    byte b = 0;
-                    while (b < OrderParameter.Length - 1)
+                    byte i = 0;
+                    while (i < OrderParameter.Length - 1)
                     {
-                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(b, 2), true))
+                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(i, 2), true))
                         {
                             return -6;
                         }
-                        b += 2;
+                        i += 2;
                     }
                     MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 89] = (byte)(OrderParameter.Length / 2);
                     MyFunction.SetTabParameter[1, 89] = (byte)(OrderParameter.Length / 2);
-                    b = 0;
+                    i = 0;
                     byte index = 0;
-                    while (b < 10)
+                    while (i < 10)
                     {
-                        if (b < OrderParameter.Length / 2)
+                        if (i < OrderParameter.Length / 2)
                         {
-                            var num = Convert.ToByte(OrderParameter.Substring(index, 2), 16);
-                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + b] = num;
-                            MyFunction.SetTabParameter[1, 90 + b] = num;
+                            var value = Convert.ToByte(OrderParameter.Substring(index, 2), 16);
+                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + i] = value;
+                            MyFunction.SetTabParameter[1, 90 + i] = value;
                         }
                         else
                         {
-                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + b] = 0;
-                            MyFunction.SetTabParameter[1, 90 + b] = 0;
+                            MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + i] = 0;
+                            MyFunction.SetTabParameter[1, 90 + i] = 0;
                         }
-                        b += 1;
+                        i += 1;
                         index += 2;
                     }
                 }
@@ -6434,14 +6434,12 @@ namespace RFID_Utility
                 {
                     MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 89] = 0;
                     MyFunction.SetTabParameter[1, 89] = 0;
-                    byte b = 0;
-                    byte index = 0;
-                    while (b < 10)
+                    byte i = 0;
+                    while (i < 10)
                     {
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + b] = 0;
-                        MyFunction.SetTabParameter[1, 90 + b] = 0;
-                        b += 1;
-                        index += 2;
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 90 + i] = 0;
+                        MyFunction.SetTabParameter[1, 90 + i] = 0;
+                        i += 1;
                     }
                 }
                 return 1;
@@ -6591,18 +6589,18 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '?')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '?')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',')
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[2] != '0' && array[2] != '1')
+                    if (chars[2] != '0' && chars[2] != '1')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -6632,7 +6630,7 @@ namespace RFID_Utility
             }
             else
             {
-                byte b;
+                byte separator;
                 if (MyFunction.MyAutoRun_Type < 3)
                 {
                     if (OrderParameter.Length != 1)
@@ -6643,7 +6641,7 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    b = OrderP_Buff[5];
+                    separator = OrderP_Buff[5];
                 }
                 else
                 {
@@ -6655,10 +6653,10 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    b = Convert.ToByte(OrderParameter, 16);
+                    separator = Convert.ToByte(OrderParameter, 16);
                 }
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 52] = b;
-                MyFunction.SetTabParameter[1, 52] = b;
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 52] = separator;
+                MyFunction.SetTabParameter[1, 52] = separator;
                 return 1;
             }
             return 0;
@@ -6681,8 +6679,8 @@ namespace RFID_Utility
                             OrderParameter = DefaultS;
                             return -6;
                         }
-                        var array = OrderParameter.ToCharArray();
-                        if (array[0] < ' ' || array[0] > '\u007f')
+                        var chars = OrderParameter.ToCharArray();
+                        if (chars[0] < ' ' || chars[0] > '\u007f')
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -6746,22 +6744,22 @@ namespace RFID_Utility
                         }
                     }
                 }
-                byte b = 0;
+                byte count = 0;
                 for (var i = 0; i < OrderParameter.Length; i++)
                 {
                     if (i % 2 == 0)
                     {
-                        var num = (byte)(OrderP_Buff[5 + i] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 55 + b] = num;
-                        MyFunction.SetTabParameter[1, 55 + b] = num;
-                        b += 1;
+                        var value = (byte)(OrderP_Buff[5 + i] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 55 + count] = value;
+                        MyFunction.SetTabParameter[1, 55 + count] = value;
+                        count += 1;
                     }
                 }
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 54] = b;
-                MyFunction.SetTabParameter[1, 54] = b;
-                if (b < 3)
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 54] = count;
+                MyFunction.SetTabParameter[1, 54] = count;
+                if (count < 3)
                 {
-                    for (var i = b; i < 3; i++)
+                    for (var i = count; i < 3; i++)
                     {
                         MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 55 + i] = 0;
                         MyFunction.SetTabParameter[1, 55 + i] = 0;
@@ -6787,12 +6785,12 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    for (var i = 0; i < array.Length; i++)
+                    var chars = OrderParameter.ToCharArray();
+                    for (var i = 0; i < chars.Length; i++)
                     {
                         if (i % 2 == 0)
                         {
-                            if (array[i] < '0' || array[i] > '3')
+                            if (chars[i] < '0' || chars[i] > '3')
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -6800,7 +6798,7 @@ namespace RFID_Utility
                         }
                         else
                         {
-                            if (array[i] != ',')
+                            if (chars[i] != ',')
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -6858,8 +6856,8 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '7')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '7')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -6896,26 +6894,26 @@ namespace RFID_Utility
                 {
                     if (i % 2 == 0)
                     {
-                        byte b = 47;
+                        byte maxChar = 47;
                         if (i == 0)
                         {
-                            b = 71;
+                            maxChar = 71;
                         }
                         else
                         {
                             if (i == 2)
                             {
-                                b = 49;
+                                maxChar = 49;
                             }
                             else
                             {
                                 if (i == 4)
                                 {
-                                    b = 50;
+                                    maxChar = 50;
                                 }
                             }
                         }
-                        if (OrderP_Buff[5 + i] < 48 || OrderP_Buff[5 + i] > b)
+                        if (OrderP_Buff[5 + i] < 48 || OrderP_Buff[5 + i] > maxChar)
                         {
                             return -6;
                         }
@@ -6928,18 +6926,18 @@ namespace RFID_Utility
                         }
                     }
                 }
-                byte b2 = 0;
-                byte b3 = 0;
-                while (b2 < OrderParameter.Length)
+                byte pos = 0;
+                byte fieldIndex = 0;
+                while (pos < OrderParameter.Length)
                 {
-                    if (b2 % 2 == 0)
+                    if (pos % 2 == 0)
                     {
-                        var num = (byte)(OrderP_Buff[5 + b2] - 48);
-                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 61 + b3] = num;
-                        MyFunction.SetTabParameter[1, 61 + b3] = num;
-                        b3 += 1;
+                        var value = (byte)(OrderP_Buff[5 + pos] - 48);
+                        MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 61 + fieldIndex] = value;
+                        MyFunction.SetTabParameter[1, 61 + fieldIndex] = value;
+                        fieldIndex += 1;
                     }
-                    b2 += 1;
+                    pos += 1;
                 }
                 return 1;
             }
@@ -6961,31 +6959,31 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    for (byte b = 0; b < array.Length; b++)
+                    var chars = OrderParameter.ToCharArray();
+                    for (byte pos = 0; pos < chars.Length; pos++)
                     {
-                        if (b % 2 == 0)
+                        if (pos % 2 == 0)
                         {
-                            byte b2 = 47;
-                            if (b == 0)
+                            byte maxChar = 47;
+                            if (pos == 0)
                             {
-                                b2 = 71;
+                                maxChar = 71;
                             }
                             else
                             {
-                                if (b == 2)
+                                if (pos == 2)
                                 {
-                                    b2 = 49;
+                                    maxChar = 49;
                                 }
                                 else
                                 {
-                                    if (b == 4)
+                                    if (pos == 4)
                                     {
-                                        b2 = 50;
+                                        maxChar = 50;
                                     }
                                 }
                             }
-                            if (array[b] < '0' || array[b] > b2)
+                            if (chars[pos] < '0' || chars[pos] > maxChar)
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -6993,7 +6991,7 @@ namespace RFID_Utility
                         }
                         else
                         {
-                            if (array[b] != ',')
+                            if (chars[pos] != ',')
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -7094,18 +7092,18 @@ namespace RFID_Utility
                             OrderParameter = DefaultS;
                             return -6;
                         }
-                        var array = OrderParameter.ToCharArray();
-                        if (array[0] < '0' || array[0] > ':')
+                        var chars = OrderParameter.ToCharArray();
+                        if (chars[0] < '0' || chars[0] > ':')
                         {
                             OrderParameter = DefaultS;
                             return -6;
                         }
-                        if (array[1] != ',')
+                        if (chars[1] != ',')
                         {
                             OrderParameter = DefaultS;
                             return -6;
                         }
-                        if (array[2] < '0' || array[2] > '5')
+                        if (chars[2] < '0' || chars[2] > '5')
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -7162,19 +7160,19 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                byte b = 0;
-                for (b = 0; b < OrderParameter.Length - 1; b += 2)
+                byte pos = 0;
+                for (pos = 0; pos < OrderParameter.Length - 1; pos += 2)
                 {
-                    if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(b, 2), true))
+                    if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(pos, 2), true))
                     {
                         return -6;
                     }
-                    if (b < OrderParameter.Length - 2 && OrderParameter.Substring(b + 2, 1) == ",")
+                    if (pos < OrderParameter.Length - 2 && OrderParameter.Substring(pos + 2, 1) == ",")
                     {
-                        b += 1;
+                        pos += 1;
                     }
                 }
-                if (b < OrderParameter.Length)
+                if (pos < OrderParameter.Length)
                 {
                     return -6;
                 }
@@ -7210,20 +7208,20 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    byte b = 0;
-                    for (b = 0; b < OrderParameter.Length - 1; b += 2)
+                    byte pos = 0;
+                    for (pos = 0; pos < OrderParameter.Length - 1; pos += 2)
                     {
-                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(b, 2), true))
+                        if (!MyFunction.CheckHexadecimal(OrderParameter.Substring(pos, 2), true))
                         {
                             OrderParameter = DefaultS;
                             return -6;
                         }
-                        if (b < OrderParameter.Length - 2 && OrderParameter.Substring(b + 2, 1) == ",")
+                        if (pos < OrderParameter.Length - 2 && OrderParameter.Substring(pos + 2, 1) == ",")
                         {
-                            b += 1;
+                            pos += 1;
                         }
                     }
-                    if (b < OrderParameter.Length)
+                    if (pos < OrderParameter.Length)
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -7315,12 +7313,12 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    for (var i = 0; i < array.Length; i++)
+                    var chars = OrderParameter.ToCharArray();
+                    for (var i = 0; i < chars.Length; i++)
                     {
                         if (i == 0)
                         {
-                            if (array[i] < '0' || array[i] > '1')
+                            if (chars[i] < '0' || chars[i] > '1')
                             {
                                 OrderParameter = DefaultS;
                                 return -6;
@@ -7330,7 +7328,7 @@ namespace RFID_Utility
                         {
                             if (i == 1 || i == 4)
                             {
-                                if (array[i] != ',')
+                                if (chars[i] != ',')
                                 {
                                     OrderParameter = DefaultS;
                                     return -6;
@@ -7340,7 +7338,7 @@ namespace RFID_Utility
                             {
                                 if (i == 2 || i == 5)
                                 {
-                                    if (array[i] < '0' || array[i] > '6')
+                                    if (chars[i] < '0' || chars[i] > '6')
                                     {
                                         OrderParameter = DefaultS;
                                         return -6;
@@ -7348,7 +7346,7 @@ namespace RFID_Utility
                                 }
                                 else
                                 {
-                                    if (array[i] < '0' || array[i] > '9')
+                                    if (chars[i] < '0' || chars[i] > '9')
                                     {
                                         OrderParameter = DefaultS;
                                         return -6;
@@ -7393,11 +7391,11 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                short num;
+                short duration;
                 if (MyFunction.CheckHexadecimal(OrderParameter.Substring(2, 2), true))
                 {
-                    num = Convert.ToInt16(OrderParameter.Substring(2, 2), 16);
-                    if (num < 5 || num > 50)
+                    duration = Convert.ToInt16(OrderParameter.Substring(2, 2), 16);
+                    if (duration < 5 || duration > 50)
                     {
                         return -6;
                     }
@@ -7406,12 +7404,12 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num2 = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 75] = num2;
-                MyFunction.SetTabParameter[1, 75] = num2;
-                num2 = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 76] = num2;
-                MyFunction.SetTabParameter[1, 76] = num2;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 75] = value;
+                MyFunction.SetTabParameter[1, 75] = value;
+                value = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 76] = value;
+                MyFunction.SetTabParameter[1, 76] = value;
                 return 1;
             }
             return 0;
@@ -7432,21 +7430,21 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '3')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '3')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    if (array[1] != ',')
+                    if (chars[1] != ',')
                     {
                         OrderParameter = DefaultS;
                         return -6;
                     }
                     if (MyFunction.CheckHexadecimal(OrderParameter.Substring(2, 2), true))
                     {
-                        var num = Convert.ToInt16(OrderParameter.Substring(2, 2), 16);
-                        if (num < 5 || num > 50)
+                        var duration = Convert.ToInt16(OrderParameter.Substring(2, 2), 16);
+                        if (duration < 5 || duration > 50)
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -7486,8 +7484,8 @@ namespace RFID_Utility
                 }
                 if (MyFunction.CheckHexadecimal(OrderParameter, true))
                 {
-                    var num = Convert.ToInt16(OrderParameter, 16);
-                    if (num < 1 || num > 60)
+                    var waitTime = Convert.ToInt16(OrderParameter, 16);
+                    if (waitTime < 1 || waitTime > 60)
                     {
                         return -6;
                     }
@@ -7496,9 +7494,9 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num2 = Convert.ToByte(OrderParameter, 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 80] = num2;
-                MyFunction.SetTabParameter[1, 80] = num2;
+                var value = Convert.ToByte(OrderParameter, 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 80] = value;
+                MyFunction.SetTabParameter[1, 80] = value;
                 return 1;
             }
             return 0;
@@ -7521,8 +7519,8 @@ namespace RFID_Utility
                     }
                     if (MyFunction.CheckHexadecimal(OrderParameter, true))
                     {
-                        var num = Convert.ToInt16(OrderParameter, 16);
-                        if (num < 1 || num > 60)
+                        var waitTime = Convert.ToInt16(OrderParameter, 16);
+                        if (waitTime < 1 || waitTime > 60)
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -7568,15 +7566,15 @@ namespace RFID_Utility
                         return -6;
                     }
                 }
-                byte b = 0;
-                byte b2 = 0;
-                while (b < OrderParameter.Length)
+                byte pos = 0;
+                byte fieldIndex = 0;
+                while (pos < OrderParameter.Length)
                 {
-                    var num = Convert.ToByte(OrderParameter.Substring(b, 2), 10);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 82 + b2] = num;
-                    MyFunction.SetTabParameter[1, 82 + b2] = num;
-                    b += 2;
-                    b2 += 1;
+                    var value = Convert.ToByte(OrderParameter.Substring(pos, 2), 10);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 82 + fieldIndex] = value;
+                    MyFunction.SetTabParameter[1, 82 + fieldIndex] = value;
+                    pos += 2;
+                    fieldIndex += 1;
                 }
                 return 1;
             }
@@ -7590,10 +7588,10 @@ namespace RFID_Utility
         private short CheckMG09W(byte Mode)
         {
             var now = DateTime.Now;
-            var text = now.Year.ToString().Substring(2, 2) + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + now.Hour.ToString().PadLeft(2, '0') + now.Minute.ToString().PadLeft(2, '0') + now.Second.ToString().PadLeft(2, '0');
+            var clockText = now.Year.ToString().Substring(2, 2) + now.Month.ToString().PadLeft(2, '0') + now.Day.ToString().PadLeft(2, '0') + now.Hour.ToString().PadLeft(2, '0') + now.Minute.ToString().PadLeft(2, '0') + now.Second.ToString().PadLeft(2, '0');
             if (Mode == 0)
             {
-                OrderParameter = text;
+                OrderParameter = clockText;
             }
             else
             {
@@ -7601,16 +7599,15 @@ namespace RFID_Utility
                 {
                     if (OrderParameter.Length != 12)
                     {
-                        OrderParameter = text;
+                        OrderParameter = clockText;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    var b = (byte)(array.Length);
-                    for (var i = 0; i < b; i++)
+                    var chars = OrderParameter.ToCharArray();
+                    for (var i = 0; i < chars.Length; i++)
                     {
-                        if (array[i] < '0' || array[i] > '9')
+                        if (chars[i] < '0' || chars[i] > '9')
                         {
-                            OrderParameter = text;
+                            OrderParameter = clockText;
                             return -6;
                         }
                     }
@@ -7665,8 +7662,8 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    var array = OrderParameter.ToCharArray();
-                    if (array[0] < '0' || array[0] > '2')
+                    var chars = OrderParameter.ToCharArray();
+                    if (chars[0] < '0' || chars[0] > '2')
                     {
                         OrderParameter = DefaultS;
                         return -6;
@@ -7699,11 +7696,11 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                byte b = 0;
+                byte count = 0;
                 if (MyFunction.CheckHexadecimal(OrderParameter.Substring(0, 2), true))
                 {
-                    b = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
-                    if (b < 1 || b > 20)
+                    count = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
+                    if (count < 1 || count > 20)
                     {
                         return -6;
                     }
@@ -7719,22 +7716,22 @@ namespace RFID_Utility
                         return -6;
                     }
                 }
-                var num = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 29] = num;
-                MyFunction.SetTabParameter[1, 29] = num;
-                byte b2 = 0;
+                var value = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 29] = value;
+                MyFunction.SetTabParameter[1, 29] = value;
+                byte byteIndex = 0;
                 byte index = 3;
                 while (index < OrderParameter.Length)
                 {
-                    num = Convert.ToByte(OrderParameter.Substring(index, 2), 16);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 30 + b2] = num;
-                    MyFunction.SetTabParameter[1, 30 + b2] = num;
+                    value = Convert.ToByte(OrderParameter.Substring(index, 2), 16);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 30 + byteIndex] = value;
+                    MyFunction.SetTabParameter[1, 30 + byteIndex] = value;
                     index += 2;
-                    b2 += 1;
+                    byteIndex += 1;
                 }
-                if (b2 < 20)
+                if (byteIndex < 20)
                 {
-                    for (var i = b2; i < 20; i++)
+                    for (var i = byteIndex; i < 20; i++)
                     {
                         MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 30 + i] = 0;
                         MyFunction.SetTabParameter[1, 30 + i] = 0;
@@ -7760,11 +7757,11 @@ namespace RFID_Utility
                         OrderParameter = DefaultS;
                         return -6;
                     }
-                    byte b = 0;
+                    byte count = 0;
                     if (MyFunction.CheckHexadecimal(OrderParameter.Substring(0, 2), true))
                     {
-                        b = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
-                        if (b < 1 || b > 20)
+                        count = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
+                        if (count < 1 || count > 20)
                         {
                             OrderParameter = DefaultS;
                             return -6;
@@ -7915,12 +7912,12 @@ namespace RFID_Utility
             // range GVER_NFC shows.
             if (OrderS.Length >= 8 && OrderS.Substring(0, 3) == "VER")
             {
-                byte b = 0;
-                while (b < OrderS.Length)
+                byte i = 0;
+                while (i < OrderS.Length)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 120 + b] = OrderP_Buff[b];
-                    MyFunction.SetTabParameter[1, 120 + b] = OrderP_Buff[b];
-                    b += 1;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 120 + i] = OrderP_Buff[i];
+                    MyFunction.SetTabParameter[1, 120 + i] = OrderP_Buff[i];
+                    i += 1;
                 }
                 return 0;
             }
