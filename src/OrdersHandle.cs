@@ -5018,18 +5018,18 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1518] = num;
-                MyFunction.SetTabParameter[1, 1518] = num;
-                num = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1490] = num;
-                MyFunction.SetTabParameter[1, 1490] = num;
-                num = (byte)(OrderP_Buff[10] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1494] = num;
-                MyFunction.SetTabParameter[1, 1494] = num;
-                num = (byte)(OrderP_Buff[12] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1492] = num;
-                MyFunction.SetTabParameter[1, 1492] = num;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1518] = value;
+                MyFunction.SetTabParameter[1, 1518] = value;
+                value = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1490] = value;
+                MyFunction.SetTabParameter[1, 1490] = value;
+                value = (byte)(OrderP_Buff[10] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1494] = value;
+                MyFunction.SetTabParameter[1, 1494] = value;
+                value = (byte)(OrderP_Buff[12] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1492] = value;
+                MyFunction.SetTabParameter[1, 1492] = value;
                 return 1;
             }
             return 0;
@@ -5123,18 +5123,18 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1308] = num;
-                MyFunction.SetTabParameter[1, 1308] = num;
-                num = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1316] = num;
-                MyFunction.SetTabParameter[1, 1316] = num;
-                num = (byte)(OrderP_Buff[10] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1318] = num;
-                MyFunction.SetTabParameter[1, 1318] = num;
-                num = (byte)(OrderP_Buff[12] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1338] = num;
-                MyFunction.SetTabParameter[1, 1338] = num;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1308] = value;
+                MyFunction.SetTabParameter[1, 1308] = value;
+                value = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1316] = value;
+                MyFunction.SetTabParameter[1, 1316] = value;
+                value = (byte)(OrderP_Buff[10] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1318] = value;
+                MyFunction.SetTabParameter[1, 1318] = value;
+                value = (byte)(OrderP_Buff[12] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1338] = value;
+                MyFunction.SetTabParameter[1, 1338] = value;
                 return 1;
             }
             return 0;
@@ -5611,12 +5611,12 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 148] = num;
-                MyFunction.SetTabParameter[1, 148] = num;
-                num = (byte)(OrderP_Buff[7] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 149] = num;
-                MyFunction.SetTabParameter[1, 149] = num;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 148] = value;
+                MyFunction.SetTabParameter[1, 148] = value;
+                value = (byte)(OrderP_Buff[7] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 149] = value;
+                MyFunction.SetTabParameter[1, 149] = value;
                 return 1;
             }
             return 0;
@@ -5917,19 +5917,19 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
+                var value = (byte)(OrderP_Buff[5] - 48);
                 if (Properties.Settings.Default.My_RunRFID == 1)
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 114] = num;
-                    MyFunction.SetTabParameter[1, 114] = num;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 114] = value;
+                    MyFunction.SetTabParameter[1, 114] = value;
                 }
                 else
                 {
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 114] = num;
-                    MyFunction.SetTabParameter[1, 114] = num;
-                    num = (byte)(OrderP_Buff[7] - 48);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 115] = num;
-                    MyFunction.SetTabParameter[1, 115] = num;
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 114] = value;
+                    MyFunction.SetTabParameter[1, 114] = value;
+                    value = (byte)(OrderP_Buff[7] - 48);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 115] = value;
+                    MyFunction.SetTabParameter[1, 115] = value;
                     if (MyFunction.MyAutoRun_Type == 3)
                     {
                         MyFunction.MyAutoRun_Type = 4;
@@ -6109,9 +6109,9 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = Convert.ToByte(OrderParameter, 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1955] = num;
-                MyFunction.SetTabParameter[1, 1955] = num;
+                var value = Convert.ToByte(OrderParameter, 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 1955] = value;
+                MyFunction.SetTabParameter[1, 1955] = value;
                 return 1;
             }
             return 0;
@@ -6563,12 +6563,12 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 50] = num;
-                MyFunction.SetTabParameter[1, 50] = num;
-                num = (byte)(OrderP_Buff[7] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 51] = num;
-                MyFunction.SetTabParameter[1, 51] = num;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 50] = value;
+                MyFunction.SetTabParameter[1, 50] = value;
+                value = (byte)(OrderP_Buff[7] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 51] = value;
+                MyFunction.SetTabParameter[1, 51] = value;
                 return 1;
             }
             return 0;
@@ -6833,9 +6833,9 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 60] = num;
-                MyFunction.SetTabParameter[1, 60] = num;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 60] = value;
+                MyFunction.SetTabParameter[1, 60] = value;
                 return 1;
             }
             return 0;
@@ -7042,12 +7042,12 @@ namespace RFID_Utility
                     {
                         return -6;
                     }
-                    var num = (byte)(OrderP_Buff[5] - 48);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 64] = num;
-                    MyFunction.SetTabParameter[1, 64] = num;
-                    num = (byte)(OrderP_Buff[7] - 48);
-                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 65] = num;
-                    MyFunction.SetTabParameter[1, 65] = num;
+                    var value = (byte)(OrderP_Buff[5] - 48);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 64] = value;
+                    MyFunction.SetTabParameter[1, 64] = value;
+                    value = (byte)(OrderP_Buff[7] - 48);
+                    MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 65] = value;
+                    MyFunction.SetTabParameter[1, 65] = value;
                     return 1;
                 }
                 if (OrderParameter.Length != 5)
@@ -7176,18 +7176,18 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 66] = num;
-                MyFunction.SetTabParameter[1, 66] = num;
-                num = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 67] = num;
-                MyFunction.SetTabParameter[1, 67] = num;
-                num = Convert.ToByte(OrderParameter.Substring(5, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 68] = num;
-                MyFunction.SetTabParameter[1, 68] = num;
-                num = Convert.ToByte(OrderParameter.Substring(7, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 69] = num;
-                MyFunction.SetTabParameter[1, 69] = num;
+                var value = Convert.ToByte(OrderParameter.Substring(0, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 66] = value;
+                MyFunction.SetTabParameter[1, 66] = value;
+                value = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 67] = value;
+                MyFunction.SetTabParameter[1, 67] = value;
+                value = Convert.ToByte(OrderParameter.Substring(5, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 68] = value;
+                MyFunction.SetTabParameter[1, 68] = value;
+                value = Convert.ToByte(OrderParameter.Substring(7, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 69] = value;
+                MyFunction.SetTabParameter[1, 69] = value;
                 return 1;
             }
             return 0;
@@ -7284,15 +7284,15 @@ namespace RFID_Utility
                         }
                     }
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 71] = num;
-                MyFunction.SetTabParameter[1, 71] = num;
-                num = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 72] = num;
-                MyFunction.SetTabParameter[1, 72] = num;
-                num = Convert.ToByte(OrderParameter.Substring(5, 2), 16);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 73] = num;
-                MyFunction.SetTabParameter[1, 73] = num;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 71] = value;
+                MyFunction.SetTabParameter[1, 71] = value;
+                value = Convert.ToByte(OrderParameter.Substring(2, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 72] = value;
+                MyFunction.SetTabParameter[1, 72] = value;
+                value = Convert.ToByte(OrderParameter.Substring(5, 2), 16);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 73] = value;
+                MyFunction.SetTabParameter[1, 73] = value;
                 return 1;
             }
             return 0;
@@ -7639,9 +7639,9 @@ namespace RFID_Utility
                 {
                     return -6;
                 }
-                var num = (byte)(OrderP_Buff[5] - 48);
-                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 28] = num;
-                MyFunction.SetTabParameter[1, 28] = num;
+                var value = (byte)(OrderP_Buff[5] - 48);
+                MyFunction.SetTabParameter[MyFunction.SourceTableLoad, 28] = value;
+                MyFunction.SetTabParameter[1, 28] = value;
                 return 1;
             }
             return 0;
