@@ -1108,6 +1108,7 @@ namespace RFID_Utility
                 else
                     this.TreeNodeCreate(true);
                 CheckDrawTV = false;
+                treeView1.Invalidate();   // the guard skipped the tree's drawing during the rebuild: draw it now
             }
         }
         /// <summary>
@@ -1724,7 +1725,7 @@ namespace RFID_Utility
             }
             switch (rtbItem.Name)
             {
-                case "tsmi_SleectRTBS": RTB_ShowView.SelectAll(); return;
+                case "tsmi_SleectRTBS": RTB_ShowView.Select(0, RTB_ShowView.TextLength); return;
                 case "tsmi_CopyRTBS": RTB_ShowView.Copy(); break;
                 case "tsmi_DeleteRTBS": RTB_ShowView.Cut(); break;
                 case "tsmi_ClearAllRTBS":

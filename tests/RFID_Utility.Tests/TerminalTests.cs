@@ -363,7 +363,9 @@ namespace RFID_Utility.Tests
             try
             {
                 RichTextBox Rtb = Harness.Get<RichTextBox>(Main, "RTB_ShowView");
-                Rtb.Text = "line one\nline two";
+                // Filled line by line through SelectedText, each line ending in "\r\n", as the program writes its log.
+                Rtb.SelectedText = "line one\r\n";
+                Rtb.SelectedText = "line two\r\n";
                 Settings["Test_SavePath"] = Path;
                 Harness.Answering(() => Harness.Call(Main, "TSB_Save_RTBS_Click", null, EventArgs.Empty), f =>
                 {
@@ -381,10 +383,10 @@ namespace RFID_Utility.Tests
                 Assert.Equal("line", Clipboard.GetText());
                 Rtb.Select(0, 4);
                 Menu("tsmi_DeleteRTBS");
-                Assert.Equal(" one\nline two", Rtb.Text);
+                Assert.Equal(" one\r\nline two\r\n", Rtb.Text);
                 // Recovery undoes the cut (Mono's undo gives back only part of a cut text).
                 Menu("tsmi_RecoveryRTBS");
-                Assert.NotEqual(" one\nline two", Rtb.Text);
+                Assert.NotEqual(" one\r\nline two\r\n", Rtb.Text);
                 Harness.Answering(() => Menu("tsmi_ClearAllRTBS"), f => Harness.Press(f, "OK"));
                 Assert.Equal("", Rtb.Text);
             }
